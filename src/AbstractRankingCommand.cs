@@ -1,0 +1,9 @@
+/// <summary>
+/// Common base class for the ranking commands.
+/// </summary>
+public abstract class AbstractRankingCommand : BaseCommand
+{
+    protected AbstractRankingCommand()
+    {
+    }
+}

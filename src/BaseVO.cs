@@ -1,0 +1,6 @@
+/// <summary>
+/// 值对象基类。
+/// </summary>
+public class BaseVO
+{
+}

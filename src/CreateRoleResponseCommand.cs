@@ -1,0 +1,21 @@
+using ProtoBuf;
+using PureMVC.Interfaces;
+using PureMVC.Patterns;
+using Player;
+using KSFramework;
+
+
+public class CreateRoleResponseCommand : MacroCommand
+{
+
+    /// <summary>
+    /// Has the same NAME value as CreateRoleCommand.
+    /// </summary>
+    public const string NAME = "CreateRoleCommand";
+    public override void Execute(INotification notification)
+    {
+        base.Execute(notification);
+    }
+
+	 
+}

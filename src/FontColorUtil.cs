@@ -1,0 +1,17 @@
+/*
+ * Declares a component whose Start and Update do nothing.
+ */
+using UnityEngine;
+
+public class FontColorUtil : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

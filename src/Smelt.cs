@@ -1,0 +1,21 @@
+using UnityEngine;
+
+
+using Equip;
+
+/// <summary>
+/// Holds no behaviour; both callbacks are empty.
+/// </summary>
+public class Smelt : MonoBehaviour
+{
+
+	void Start()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update()
+	{
+	}
+
+}
