@@ -1,6 +1,5 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using PureMVC.Core;
 
 /// <summary>
 /// 竞技场子项抽象类

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Activity;
+using KEvent = KBaseEvent<string, KEventArgs>;
 
 /// <summary>
 /// Shows the spending goals. A row is claimable once the spent amount, divided by 300, reaches that

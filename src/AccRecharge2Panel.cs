@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Activity;
+using KEvent = KBaseEvent<string, KEventArgs>;
 public class AccRecharge2Panel : KUIContent
 {	
 	public const string NAME="AccRecharge2Panel";

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Activity;
+using KEvent = KBaseEvent<string, KEventArgs>;
 
 public class ActivityMainPanel : KUIContent
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using ProtoBuf;
-using Packets;
 
 /// <summary>
 /// Routes alliance server packets by opcode into AllianceModel, dispatcher events or scene changes.

@@ -8,6 +8,7 @@
  */
 using UnityEngine;
 using PureMVC.Patterns;
+using Shop;
 
 public class ApplicationFacade : Facade
 {

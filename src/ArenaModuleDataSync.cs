@@ -1,7 +1,6 @@
 using System.IO;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using PureMVC.Core;
 using ProtoBuf;
 
 //竞技场数据同步类

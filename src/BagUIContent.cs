@@ -1,9 +1,6 @@
 using UnityEngine;
-using Com.Game;
 using System.Collections.Generic;
 using Equip;
-using Item;
-using PathologicalGames;
 
 /// <summary>
 /// Bag screen with two tabs. The equipment tab rebuilds its slots from a pool; the item tab keeps

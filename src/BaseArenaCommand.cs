@@ -1,6 +1,5 @@
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
-using PureMVC.Core;
 //竞技场业务命令基类
 public abstract class BaseArenaCommand : BaseCommand
 {

@@ -13,6 +13,8 @@ public class BaseBehaviour : BaseEventBehaviour
 
     protected IMediator ci;
 
+    protected IMediator mediator, kMediator, proxy;
+
     public override void Destroy()
     {
         base.Destroy();

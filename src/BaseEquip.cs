@@ -193,7 +193,7 @@ public class BaseEquip : BaseUIContent
     /**
      * 根据路径获取图片id
      */
-    protected string GetIconId(string path)
+    public static string GetIconId(string path)
     {
         // Takes the text between the first '/' and the first '.' that follows it. For example,
         // "equip/sword01.png" gives "sword01". A path with no '/' throws.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Com.Game;
 using System.Collections.Generic;
 using Item;
 using Equip;

@@ -9,8 +9,6 @@
 using System.Collections.Generic;
 using PureMVC.Patterns;
 using UnityEngine;
-using IXVEVO;
-using Message;
 
 public class BaseUIContent : BaseBehaviour
 {

@@ -1,9 +1,6 @@
-using QuickUnity;
 using QuickUnity.Utilitys;
 using System.Collections.Generic;
-using UIExtensions;
 using UnityEngine;
-using Battle;
 using System;
 /// <summary>
 /// 战斗动作解析；

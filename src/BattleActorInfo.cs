@@ -1,5 +1,4 @@
 using UnityEngine;
-using QuickUnity.Utilitys;
 
 /// <summary>
 /// 战斗中单个人物信息

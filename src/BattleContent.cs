@@ -1,7 +1,4 @@
 using UnityEngine;
-using QuickUnity.Events;
-using Pribedor.DataCenter;
-using Player;
 
 public class BattleContent : AbstractBattleGameObject {
     private UITextList battleLogTextList;

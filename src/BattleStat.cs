@@ -1,6 +1,5 @@
 using UnityEngine;
 using Player;
-using Pribedor.DataCenter;
 
 public class BattleStat  : AbstractBattleGameObject {
 

@@ -1,7 +1,4 @@
 using UnityEngine;
-using QAssetBundle;
-using QL;
-using Battle;
 
 /// <summary>
 /// 战斗界面

@@ -1,12 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using PureMVC.Interfaces;
-using QL;
-using AppDto;
 using System.Collections.Generic;
 using Battle;
-using QBasic;
-using Chat;
 
 /// <summary>
 /// Routes notifications to the battle screen panels and exposes the calls that write the fight log,

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Item;
 using System.Collections.Generic;
-using Equip;
 
 /// <summary>
 /// Upgrade panel for one tool type. Each toggle is named with an item id, ordered from lowest to

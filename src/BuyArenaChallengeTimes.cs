@@ -13,6 +13,6 @@ public class BuyArenaChallengeTimes : BaseArenaCommand
         // ArenaModuleDataSync.
         Arena.HPBuyChallengeTimes proto = new Arena.HPBuyChallengeTimes();
         
-        packetManager.sendProto(IXVEVO.code.BUY_ARENA_CHALLENGE_TIMES_C, proto);
+        packetManager.sendProto((int)IXVEVO.code.BUY_CHALLENGE_TIMES_C, proto);
     }
 }

@@ -1,9 +1,6 @@
 using PureMVC.Interfaces;
 using UnityEngine;
 
-using IXVEVO;
-using Player;
-using CampWar;
 
 /// <summary>
 /// Root screen for the faction war: switches between the hall and the room and pushes model state
@@ -128,16 +125,16 @@ public class CampWarView : KUIContent
 	{
 		int state = campWarModel.state;
 		switch (state) {
-			case (int)CampWarState.Closed:
+			case (int)CampWar.CampStateType.CAMP_WAR_CLOSED:
 				hall.OnWarClosed ();
 				break;
-			case (int)CampWarState.Prepare:
+			case (int)CampWar.CampStateType.CAMP_WAR_PREPARE:
 				hall.OnWarPrepare ();
 				break;
-			case (int)CampWarState.Fight:
+			case (int)CampWar.CampStateType.CAMP_WAR_FIGHT:
 				hall.OnWarFight ();
 				break;
-			case (int)CampWarState.Result:
+			case (int)CampWar.CampStateType.CAMP_WAR_SHOW_RESULT:
 				hall.OnWarShowResult ();
 				break;
 			default:

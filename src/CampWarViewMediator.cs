@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Interfaces;
 
-using IXVEVO;
-using Player;
-using CampWar;
 
 /// <summary>
 /// Routes game notifications to CampWarView; every name listed in the interests must also have a

@@ -21,6 +21,6 @@ public class ChallengePlayer : BaseArenaCommand
         // ArenaChallengeItem.
         proto.monsterId = (int)p.Get("monsterId");
 
-        packetManager.sendProto(IXVEVO.code.CHALLENGE_DEFENDER_C, proto);
+        packetManager.sendProto((int)IXVEVO.code.CHALLENGE_DEFENDER_C, proto);
     }
 }

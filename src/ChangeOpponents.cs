@@ -13,6 +13,6 @@ public class ChangeOpponents : BaseArenaCommand
         // The reply arrives as opcode 8004 and replaces the whole opponent list.
         proto.playerId = playerInfoModel.getPlayerId();
         
-        packetManager.sendProto(IXVEVO.code.REPLACE_DEFENDER_LIST_C, proto);
+        packetManager.sendProto((int)IXVEVO.code.REPLACE_DEFENDER_LIST_C, proto);
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using QL;
 using Chat;
 using System.Collections.Generic;
 

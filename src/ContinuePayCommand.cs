@@ -1,7 +1,6 @@
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
 using ProtoBuf;
-using Activity;
 
 
 /// <summary>

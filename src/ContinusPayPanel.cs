@@ -1,7 +1,5 @@
 using UnityEngine;
-using Item;
 using System.Collections.Generic;
-using Activity;
 
 /// <summary>
 /// Screen for rewards earned by paying on consecutive days; one grid row per entry in data.items,

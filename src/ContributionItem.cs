@@ -1,6 +1,5 @@
 using UnityEngine;
 using Activity;
-using Item;
 
 /// <summary>
 /// One donatable material row. The count on screen is kept locally and is not resynced from the

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Reward;
 using Activity;
-using Item;
 
 /// <summary>
 /// Prize wheel: spins, the daily recharge display, turn counts, points, and a link to the points

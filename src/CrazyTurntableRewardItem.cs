@@ -1,6 +1,5 @@
 using UnityEngine;
 using Reward;
-using Item;
 
 /// <summary>
 /// Shows a single RewardItem as an icon, count and name.

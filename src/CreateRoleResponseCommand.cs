@@ -1,8 +1,6 @@
 using ProtoBuf;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Player;
-using KSFramework;
 
 
 public class CreateRoleResponseCommand : MacroCommand

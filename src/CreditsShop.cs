@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Reward;
 using Activity;
 
 /// <summary>

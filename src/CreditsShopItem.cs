@@ -1,6 +1,4 @@
 using UnityEngine;
-using Item;
-using Reward;
 using Activity;
 
 /// <summary>

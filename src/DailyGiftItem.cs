@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Mission;
-using Item;
 
 /// <summary>
 /// One daily gift or mission row with a claim button, filled from the server's HPMissionInfo.

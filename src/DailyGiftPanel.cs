@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Mission;
 using Activity;
-using ItemOpr;
 
 /// <summary>
 /// Shows the daily mission list and rotates a banner through the open activities that have a

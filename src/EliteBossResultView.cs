@@ -1,7 +1,6 @@
 using UnityEngine;
 using PureMVC.Interfaces;
 
-using Player;
 public class EliteBossResultView : KUIContent
 {
   protected UIButton closeButton;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Pribedor.DataCenter;
 using UnityEngine;
-using Player;
 
 public class EliteBossVO : BaseVO
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using Player;
 
 /// <summary>
 /// Paged view of elite bosses: one page per level from the model, with prev/next buttons and a

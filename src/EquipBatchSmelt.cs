@@ -1,8 +1,5 @@
-using IXVEVO;
-using Json;
 using UnityEngine;
 using EquipOpr;
-using Equip;
 
 
 

@@ -2,8 +2,6 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using UnityEngine;
 
-using IXVEVO;
-using Equip;
 
 public class EquipDressCommand : MonoBehaviour
 {

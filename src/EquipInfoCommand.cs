@@ -3,11 +3,9 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using UnityEngine;
 
-using IXVEVO;
 using Equip;
 using System.IO;
 using ProtoBuf;
-using Player;
 
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
-using Com.Game;
 using Equip;
 using System.Collections.Generic;
-using Item;
 
 /// <summary>
 /// Equipment slot showing the level, strength bonus, quality border and icon.

@@ -9,7 +9,6 @@
  * Static helpers classify godly attributes and format attribute text for display.
  */
 using Equip;
-using Item;
 using Player;
 using System;
 using System.Collections.Generic;

@@ -167,7 +167,7 @@ public class EquipOpContent : EquipPanel
             unloadBtn.SetActive(true);
         }
         // Refining is offered only above the lowest quality and when the refine cost is nonzero.
-        if (data.quality <= (int)Const.equipQuality.EQUIP_QUALITY_1 || data.washCoinCost == 0)
+        if (data.quality <= (int)Const.equipQuality.WHITE || data.washCoinCost == 0)
         {
             BaptizeBtn.SetActive(false);
         }

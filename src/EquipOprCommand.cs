@@ -2,9 +2,7 @@ using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using UnityEngine;
 
-using IXVEVO;
 using ProtoBuf;
-using Equip;
 using Player;
 
 /// <summary>

@@ -12,6 +12,6 @@ public class ExchangeList : BaseArenaCommand
         // The response type is sent as the request body; the reply is handled under opcode 19002.
         HonorShop.HPHonorShopListRet proto = new HonorShop.HPHonorShopListRet();
         
-        packetManager.sendProto(IXVEVO.code.HP_HONORSHOP_LIST, proto);
+        packetManager.sendProto((int)IXVEVO.code.HONOR_SHOP_LIST_C, proto);
     }
 }

@@ -1,7 +1,4 @@
 using UnityEngine;
-using ConfigData;
-using Item;
-using Title;
 
 
 /// <summary>

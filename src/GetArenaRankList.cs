@@ -12,6 +12,6 @@ public class GetArenaRankList : BaseArenaCommand
         // Empty request; the 8008 reply updates both the rank list and the player's own entry.
         Arena.HPArenaRankingList proto = new Arena.HPArenaRankingList();
         
-        packetManager.sendProto(IXVEVO.code.ARENA_RANKINGLIST_C, proto);
+        packetManager.sendProto((int)IXVEVO.code.ARENA_RANKING_LIST_C, proto);
     }
 }

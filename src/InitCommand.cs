@@ -15,6 +15,7 @@ public class InitCommand : MacroCommand
         // Managers must exist before login runs, because the login panel and later commands use
         // UIManager and the other singletons.
         InitializeManagers();
+        InitPool();
    		if(debug)
 	        LoginForDebug();
 		else

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Equip;
 using Item;
-using KSFramework;
 
 
 /// <summary>

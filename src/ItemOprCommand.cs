@@ -1,5 +1,4 @@
 using ItemOpr;
-using KSFramework;
 using PureMVC.Patterns;
 using ProtoBuf;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CampWar;
-using IXVEVO;
 
 /// <summary>
 /// One row of the kill ranking list.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Activity;
-using Module.Log;
-using MuGame;
 
 public class LimitedrechargeWelfPanel : KUIContent
 {

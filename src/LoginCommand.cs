@@ -1,4 +1,3 @@
-using KSFramework;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using Login;

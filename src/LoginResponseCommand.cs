@@ -3,6 +3,7 @@ using Login;
 using ProtoBuf;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
+using Shop;
 
 
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using KSFramework;
 
 /// <summary>
 /// The content of login panel ui.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using KSFramework;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using UnityEngine;
@@ -22,6 +21,7 @@ public class LogoutCommand : BaseCommand
 		ApplicationFacade.GetInstance().RemoveMediator("PlayerArenaInfoBarMediator");
 
 		ApplicationFacade.GetInstance().RemoveMediator("CampWarViewMediator");
+		ApplicationFacade.GetInstance().RemoveMediator("MainContainMediator");
 		UIManager.Instance.HidePanel(UIManager.UIType.MainMenu,true);
         // The pool is rebuilt before models and the network are cleared, and the login panel is
         // shown last, after teardown.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PureMVC.Core;
 using Mail;
 
 // 邮件model

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Player;
-using Attribute;
 
 public class MercenaryContent : KUIContent
 {

@@ -19,6 +19,7 @@ public class MissionData : BaseData
 	/// Kept as a string though the listed type codes are numbers; compare as text.
 	/// </summary>
 	public string type;
+	public enum TYPE { SIGN = 3 }
 	public List<GameItem> rewards;
 	public string icon;
 	public string desc;

@@ -1,4 +1,3 @@
-using Mission;
 using UnityEngine;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Activity;
-using Module.Log;
-using MuGame;
 
 public class NewPlayWelfPanel : KUIContent
 {

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Activity;
-using Module.Log;
-using MuGame;
 
 public class NewPlayerActPanel : KUIContent
 {	

@@ -40,6 +40,27 @@ public class PacketManager
     private IAsyncResult result;
     private static PacketManager instance = null;
 
+    // Opcode names the screens and commands use; the values are IXVEVO.code's.
+    public enum ProtoID
+    {
+        HP_EQUIP_SMELT_INFO = 5015,
+        HP_EQUIP_CREATE_REFRESH = 5017,
+        HP_EQUIP_SMELT = 5019,
+        HP_EQUIP_CREATE = 5021,
+        HP_EQUIP_SPECIAL_CREATE = 5029
+    }
+    public enum ClientProto
+    {
+        SKILL_CARRY_YC = 4001,
+        CU_SHOP_REQ = 10001,
+        C_BUY_COIN = 10003
+    }
+    public enum ServerProto
+    {
+        SKILL_INFO_ALL_YC = 106,
+        SKILL_CARRY_ALL_RET_YC = 4002
+    }
+
     /// <summary>
     /// Creates the single instance on the first call.
     /// </summary>

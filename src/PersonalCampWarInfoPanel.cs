@@ -1,5 +1,4 @@
 using UnityEngine;
-using CampWar;
 
 /// <summary>
 /// Popup with the player's war income and win and loss statistics.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
-using Holoville.HOTween;
 /// <summary>
 /// Tears down the running session and hands the original notification body to LoginCommand so login
 /// starts again from a fresh facade.

@@ -1,7 +1,6 @@
 using System.IO;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Protocol;
 using ProtoBuf;
 
 public class RechargeCommand : MacroCommand

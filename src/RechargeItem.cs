@@ -1,4 +1,3 @@
-using Recharge;
 /// <summary>
 /// One shop entry in the recharge grid: a diamond package or a month card, bought through the SDK.
 /// </summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Protocol;
 using Recharge;
-using Activity;
 
 /// <summary>
 /// Recharge popup listing shop packages and showing the player's progress toward the next VIP

@@ -1,8 +1,5 @@
 using UnityEngine;
-using Module.Log;
-using MuGame;
 using Adventure;
-using ItemOpr;
 
 public class RecycleToolPanel : KUIContent
 {

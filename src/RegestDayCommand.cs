@@ -1,11 +1,7 @@
 using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using PureMVC.Base;
 using System.IO;
-using MiniJSON;
-using Protocol;
-using Group;
 using ProtoBuf;
 using Activity;
 

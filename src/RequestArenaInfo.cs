@@ -1,6 +1,5 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using PureMVC.Core;
 
 //请求玩家的竞技场和对手的信息
 public class RequestArenaInfo : BaseArenaCommand
@@ -15,6 +14,6 @@ public class RequestArenaInfo : BaseArenaCommand
         Arena.HPArenaDefenderList proto = new Arena.HPArenaDefenderList();
         // The 8002 reply fills both the player's own arena info and the opponent list.
         proto.playerId = playerInfoModel.getPlayerId();
-        packetManager.sendProto(IXVEVO.code.ARENA_DEFENDER_LIST, proto);
+        packetManager.sendProto((int)IXVEVO.code.ARENA_DEFENDER_LIST_C, proto);
     }
 }

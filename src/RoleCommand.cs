@@ -1,12 +1,9 @@
 using UnityEngine;
 using System.IO;
-using Protocol;
 using ProtoBuf;
 
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using PureMVC.Base;
-using RoleOpr;
 public class RoleCommand : MacroCommand
 {
     

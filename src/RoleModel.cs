@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Protocol;
 using Player;
 /**
  * 角色Model
@@ -18,6 +17,12 @@ public class RoleModel : BaseModel
 	
 	 //是否为3D模型
 	public const bool Is3dRole = true;
+
+	public const int PROF_WARRIOR = 1001;
+	public const int PROF_ARCHER = 1002;
+	public const int PROF_MAGIC = 1003;
+	/**未开启的技能位*/
+	public const int INVALID_ID = -1;
 
 	/**角色信息*/
 	public List<RoleInfo> roleInfos = new List<RoleInfo>();

@@ -7,7 +7,6 @@ using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using Snapshot;
-using IXVEVO;
 
 public class SeeOtherPlayerInfo : BaseCommand
 {

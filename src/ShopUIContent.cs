@@ -1,6 +1,6 @@
 using UnityEngine;
-using Skill;
 using System.Collections.Generic;
+using Shop;
 
 /// <summary>
 /// Shop popup with three tabs: normal goods, buying coins, and the VIP shop. Each tab's data comes

@@ -5,8 +5,6 @@
 using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using Snapshot;
-using IXVEVO;
 
 public class ShowSpecialBuildingView : BaseCommand
 {

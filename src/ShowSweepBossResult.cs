@@ -1,5 +1,3 @@
-using QuickUnity;
-using QuickUnity.Utilitys;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
 using Battle;

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Activity;
-using Module.Log;
-using MuGame;
 
 
 public class SingleRechargeWelfPanel : KUIContent

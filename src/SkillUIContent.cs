@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Player;
-using IXVEVO;
 
 using Skill;
 public class SkillUIContent : KUIContent
@@ -18,6 +16,10 @@ public class SkillUIContent : KUIContent
 	 * 最大上阵技能数
 	 */
 	public static int MAX_LINEUP_COUNT = 4;
+	/**
+	 * 技能组，与skillType同值
+	 */
+	public enum SkillType { CampWarSkill = 2 }
 	/**
 	 * 是攻击技能还是防御技能
 	 */

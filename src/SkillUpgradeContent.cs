@@ -6,9 +6,7 @@ using System.Collections.Generic;
 using Skill;
 
 using IXVEVO;
-using Player;
 
-using Json;
 
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 
-using Equip;
 
 /// <summary>
 /// Holds no behaviour; both callbacks are empty.

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Player;
 using Skill;
 using System;
 

@@ -1,4 +1,3 @@
-using QuickUnity;
 using PureMVC.Patterns;
 using PureMVC.Interfaces;
 using Battle;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Bag;
 
 /// <summary>
 /// Handles full-screen panels keyed by UIType and pop-ups stacked by depth; Awake sets Instance to

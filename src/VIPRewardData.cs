@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Script.Skill.Script;
 
 /// <summary>
 /// Config row for VIP rewards; initData reads the "id" column and parses the "reward" column into a

@@ -899,3 +899,778 @@ namespace Activity
 }
 
 #endregion
+
+// Activity messages added to the ones above; same contract style.
+namespace Activity
+{
+    [ProtoContract(Name = @"CrazyTurnExchange")]
+    [System.Serializable]
+    public class CrazyTurnExchange : IExtensible
+    {
+        private int _itemId;
+        [ProtoMember(1, IsRequired = true, Name = @"itemId", DataFormat = DataFormat.TwosComplement)]
+        public int itemId
+        {
+            get { return _itemId; }
+            set { _itemId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"CrazyTurnExchangeRet")]
+    [System.Serializable]
+    public class CrazyTurnExchangeRet : IExtensible
+    {
+        private int _leftIntegration;
+        [ProtoMember(1, IsRequired = true, Name = @"leftIntegration", DataFormat = DataFormat.TwosComplement)]
+        public int leftIntegration
+        {
+            get { return _leftIntegration; }
+            set { _leftIntegration = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"CrazyTurnGet")]
+    [System.Serializable]
+    public class CrazyTurnGet : IExtensible
+    {
+        private int _turnType;
+        [ProtoMember(1, IsRequired = true, Name = @"turnType", DataFormat = DataFormat.TwosComplement)]
+        public int turnType
+        {
+            get { return _turnType; }
+            set { _turnType = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"CrazyTurnGetRet")]
+    [System.Serializable]
+    public class CrazyTurnGetRet : IExtensible
+    {
+        private int _droppoint;
+        [ProtoMember(1, IsRequired = true, Name = @"droppoint", DataFormat = DataFormat.TwosComplement)]
+        public int droppoint
+        {
+            get { return _droppoint; }
+            set { _droppoint = value; }
+        }
+        private CrazyTurntableInfo _info = null;
+        [ProtoMember(2, IsRequired = false, Name = @"info", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue(null)]
+        public CrazyTurntableInfo info
+        {
+            get { return _info; }
+            set { _info = value; }
+        }
+        private Reward.ShowItems _showItems = null;
+        [ProtoMember(3, IsRequired = false, Name = @"showItems", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue(null)]
+        public Reward.ShowItems showItems
+        {
+            get { return _showItems; }
+            set { _showItems = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"CrazyTurntableInfo")]
+    [System.Serializable]
+    public class CrazyTurntableInfo : IExtensible
+    {
+        private int _leftTime;
+        [ProtoMember(1, IsRequired = true, Name = @"leftTime", DataFormat = DataFormat.TwosComplement)]
+        public int leftTime
+        {
+            get { return _leftTime; }
+            set { _leftTime = value; }
+        }
+        private int _todayRachargeNum;
+        [ProtoMember(2, IsRequired = true, Name = @"todayRachargeNum", DataFormat = DataFormat.TwosComplement)]
+        public int todayRachargeNum
+        {
+            get { return _todayRachargeNum; }
+            set { _todayRachargeNum = value; }
+        }
+        private int _hasTurnTimes;
+        [ProtoMember(3, IsRequired = true, Name = @"hasTurnTimes", DataFormat = DataFormat.TwosComplement)]
+        public int hasTurnTimes
+        {
+            get { return _hasTurnTimes; }
+            set { _hasTurnTimes = value; }
+        }
+        private int _leftTurnTimes;
+        [ProtoMember(4, IsRequired = true, Name = @"leftTurnTimes", DataFormat = DataFormat.TwosComplement)]
+        public int leftTurnTimes
+        {
+            get { return _leftTurnTimes; }
+            set { _leftTurnTimes = value; }
+        }
+        private int _leftIntegration;
+        [ProtoMember(5, IsRequired = true, Name = @"leftIntegration", DataFormat = DataFormat.TwosComplement)]
+        public int leftIntegration
+        {
+            get { return _leftIntegration; }
+            set { _leftIntegration = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"DragonTreasureBuy")]
+    [System.Serializable]
+    public class DragonTreasureBuy : IExtensible
+    {
+        private int _buyTimes;
+        [ProtoMember(1, IsRequired = true, Name = @"buyTimes", DataFormat = DataFormat.TwosComplement)]
+        public int buyTimes
+        {
+            get { return _buyTimes; }
+            set { _buyTimes = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"DragonTreasureBuyRet")]
+    [System.Serializable]
+    public class DragonTreasureBuyRet : IExtensible
+    {
+        private int _freenums;
+        [ProtoMember(1, IsRequired = true, Name = @"freenums", DataFormat = DataFormat.TwosComplement)]
+        public int freenums
+        {
+            get { return _freenums; }
+            set { _freenums = value; }
+        }
+        private int _remainnums;
+        [ProtoMember(2, IsRequired = true, Name = @"remainnums", DataFormat = DataFormat.TwosComplement)]
+        public int remainnums
+        {
+            get { return _remainnums; }
+            set { _remainnums = value; }
+        }
+        private string _treasureBox = "";
+        [ProtoMember(3, IsRequired = false, Name = @"treasureBox", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue("")]
+        public string treasureBox
+        {
+            get { return _treasureBox; }
+            set { _treasureBox = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"DragonTreasureInfo")]
+    [System.Serializable]
+    public class DragonTreasureInfo : IExtensible
+    {
+        private string _rewards = "";
+        [ProtoMember(1, IsRequired = false, Name = @"rewards", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue("")]
+        public string rewards
+        {
+            get { return _rewards; }
+            set { _rewards = value; }
+        }
+        private string _treasureBox = "";
+        [ProtoMember(2, IsRequired = false, Name = @"treasureBox", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue("")]
+        public string treasureBox
+        {
+            get { return _treasureBox; }
+            set { _treasureBox = value; }
+        }
+        private int _pushone;
+        [ProtoMember(3, IsRequired = true, Name = @"pushone", DataFormat = DataFormat.TwosComplement)]
+        public int pushone
+        {
+            get { return _pushone; }
+            set { _pushone = value; }
+        }
+        private int _pushten;
+        [ProtoMember(4, IsRequired = true, Name = @"pushten", DataFormat = DataFormat.TwosComplement)]
+        public int pushten
+        {
+            get { return _pushten; }
+            set { _pushten = value; }
+        }
+        private int _freenums;
+        [ProtoMember(5, IsRequired = true, Name = @"freenums", DataFormat = DataFormat.TwosComplement)]
+        public int freenums
+        {
+            get { return _freenums; }
+            set { _freenums = value; }
+        }
+        private int _remainnums;
+        [ProtoMember(6, IsRequired = true, Name = @"remainnums", DataFormat = DataFormat.TwosComplement)]
+        public int remainnums
+        {
+            get { return _remainnums; }
+            set { _remainnums = value; }
+        }
+        private int _leftTime;
+        [ProtoMember(7, IsRequired = true, Name = @"leftTime", DataFormat = DataFormat.TwosComplement)]
+        public int leftTime
+        {
+            get { return _leftTime; }
+            set { _leftTime = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPAccConsumeInfoRet")]
+    [System.Serializable]
+    public class HPAccConsumeInfoRet : IExtensible
+    {
+        private int _accConsumeGold;
+        [ProtoMember(1, IsRequired = true, Name = @"accConsumeGold", DataFormat = DataFormat.TwosComplement)]
+        public int accConsumeGold
+        {
+            get { return _accConsumeGold; }
+            set { _accConsumeGold = value; }
+        }
+        private int _surplusTime;
+        [ProtoMember(2, IsRequired = true, Name = @"surplusTime", DataFormat = DataFormat.TwosComplement)]
+        public int surplusTime
+        {
+            get { return _surplusTime; }
+            set { _surplusTime = value; }
+        }
+        private readonly List<int> _gotAwardCfgId = new List<int>();
+        [ProtoMember(3, Name = @"gotAwardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public List<int> gotAwardCfgId
+        {
+            get { return _gotAwardCfgId; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPAccLoginAwards")]
+    [System.Serializable]
+    public class HPAccLoginAwards : IExtensible
+    {
+        private int _rewwardDay;
+        [ProtoMember(1, IsRequired = true, Name = @"rewwardDay", DataFormat = DataFormat.TwosComplement)]
+        public int rewwardDay
+        {
+            get { return _rewwardDay; }
+            set { _rewwardDay = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPAccLoginAwardsRet")]
+    [System.Serializable]
+    public class HPAccLoginAwardsRet : IExtensible
+    {
+        private int _leftTime;
+        [ProtoMember(1, IsRequired = true, Name = @"leftTime", DataFormat = DataFormat.TwosComplement)]
+        public int leftTime
+        {
+            get { return _leftTime; }
+            set { _leftTime = value; }
+        }
+        private readonly List<int> _gotAwardCfgId = new List<int>();
+        [ProtoMember(2, Name = @"gotAwardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public List<int> gotAwardCfgId
+        {
+            get { return _gotAwardCfgId; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPAccLoginInfo")]
+    [System.Serializable]
+    public class HPAccLoginInfo : IExtensible
+    {
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPAccLoginInfoRet")]
+    [System.Serializable]
+    public class HPAccLoginInfoRet : IExtensible
+    {
+        private int _loginDays;
+        [ProtoMember(1, IsRequired = true, Name = @"loginDays", DataFormat = DataFormat.TwosComplement)]
+        public int loginDays
+        {
+            get { return _loginDays; }
+            set { _loginDays = value; }
+        }
+        private int _leftTime;
+        [ProtoMember(2, IsRequired = true, Name = @"leftTime", DataFormat = DataFormat.TwosComplement)]
+        public int leftTime
+        {
+            get { return _leftTime; }
+            set { _leftTime = value; }
+        }
+        private readonly List<int> _gotAwardCfgId = new List<int>();
+        [ProtoMember(3, Name = @"gotAwardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public List<int> gotAwardCfgId
+        {
+            get { return _gotAwardCfgId; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPAccRechargeInfoRet")]
+    [System.Serializable]
+    public class HPAccRechargeInfoRet : IExtensible
+    {
+        private int _surplusTime;
+        [ProtoMember(1, IsRequired = true, Name = @"surplusTime", DataFormat = DataFormat.TwosComplement)]
+        public int surplusTime
+        {
+            get { return _surplusTime; }
+            set { _surplusTime = value; }
+        }
+        private int _accRechargeGold;
+        [ProtoMember(2, IsRequired = true, Name = @"accRechargeGold", DataFormat = DataFormat.TwosComplement)]
+        public int accRechargeGold
+        {
+            get { return _accRechargeGold; }
+            set { _accRechargeGold = value; }
+        }
+        private readonly List<int> _gotAwardCfgId = new List<int>();
+        [ProtoMember(3, Name = @"gotAwardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public List<int> gotAwardCfgId
+        {
+            get { return _gotAwardCfgId; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPContinueRechargeInfo")]
+    [System.Serializable]
+    public class HPContinueRechargeInfo : IExtensible
+    {
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPContinueRechargeInfoRet")]
+    [System.Serializable]
+    public class HPContinueRechargeInfoRet : IExtensible
+    {
+        private int _continueRechargedays;
+        [ProtoMember(1, IsRequired = true, Name = @"continueRechargedays", DataFormat = DataFormat.TwosComplement)]
+        public int continueRechargedays
+        {
+            get { return _continueRechargedays; }
+            set { _continueRechargedays = value; }
+        }
+        private int _surplusTime;
+        [ProtoMember(2, IsRequired = true, Name = @"surplusTime", DataFormat = DataFormat.TwosComplement)]
+        public int surplusTime
+        {
+            get { return _surplusTime; }
+            set { _surplusTime = value; }
+        }
+        private readonly List<int> _gotAwardCfgId = new List<int>();
+        [ProtoMember(3, Name = @"gotAwardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public List<int> gotAwardCfgId
+        {
+            get { return _gotAwardCfgId; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGemPalaceCombine")]
+    [System.Serializable]
+    public class HPGemPalaceCombine : IExtensible
+    {
+        private int _upItemId;
+        [ProtoMember(1, IsRequired = true, Name = @"upItemId", DataFormat = DataFormat.TwosComplement)]
+        public int upItemId
+        {
+            get { return _upItemId; }
+            set { _upItemId = value; }
+        }
+        private int _materialItemId;
+        [ProtoMember(2, IsRequired = true, Name = @"materialItemId", DataFormat = DataFormat.TwosComplement)]
+        public int materialItemId
+        {
+            get { return _materialItemId; }
+            set { _materialItemId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGemPalaceCombineRet")]
+    [System.Serializable]
+    public class HPGemPalaceCombineRet : IExtensible
+    {
+        private int _upItemId;
+        [ProtoMember(1, IsRequired = true, Name = @"upItemId", DataFormat = DataFormat.TwosComplement)]
+        public int upItemId
+        {
+            get { return _upItemId; }
+            set { _upItemId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGemPalaceRet")]
+    [System.Serializable]
+    public class HPGemPalaceRet : IExtensible
+    {
+        private int _leftTime;
+        [ProtoMember(1, IsRequired = true, Name = @"leftTime", DataFormat = DataFormat.TwosComplement)]
+        public int leftTime
+        {
+            get { return _leftTime; }
+            set { _leftTime = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGetAccConsumeAward")]
+    [System.Serializable]
+    public class HPGetAccConsumeAward : IExtensible
+    {
+        private int _awardCfgId;
+        [ProtoMember(1, IsRequired = true, Name = @"awardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public int awardCfgId
+        {
+            get { return _awardCfgId; }
+            set { _awardCfgId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGetAccConsumeAwardRet")]
+    [System.Serializable]
+    public class HPGetAccConsumeAwardRet : IExtensible
+    {
+        private int _gotAwardCfgId;
+        [ProtoMember(1, IsRequired = true, Name = @"gotAwardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public int gotAwardCfgId
+        {
+            get { return _gotAwardCfgId; }
+            set { _gotAwardCfgId = value; }
+        }
+        private int _surplusTime;
+        [ProtoMember(2, IsRequired = true, Name = @"surplusTime", DataFormat = DataFormat.TwosComplement)]
+        public int surplusTime
+        {
+            get { return _surplusTime; }
+            set { _surplusTime = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGetAccRechargeAward")]
+    [System.Serializable]
+    public class HPGetAccRechargeAward : IExtensible
+    {
+        private int _awardCfgId;
+        [ProtoMember(1, IsRequired = true, Name = @"awardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public int awardCfgId
+        {
+            get { return _awardCfgId; }
+            set { _awardCfgId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGetAccRechargeAwardRet")]
+    [System.Serializable]
+    public class HPGetAccRechargeAwardRet : IExtensible
+    {
+        private int _gotAwardCfgId;
+        [ProtoMember(1, IsRequired = true, Name = @"gotAwardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public int gotAwardCfgId
+        {
+            get { return _gotAwardCfgId; }
+            set { _gotAwardCfgId = value; }
+        }
+        private int _surplusTime;
+        [ProtoMember(2, IsRequired = true, Name = @"surplusTime", DataFormat = DataFormat.TwosComplement)]
+        public int surplusTime
+        {
+            get { return _surplusTime; }
+            set { _surplusTime = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGetActivityList")]
+    [System.Serializable]
+    public class HPGetActivityList : IExtensible
+    {
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGetContinueRechargeAward")]
+    [System.Serializable]
+    public class HPGetContinueRechargeAward : IExtensible
+    {
+        private int _awardCfgId;
+        [ProtoMember(1, IsRequired = true, Name = @"awardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public int awardCfgId
+        {
+            get { return _awardCfgId; }
+            set { _awardCfgId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPGetContinueRechargeAwardRet")]
+    [System.Serializable]
+    public class HPGetContinueRechargeAwardRet : IExtensible
+    {
+        private int _gotAwardCfgId;
+        [ProtoMember(1, IsRequired = true, Name = @"gotAwardCfgId", DataFormat = DataFormat.TwosComplement)]
+        public int gotAwardCfgId
+        {
+            get { return _gotAwardCfgId; }
+            set { _gotAwardCfgId = value; }
+        }
+        private int _surplusTime;
+        [ProtoMember(2, IsRequired = true, Name = @"surplusTime", DataFormat = DataFormat.TwosComplement)]
+        public int surplusTime
+        {
+            get { return _surplusTime; }
+            set { _surplusTime = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPOpenActivitySyncS")]
+    [System.Serializable]
+    public class HPOpenActivitySyncS : IExtensible
+    {
+        private readonly List<OpenActivity> _activity = new List<OpenActivity>();
+        [ProtoMember(1, Name = @"activity", DataFormat = DataFormat.Default)]
+        public List<OpenActivity> activity
+        {
+            get { return _activity; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"HPTimeLimitBuy")]
+    [System.Serializable]
+    public class HPTimeLimitBuy : IExtensible
+    {
+        private int _cfgId;
+        [ProtoMember(1, IsRequired = true, Name = @"cfgId", DataFormat = DataFormat.TwosComplement)]
+        public int cfgId
+        {
+            get { return _cfgId; }
+            set { _cfgId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"NewServerRankReward")]
+    [System.Serializable]
+    public class NewServerRankReward : IExtensible
+    {
+        private int _leftTime;
+        [ProtoMember(1, IsRequired = true, Name = @"leftTime", DataFormat = DataFormat.TwosComplement)]
+        public int leftTime
+        {
+            get { return _leftTime; }
+            set { _leftTime = value; }
+        }
+        private Arena.ArenaItemInfo _self = null;
+        [ProtoMember(2, IsRequired = false, Name = @"self", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue(null)]
+        public Arena.ArenaItemInfo self
+        {
+            get { return _self; }
+            set { _self = value; }
+        }
+        private readonly List<Arena.ArenaItemInfo> _rankInfo = new List<Arena.ArenaItemInfo>();
+        [ProtoMember(3, Name = @"rankInfo", DataFormat = DataFormat.Default)]
+        public List<Arena.ArenaItemInfo> rankInfo
+        {
+            get { return _rankInfo; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"OpenActivity")]
+    [System.Serializable]
+    public class OpenActivity : IExtensible
+    {
+        private int _activityId;
+        [ProtoMember(1, IsRequired = true, Name = @"activityId", DataFormat = DataFormat.TwosComplement)]
+        public int activityId
+        {
+            get { return _activityId; }
+            set { _activityId = value; }
+        }
+        private int _stageId;
+        [ProtoMember(2, IsRequired = true, Name = @"stageId", DataFormat = DataFormat.TwosComplement)]
+        public int stageId
+        {
+            get { return _stageId; }
+            set { _stageId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"TimeLimitItem")]
+    [System.Serializable]
+    public class TimeLimitItem : IExtensible
+    {
+        private int _id;
+        [ProtoMember(1, IsRequired = true, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+        private string _name = "";
+        [ProtoMember(2, IsRequired = false, Name = @"name", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue("")]
+        public string name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
+        private string _desc = "";
+        [ProtoMember(3, IsRequired = false, Name = @"desc", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue("")]
+        public string desc
+        {
+            get { return _desc; }
+            set { _desc = value; }
+        }
+        private int _price;
+        [ProtoMember(4, IsRequired = true, Name = @"price", DataFormat = DataFormat.TwosComplement)]
+        public int price
+        {
+            get { return _price; }
+            set { _price = value; }
+        }
+        private int _oldPrice;
+        [ProtoMember(5, IsRequired = true, Name = @"oldPrice", DataFormat = DataFormat.TwosComplement)]
+        public int oldPrice
+        {
+            get { return _oldPrice; }
+            set { _oldPrice = value; }
+        }
+        private int _vipLimit;
+        [ProtoMember(6, IsRequired = true, Name = @"vipLimit", DataFormat = DataFormat.TwosComplement)]
+        public int vipLimit
+        {
+            get { return _vipLimit; }
+            set { _vipLimit = value; }
+        }
+        private int _personalLimitType;
+        [ProtoMember(7, IsRequired = true, Name = @"personalLimitType", DataFormat = DataFormat.TwosComplement)]
+        public int personalLimitType
+        {
+            get { return _personalLimitType; }
+            set { _personalLimitType = value; }
+        }
+        private int _personalLimit;
+        [ProtoMember(8, IsRequired = true, Name = @"personalLimit", DataFormat = DataFormat.TwosComplement)]
+        public int personalLimit
+        {
+            get { return _personalLimit; }
+            set { _personalLimit = value; }
+        }
+        private int _buyTimes;
+        [ProtoMember(9, IsRequired = true, Name = @"buyTimes", DataFormat = DataFormat.TwosComplement)]
+        public int buyTimes
+        {
+            get { return _buyTimes; }
+            set { _buyTimes = value; }
+        }
+        private int _leftBuyTimes;
+        [ProtoMember(10, IsRequired = true, Name = @"leftBuyTimes", DataFormat = DataFormat.TwosComplement)]
+        public int leftBuyTimes
+        {
+            get { return _leftBuyTimes; }
+            set { _leftBuyTimes = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+    [ProtoContract(Name = @"TimeLimitPurchase")]
+    [System.Serializable]
+    public class TimeLimitPurchase : IExtensible
+    {
+        private int _leftTime;
+        [ProtoMember(1, IsRequired = true, Name = @"leftTime", DataFormat = DataFormat.TwosComplement)]
+        public int leftTime
+        {
+            get { return _leftTime; }
+            set { _leftTime = value; }
+        }
+        private readonly List<TimeLimitItem> _timeLimitItems = new List<TimeLimitItem>();
+        [ProtoMember(2, Name = @"timeLimitItems", DataFormat = DataFormat.Default)]
+        public List<TimeLimitItem> timeLimitItems
+        {
+            get { return _timeLimitItems; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

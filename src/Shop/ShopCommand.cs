@@ -1,6 +1,5 @@
 namespace Shop
 {
-    using Alliance;
 	using PureMVC.Patterns;
 	using PureMVC.Interfaces;
 	using System.IO;
