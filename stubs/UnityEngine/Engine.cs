@@ -27,6 +27,7 @@ namespace UnityEngine.Host
         static int frame;
         static int pendingLevel = -1;
         static string resourcesRoot;
+        static List<MonoBehaviour> loading;
 
         public static IReadOnlyList<GameObject> Roots { get { return roots.ToArray(); } }
 
@@ -43,8 +44,17 @@ namespace UnityEngine.Host
             foreach (GameObject root in roots.ToArray())
                 if (!root.m_DontDestroy) DestroyNow(root);
             Action build;
-            if (scenes.TryGetValue(index, out build)) build();
-            else Debug.LogError("Level " + index + " couldn't be loaded");
+            if (!scenes.TryGetValue(index, out build)) { Debug.LogError("Level " + index + " couldn't be loaded"); return; }
+            // As a scene loads in Unity, the whole scene exists before the first Awake.
+            loading = new List<MonoBehaviour>();
+            try { build(); }
+            finally
+            {
+                List<MonoBehaviour> woken = loading;
+                loading = null;
+                foreach (MonoBehaviour mb in woken)
+                    if (!mb.m_Awoken && !mb.m_Destroyed && mb.m_GameObject.activeInHierarchy) Awaken(mb);
+            }
         }
 
         public static void RunFrame()
@@ -136,6 +146,7 @@ namespace UnityEngine.Host
         // Awake (once), then OnEnable, for a behaviour whose object is active in the scene.
         internal static void Awaken(MonoBehaviour mb)
         {
+            if (loading != null) { if (!loading.Contains(mb)) loading.Add(mb); return; }
             if (!mb.m_Awoken)
             {
                 mb.m_Awoken = true;
@@ -170,6 +181,8 @@ namespace UnityEngine.Host
         {
             if (obj.m_Destroyed) return;
             GameObject go = obj as GameObject;
+            GameObject owner = go ?? (obj as Component)?.m_GameObject;
+            if (owner != null && owner.m_IsAsset) { Debug.LogError("Destroying assets is not permitted to avoid data loss."); return; }
             if (go != null)
             {
                 if (go.activeInHierarchy) Walk(go.transform, false, true);

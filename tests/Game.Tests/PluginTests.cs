@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using UnityEngine.Host;
 using Xunit;
 
 public class PluginTests
@@ -41,7 +42,7 @@ public class PluginTests
         Counter counter = new GameObject("Counter").AddComponent<Counter>();
         UIButton button = counter.gameObject.AddComponent<UIButton>();
         button.onClick.Add(new EventDelegate(counter, "Hit"));
-        counter.gameObject.SendMessage("OnClick");
+        Engine.SendMessage(counter.gameObject, "OnClick");
         Assert.Equal(1, counter.hits);
     }
 }
