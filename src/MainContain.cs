@@ -41,6 +41,15 @@ public class MainContain : BaseUIContent
     }
 
     /// <summary>
+    /// The main page is part of this panel, so it is shown with it.
+    /// </summary>
+    public override void show()
+    {
+        base.show();
+        transform.Find("MainPage").GetComponent<MainPage>().show();
+    }
+
+    /// <summary>
     /// Shows the scene p["ID"] and hides the others; with "ShowChatView" set to true the battle
     /// chat is opened too.
     /// </summary>

@@ -9,10 +9,11 @@ namespace GameServer
 {
     static class Data
     {
-        // What a new role starts with: gold, coin, items (item id, count) and equipment ids.
+        // What a new role starts with: gold, coin, items (item id, count) and the equipment ids of
+        // which it gets those its profession may wear.
         public const int KitGold = 100, KitCoin = 10000, KitEquipBagSize = 50;
-        public static readonly int[][] KitItems = { new[] { 60001, 10 } };
-        public static readonly int[] KitEquips = { };
+        public static readonly int[][] KitItems = { new[] { 60001, 10 }, new[] { 20101, 2 }, new[] { 90003, 2 }, new[] { 92002, 3 }, new[] { 40001, 1 } };
+        public static readonly int[] KitEquips = { 40101, 40102, 40103, 40201, 40301 };
 
         // Recharge products: id, type (0 diamonds, 1 month card), price, diamonds.
         public static readonly object[][] Products =

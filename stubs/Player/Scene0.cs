@@ -1,5 +1,5 @@
-// Stand-in for the Unity player: scene 0 as the game's scene file held it, only the objects that
-// code finds by name and never creates.
+// Stand-in for the Unity player: scene 0, only the objects that code finds by name and never
+// creates. Register() makes Build the scene Application.LoadLevel(0) loads.
 using System;
 using UnityEngine;
 using UnityEngine.Host;

@@ -129,7 +129,7 @@ namespace UnityEngine
                     if (t.IsArray) result[i] = items[i]; else result.Add(items[i]);
                 return result;
             }
-            if (value.StartsWith("@"))
+            if (value.StartsWith("@") && typeof(Object).IsAssignableFrom(t))
             {
                 Object asset = Resources.Load(value.Substring(1));
                 if (asset == null) throw new InvalidOperationException("asset '" + value.Substring(1) + "' not found");

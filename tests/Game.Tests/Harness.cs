@@ -3,6 +3,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using UnityEngine.Host;
 
@@ -29,7 +30,7 @@ public static class Harness
         lock (log) log.Clear();
         Environment.SetEnvironmentVariable("MAIN_SERVER_URL", mainServerUrl);
         Engine.Reset();
-        ApplicationFacade.ResetInstance();
+        typeof(ApplicationFacade).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         ModelManager.Instance.ClearModel();
         MessegeCenter.Instance.ResetCenter();
         DataManager.Instance.Destroy();

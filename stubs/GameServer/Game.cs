@@ -1,0 +1,371 @@
+// Stand-in for the game's servers: the game server's answers. Each request of one connection is
+// read with the Game assembly's message classes and answered from the account's state; an unknown
+// opcode is logged and gets no answer.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ProtoBuf;
+using Player;
+using Status;
+
+namespace GameServer
+{
+    sealed class Game
+    {
+        readonly Server server;
+        readonly Connection connection;
+
+        public Game(Server server, Connection connection)
+        {
+            this.server = server;
+            this.connection = connection;
+        }
+
+        Account account { get { return connection.Account; } }
+
+        public void Handle(int opcode, byte[] body)
+        {
+            if (opcode != 1000 && (account == null || (opcode != 6002 && account.Player == null)))
+            {
+                Error(opcode, error.PLAYER_NOT_FOUND);
+                return;
+            }
+            switch (opcode)
+            {
+                case 1000: Login(Read<Login.HPLogin>(body)); break;
+                case 6002: CreateRole(Read<HPRoleCreate>(body)); break;
+                case 205: FetchGift(Read<Reward.HPFetchGift>(body)); break;
+                case 16003: ShopList(); break;
+                case 81601: LoginRewardInfo(); break;
+                case 80001: ActivityList(); break;
+                default: Console.WriteLine("GameServer: unknown opcode " + opcode); break;
+            }
+        }
+
+        static T Read<T>(byte[] body)
+        {
+            return Serializer.Deserialize<T>(new MemoryStream(body));
+        }
+
+        void Send(int opcode, object proto)
+        {
+            connection.Send(opcode, proto);
+        }
+
+        void Error(int opcode, error code)
+        {
+            Send(4, new HPErrorCode { hpCode = opcode, errCode = (int)code, errMsg = code.ToString() });
+        }
+
+        static int Now()
+        {
+            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        // 1000: a second login of the account closes the first connection after push 100. The VIP
+        // shop is open when the VIP level has more shop slots than level 0.
+        void Login(Login.HPLogin req)
+        {
+            if (string.IsNullOrEmpty(req.puid))
+            {
+                Error(1000, error.PARAMS_INVALID);
+                return;
+            }
+            Account acc = server.GetAccount(req.puid);
+            if (acc.Connection != null && acc.Connection != connection)
+            {
+                acc.Connection.Send(100, new HPPlayerKickout { reason = (int)Const.kickReason.DUPLICATE_LOGIN });
+                acc.Connection.Account = null;
+                acc.Connection.Close();
+            }
+            acc.Connection = connection;
+            connection.Account = acc;
+            int area;
+            if (int.TryParse(req.areaid, out area)) acc.LastArea = area;
+            if (acc.Player != null) acc.LoginDays.Add(DateTime.Today);
+            RoleInfo main = acc.MainRole;
+            Send(1001, new Login.HPLoginRet
+            {
+                roleItemId = main != null ? main.itemId : 0,
+                timeStamp = Now(),
+                vipShopOpen = acc.Player != null && Data.Int(Data.Row("vipPrivilege", "level", acc.Player.vipLevel), "shopItemCount") > Data.Int(Data.Row("vipPrivilege", "level", 0), "shopItemCount") ? 1 : 0
+            });
+            if (main != null) SendAll(acc);
+        }
+
+        // 6002: one main role per account, its name unused by any account.
+        void CreateRole(HPRoleCreate req)
+        {
+            Account acc = account;
+            Dictionary<string, string> role = Data.Row("role", "id", req.roleItemId);
+            int status = 0;
+            if (acc.MainRole != null) status = (int)error.MAIN_ROLE_EXIST;
+            else if (string.IsNullOrEmpty(req.roleName) || req.roleName.Trim().Length == 0) status = (int)error.PARAMS_INVALID;
+            else if (NameTaken(req.roleName)) status = (int)error.ROLE_NAME_EXIST;
+            else if (role == null) status = (int)error.CREATE_ROLE_FAILED;
+            if (status != 0)
+            {
+                Send(6003, new HPRoleCreateRet { status = status });
+                return;
+            }
+            acc.Created = DateTime.Now;
+            acc.LoginDays.Add(DateTime.Today);
+            acc.Player = new PlayerInfo
+            {
+                playerId = server.NextId(),
+                name = req.roleName,
+                gold = Data.KitGold,
+                coin = Data.KitCoin,
+                curMapId = FirstMap(),
+                equipBagSize = Data.KitEquipBagSize,
+                signature = string.Empty
+            };
+            acc.Player.passMapId = acc.Player.curMapId - 1;
+            acc.State = new HPPlayerStateSync { musicOn = 1, soundOn = 1 };
+            Dictionary<string, string> vip = Data.Row("vipPrivilege", "level", 0);
+            acc.State.bossFightTimes = Data.Int(vip, "dailyFightBossTimes");
+            acc.State.eliteFightTimes = Data.Int(vip, "dailyEliteMapTimes");
+            AddRole(acc, role, (int)Const.roleType.MAIN_ROLE, req.roleName);
+            foreach (int[] item in Data.KitItems)
+            {
+                if (Data.Row("item", "id", item[0]) != null) AddItem(acc, item[0], item[1]);
+            }
+            foreach (int equip in Data.KitEquips)
+            {
+                string prof = Data.Str(Data.Row("equip", "id", equip), "profession");
+                if (prof == "0" || Array.IndexOf(prof.Split('_'), acc.MainRole.prof.ToString()) >= 0) AddEquip(acc, equip);
+            }
+            Send(6003, new HPRoleCreateRet { status = 0 });
+            SendAll(acc);
+        }
+
+        bool NameTaken(string name)
+        {
+            foreach (Account a in server.Accounts.Values)
+            {
+                foreach (RoleInfo r in a.Roles)
+                {
+                    if (r.name == name) return true;
+                }
+            }
+            return false;
+        }
+
+        static int FirstMap()
+        {
+            int first = 0;
+            foreach (Dictionary<string, string> row in Data.Table("map"))
+            {
+                int id = Data.Int(row, "id");
+                if (first == 0 || id < first) first = id;
+            }
+            return first;
+        }
+
+        RoleInfo AddRole(Account acc, Dictionary<string, string> row, int type, string name)
+        {
+            RoleInfo role = new RoleInfo
+            {
+                roleId = server.NextId(),
+                itemId = Data.Int(row, "id"),
+                name = name,
+                type = type,
+                prof = Data.Int(row, "prof"),
+                level = Math.Max(1, Data.Int(row, "level")),
+                status = (int)Const.roleStatus.FIGHTING,
+                attribute = new Attribute.AttrList()
+            };
+            acc.Roles.Add(role);
+            foreach (string id in Data.Str(row, "skills").Split(','))
+            {
+                int skill;
+                if (int.TryParse(id, out skill) && Data.Row("skill", "id", skill) != null)
+                {
+                    acc.Skills.Add(new Skill.SkillInfo { id = server.NextId(), itemId = skill, roleId = role.roleId, skillLevel = 1 });
+                }
+            }
+            return role;
+        }
+
+        Item.ItemInfo AddItem(Account acc, int itemId, int count)
+        {
+            Item.ItemInfo item = acc.Items.Find(i => i.itemId == itemId);
+            if (item == null)
+            {
+                item = new Item.ItemInfo { id = server.NextId(), itemId = itemId };
+                acc.Items.Add(item);
+            }
+            item.count += count;
+            return item;
+        }
+
+        // A new piece has the main attributes of its equipAttr (attrId_value, ...); its score is
+        // their sum.
+        Equip.EquipInfo AddEquip(Account acc, int equipId)
+        {
+            Equip.EquipInfo equip = new Equip.EquipInfo { id = server.NextId(), equipId = equipId };
+            foreach (string each in Data.Str(Data.Row("equip", "id", equipId), "equipAttr").Split(','))
+            {
+                string[] p = each.Split('_');
+                int id, value;
+                if (p.Length != 2 || !int.TryParse(p[0], out id) || !int.TryParse(p[1], out value)) continue;
+                equip.attrInfos.Add(new Equip.EquipAttr { attrGrade = 1, attrData = new Attribute.Attr { attrId = id, attrValue = value } });
+                equip.score += value;
+            }
+            acc.Equips.Add(equip);
+            return equip;
+        }
+
+        // The login sync: 102, 103, 104, 105, 106, 120 (a role each), 121, 123, 124, 107, 108, then
+        // the days since the role was made (80902).
+        void SendAll(Account acc)
+        {
+            Send(102, acc.Player);
+            HPRoleInfoSync roles = new HPRoleInfoSync();
+            roles.roleInfos.AddRange(acc.Roles);
+            Send(103, roles);
+            Item.HPItemInfoSync items = new Item.HPItemInfoSync();
+            items.itemInfos.AddRange(acc.Items);
+            Send(104, items);
+            Equip.HPEquipInfoSync equips = new Equip.HPEquipInfoSync();
+            equips.equipInfos.AddRange(acc.Equips);
+            Send(105, equips);
+            Skill.HPSkillInfoSync skills = new Skill.HPSkillInfoSync();
+            skills.skillInfos.AddRange(acc.Skills);
+            Send(106, skills);
+            foreach (RoleInfo role in acc.Roles) Send(120, SkillBags(acc, role));
+            PlayerTitle.HPTitleSync titles = new PlayerTitle.HPTitleSync { selectedTitle = acc.SelectedTitle };
+            titles.titleIds.AddRange(acc.Titles);
+            Send(121, titles);
+            Send(123, new HPRoleRingInfoSync());
+            Send(124, new HPEliteMapInfoSync());
+            Send(107, acc.State);
+            Send(108, null);
+            Send(80902, new Activity.HPRegisterCycleRet { registerSpaceDays = (DateTime.Today - acc.Created.Date).Days + 1 });
+        }
+
+        // The three skill bags of a role hold its skills that its level allows.
+        static Skill.HPSkillInfo SkillBags(Account acc, RoleInfo role)
+        {
+            Skill.HPSkillInfo bags = new Skill.HPSkillInfo { roleId = role.roleId };
+            foreach (Skill.SkillInfo skill in acc.Skills)
+            {
+                if (skill.roleId != role.roleId || Data.Int(Data.Row("skill", "id", skill.itemId), "levelLimit") > role.level) continue;
+                bags.skillId1.Add(skill.id);
+                bags.skillId2.Add(skill.id);
+                bags.skillId3.Add(skill.id);
+            }
+            return bags;
+        }
+
+        // 205: the newbie gift is the reward row of the gift id; push 109 with what it gave, then
+        // 102 with the gift marked fetched.
+        void FetchGift(Reward.HPFetchGift req)
+        {
+            Account acc = account;
+            Dictionary<string, string> row = Data.Row("reward", "id", req.giftId);
+            if (acc.Player.fetchGift == 1)
+            {
+                Error(205, error.PARAMS_INVALID);
+                return;
+            }
+            if (row == null)
+            {
+                Error(205, error.CONFIG_NOT_FOUND);
+                return;
+            }
+            Reward.HPPlayerReward reward = new Reward.HPPlayerReward();
+            foreach (string each in Data.Str(row, "rewardItems").Split(','))
+            {
+                string[] p = each.Split('_');
+                int type, id, count;
+                if (p.Length < 3 || !int.TryParse(p[0], out type) || !int.TryParse(p[1], out id) || !int.TryParse(p[2], out count)) continue;
+                if (Give(acc, reward, type, id, count))
+                {
+                    reward.rewards.Add(new Reward.RewardItem { itemType = type, itemId = id, itemCount = count });
+                }
+            }
+            acc.Player.fetchGift = 1;
+            Send(109, reward);
+            Send(102, acc.Player);
+        }
+
+        // Adds one reward (type / 10000 a Const.itemType) to the state and to the push.
+        bool Give(Account acc, Reward.HPPlayerReward reward, int type, int id, int count)
+        {
+            PlayerInfo p = acc.Player;
+            switch ((Const.itemType)(type / 10000))
+            {
+                case Const.itemType.PLAYER_ATTR:
+                    switch ((Const.playerAttr)id)
+                    {
+                        case Const.playerAttr.GOLD: p.gold += count; return true;
+                        case Const.playerAttr.COIN: p.coin += count; return true;
+                        case Const.playerAttr.SMELT_VALUE: p.smeltValue += count; return true;
+                        case Const.playerAttr.HONOR_VALUE: p.honorValue += count; return true;
+                        case Const.playerAttr.REPUTATION_VALUE: p.reputationValue += count; return true;
+                    }
+                    break;
+                case Const.itemType.TOOL:
+                    if (Data.Row("item", "id", id) == null) break;
+                    Item.ItemInfo item = AddItem(acc, id, count);
+                    reward.itemInfos.RemoveAll(i => i.itemId == id);
+                    reward.itemInfos.Add(item);
+                    return true;
+                case Const.itemType.EQUIP:
+                    if (Data.Row("equip", "id", id) == null) break;
+                    for (int i = 0; i < count; i++) reward.equipInfos.Add(AddEquip(acc, id));
+                    return true;
+                case Const.itemType.ROLE:
+                    Dictionary<string, string> row = Data.Row("role", "id", id);
+                    if (row == null) break;
+                    for (int i = 0; i < count; i++) reward.roleInfos.Add(AddRole(acc, row, (int)Const.roleType.MERCENARY, Data.Str(row, "name")));
+                    return true;
+            }
+            Console.WriteLine("GameServer: reward " + type + "_" + id + "_" + count + " not given");
+            return false;
+        }
+
+        // 16003: the recharge products; a diamond pack counts double until the first recharge.
+        void ShopList()
+        {
+            Recharge.HPShopListSync list = new Recharge.HPShopListSync();
+            foreach (object[] p in Data.Products)
+            {
+                list.shopItems.Add(new Recharge.ShopItem
+                {
+                    productId = (string)p[0],
+                    productType = (int)p[1],
+                    productPrice = (int)p[2],
+                    gold = (int)p[3],
+                    ratio = account.Player.recharge == 0 ? 2 : 1
+                });
+            }
+            Send(16004, list);
+        }
+
+        // 81601: the days logged in and the day rewards taken in the 7 days after the role was made.
+        void LoginRewardInfo()
+        {
+            Activity.HPAccLoginInfoRet ret = new Activity.HPAccLoginInfoRet
+            {
+                loginDays = account.LoginDays.Count,
+                leftTime = Math.Max(0, (int)(account.Created.AddDays(7) - DateTime.Now).TotalSeconds)
+            };
+            ret.gotAwardCfgId.AddRange(account.LoginAwards);
+            Send(81602, ret);
+        }
+
+        // 80001: every activity of ActivityCfg (row id = activity id * 1000 + stage) is open.
+        void ActivityList()
+        {
+            Activity.HPOpenActivitySyncS ret = new Activity.HPOpenActivitySyncS();
+            foreach (Dictionary<string, string> row in Data.Table("ActivityCfg"))
+            {
+                int id = Data.Int(row, "id");
+                ret.activity.Add(new Activity.OpenActivity { activityId = id / 1000, stageId = Math.Max(1, id % 1000) });
+            }
+            Send(80002, ret);
+        }
+    }
+}
