@@ -97,9 +97,10 @@ public class PacketManager
         int count = 0;
         try
         {
-            // EndReceive returns the number of bytes read. A count of zero reaches
-            // receiveDataCallback, which only logs it, and a new receive is still posted.
+            // EndReceive returns the number of bytes read. A count of zero means the server
+            // closed the connection, which is handled like a receive failure.
             count = socket.EndReceive(ar);
+            if (count == 0) throw new SocketException((int)SocketError.ConnectionReset);
             receiveDataCallback(bytes, count);
             AsyncCallback callback = new AsyncCallback(ReciveDataSync);
             // The next receive is posted only after parsing finishes, so at most one receive is

@@ -25,21 +25,34 @@ namespace GameServer
 
         public void Handle(int opcode, byte[] body)
         {
-            if (opcode != 1000 && (account == null || (opcode != 6002 && account.Player == null)))
+            try
             {
-                Error(opcode, error.PLAYER_NOT_FOUND);
-                return;
+                switch (opcode)
+                {
+                    case 1000: Login(Read<Login.HPLogin>(body)); break;
+                    case 6002: if (Ready(opcode, false)) CreateRole(Read<HPRoleCreate>(body)); break;
+                    case 205: if (Ready(opcode, true)) FetchGift(Read<Reward.HPFetchGift>(body)); break;
+                    case 16003: if (Ready(opcode, true)) ShopList(); break;
+                    case 81601: if (Ready(opcode, true)) LoginRewardInfo(); break;
+                    case 80001: if (Ready(opcode, true)) ActivityList(); break;
+                    // No account has joined an alliance.
+                    case 9020: if (Ready(opcode, true)) Send(9021, new Alliance.HPAllianceEnterS { hasAlliance = false }); break;
+                    default: Console.WriteLine("GameServer: unknown opcode " + opcode); break;
+                }
             }
-            switch (opcode)
+            catch (Exception e)
             {
-                case 1000: Login(Read<Login.HPLogin>(body)); break;
-                case 6002: CreateRole(Read<HPRoleCreate>(body)); break;
-                case 205: FetchGift(Read<Reward.HPFetchGift>(body)); break;
-                case 16003: ShopList(); break;
-                case 81601: LoginRewardInfo(); break;
-                case 80001: ActivityList(); break;
-                default: Console.WriteLine("GameServer: unknown opcode " + opcode); break;
+                Console.WriteLine("GameServer: opcode " + opcode + ": " + e.Message);
+                Error(opcode, error.PARAMS_INVALID);
             }
+        }
+
+        // A request needs a login first, and most need a role too.
+        bool Ready(int opcode, bool needsRole)
+        {
+            if (account != null && (!needsRole || account.Player != null)) return true;
+            Error(opcode, error.PLAYER_NOT_FOUND);
+            return false;
         }
 
         static T Read<T>(byte[] body)
@@ -75,8 +88,8 @@ namespace GameServer
             if (acc.Connection != null && acc.Connection != connection)
             {
                 acc.Connection.Send(100, new HPPlayerKickout { reason = (int)Const.kickReason.DUPLICATE_LOGIN });
+                // The kicked client logs out and closes its own socket.
                 acc.Connection.Account = null;
-                acc.Connection.Close();
             }
             acc.Connection = connection;
             connection.Account = acc;
@@ -217,7 +230,7 @@ namespace GameServer
         }
 
         // The login sync: 102, 103, 104, 105, 106, 120 (a role each), 121, 123, 124, 107, 108, then
-        // the days since the role was made (80902).
+        // the registration day (80902: 1 on the day the role was made).
         void SendAll(Account acc)
         {
             Send(102, acc.Player);

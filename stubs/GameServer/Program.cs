@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: the start. `--http <port>` (default 8080) and `--tcp <port>`
-// (default 8090); listens on 127.0.0.1 only and runs until stopped (Ctrl+C).
+// (default 8090); listens on 127.0.0.1 only and runs until stopped (Ctrl+C or SIGTERM).
 using System;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace GameServer
@@ -20,9 +21,12 @@ namespace GameServer
             server.Start(http, tcp);
             Console.WriteLine("GameServer: http://127.0.0.1:" + server.HttpPort + "/api2/, tcp 127.0.0.1:" + server.TcpPort);
             ManualResetEvent stop = new ManualResetEvent(false);
-            Console.CancelKeyPress += delegate (object s, ConsoleCancelEventArgs e) { e.Cancel = true; stop.Set(); };
-            AppDomain.CurrentDomain.ProcessExit += delegate { stop.Set(); };
-            stop.WaitOne();
+            Action<PosixSignalContext> quit = delegate (PosixSignalContext c) { c.Cancel = true; stop.Set(); };
+            using (PosixSignalRegistration.Create(PosixSignal.SIGINT, quit))
+            using (PosixSignalRegistration.Create(PosixSignal.SIGTERM, quit))
+            {
+                stop.WaitOne();
+            }
             server.Stop();
             return 0;
         }
