@@ -94,7 +94,7 @@ public class RechargeUIContent : KUIContent
     public override void hide()
     {
         ModelManager.Instance.kDispatcher.RemoveEventListener(RechargeCommand.RECHARGE_INFO, onRechargeInfo);
-
+        base.hide();
     }
 
     /// <summary>

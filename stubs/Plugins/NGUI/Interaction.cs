@@ -53,6 +53,12 @@ public class UIToggle : MonoBehaviour
 
     void OnDisable() { list.Remove(this); }
 
+    // As NGUI, a toggle that starts on reports its state once at start.
+    void Start()
+    {
+        if (startsActive) EventDelegate.Execute(onChange);
+    }
+
     void OnClick()
     {
         if (enabled) value = group != 0 || !value;
