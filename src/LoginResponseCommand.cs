@@ -10,7 +10,7 @@ using Shop;
 public class LoginResponseCommand : MacroCommand {
 
 	/// <summary>
-	/// Has the same NAME value as LoginCommand.
+	/// Has the same NAME value as LoginCommand: the loading LoginUIContent.Login starts.
 	/// </summary>
 	public const string NAME = "LoginCommand";
 
@@ -39,6 +39,7 @@ public class LoginResponseCommand : MacroCommand {
 			UIManager.Instance.ShowPanel(UIManager.UIType.Loading);
 		}
 		ShopModel.vipOpen = hploginRet.vipShopOpen != 0;
+		LoadingMCManager.Instance.EndLoading(NAME);
         
     }
 }

@@ -150,6 +150,8 @@ namespace GameServer
             }
             Send(6003, new HPRoleCreateRet { status = 0 });
             SendAll(acc);
+            // A system message (chat type 3, the marquee) tells everyone online of the new hero.
+            server.Broadcast(101, new Chat.HPPushChat { chatMsg = { new Chat.HPChatMsg { type = 3, name = req.roleName, chatMsg = req.roleName + " has joined the game." } } });
         }
 
         bool NameTaken(string name)

@@ -67,6 +67,16 @@ namespace GameServer
             return account;
         }
 
+        // A push to every signed-in connection.
+        internal void Broadcast(int opcode, object message)
+        {
+            lock (connections)
+            {
+                foreach (Connection c in connections)
+                    if (c.Account != null) c.Send(opcode, message);
+            }
+        }
+
         void AcceptLoop(object state)
         {
             TcpListener listener = (TcpListener)state;

@@ -95,27 +95,30 @@ public static class Commands
     }
 
     // The first active object (depth first from the scene roots) whose full path is the given
-    // absolute path or ends with the given relative one.
+    // absolute path or ends with the given relative one; a trailing "#n" names the n-th of them.
     public static GameObject Find(string path)
     {
+        int n, hash = path.LastIndexOf('#');
+        if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n)) path = path.Substring(0, hash);
+        else n = 1;
         if (path.Length == 0) return null;
         string end = path.StartsWith("/") ? path : "/" + path;
         foreach (GameObject root in Engine.Roots)
         {
-            GameObject go = Find(root, "", end, path.StartsWith("/"));
+            GameObject go = Find(root, "", end, path.StartsWith("/"), ref n);
             if (go != null) return go;
         }
         return null;
     }
 
-    static GameObject Find(GameObject go, string parentPath, string end, bool absolute)
+    static GameObject Find(GameObject go, string parentPath, string end, bool absolute, ref int n)
     {
         if (!go.activeSelf) return null;
         string full = parentPath + "/" + go.name;
-        if (absolute ? full == end : full.EndsWith(end, StringComparison.Ordinal)) return go;
+        if ((absolute ? full == end : full.EndsWith(end, StringComparison.Ordinal)) && --n == 0) return go;
         foreach (Transform child in Children(go))
         {
-            GameObject found = Find(child.gameObject, full, end, absolute);
+            GameObject found = Find(child.gameObject, full, end, absolute, ref n);
             if (found != null) return found;
         }
         return null;

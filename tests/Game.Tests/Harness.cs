@@ -28,6 +28,8 @@ public static class Harness
     {
         if (original == null) { original = Console.Out; Console.SetOut(TextWriter.Synchronized(new Tee(original))); }
         lock (log) log.Clear();
+        PacketManager.getInstance().Destory();
+        typeof(PacketManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         Environment.SetEnvironmentVariable("MAIN_SERVER_URL", mainServerUrl);
         Engine.Reset();
         typeof(ApplicationFacade).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
