@@ -191,7 +191,7 @@ namespace GameServer
             {
                 Dictionary<string, object> area = new Dictionary<string, object>
                 {
-                    { "id", int.Parse(id) }, { "name", "Server " + id }, { "sockethost", "127.0.0.1" }, { "socketport", server.TcpPort }
+                    { "id", int.Parse(id) }, { "name", id }, { "sockethost", "127.0.0.1" }, { "socketport", server.TcpPort }
                 };
                 areas.Add(area);
                 if (int.Parse(id) == acc.LastArea) last = area;
