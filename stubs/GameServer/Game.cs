@@ -75,7 +75,7 @@ namespace GameServer
             return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
-        // 1000: a second login of the account closes the first connection after push 100. The VIP
+        // 1000: a second login of the account sends push 100 to the first connection. The VIP
         // shop is open when the VIP level has more shop slots than level 0.
         void Login(Login.HPLogin req)
         {
