@@ -40,25 +40,25 @@ public class PacketManager
     private IAsyncResult result;
     private static PacketManager instance = null;
 
-    // Opcode names the screens and commands use; the values are IXVEVO.code's.
+    // Opcode names the screens and commands use for IXVEVO.code's opcodes.
     public enum ProtoID
     {
-        HP_EQUIP_SMELT_INFO = 5015,
-        HP_EQUIP_CREATE_REFRESH = 5017,
-        HP_EQUIP_SMELT = 5019,
-        HP_EQUIP_CREATE = 5021,
-        HP_EQUIP_SPECIAL_CREATE = 5029
+        HP_EQUIP_SMELT_INFO = (int)IXVEVO.code.EQUIP_SMELT_INFO_C,
+        HP_EQUIP_CREATE_REFRESH = (int)IXVEVO.code.EQUIP_SMELT_REFRESH_C,
+        HP_EQUIP_SMELT = (int)IXVEVO.code.EQUIP_SMELT_C,
+        HP_EQUIP_CREATE = (int)IXVEVO.code.EQUIP_SMELT_CREATE_C,
+        HP_EQUIP_SPECIAL_CREATE = (int)IXVEVO.code.EQUIP_SPECIAL_CREATE_C
     }
     public enum ClientProto
     {
-        SKILL_CARRY_YC = 4001,
-        CU_SHOP_REQ = 10001,
-        C_BUY_COIN = 10003
+        SKILL_CARRY_YC = (int)IXVEVO.code.ROLE_CARRY_SKILL_C,
+        CU_SHOP_REQ = (int)IXVEVO.code.SHOP_C,
+        C_BUY_COIN = (int)IXVEVO.code.SHOP_COIN_C
     }
     public enum ServerProto
     {
-        SKILL_INFO_ALL_YC = 106,
-        SKILL_CARRY_ALL_RET_YC = 4002
+        SKILL_INFO_ALL_YC = (int)IXVEVO.code.SKILL_INFO_SYNC_S,
+        SKILL_CARRY_ALL_RET_YC = (int)IXVEVO.code.ROLE_CARRY_SKILL_S
     }
 
     /// <summary>

@@ -13,7 +13,6 @@ public class SpawnPoolsDict
 
     public SpawnPool this[string key] { get { return pools[key]; } }
 
-    public bool ContainsKey(string poolName) { return pools.ContainsKey(poolName); }
 
     public void Add(SpawnPool spawnPool)
     {

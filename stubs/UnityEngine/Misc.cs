@@ -31,7 +31,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) { prefs[key] = value; }
         public static bool HasKey(string key) { return prefs.ContainsKey(key); }
         public static void DeleteKey(string key) { prefs.Remove(key); }
-        public static void Save() { }
         internal static void Clear() { prefs.Clear(); }
     }
 
@@ -40,7 +39,6 @@ namespace UnityEngine
         public static void Log(object message) { Console.WriteLine(message); }
         public static void LogWarning(object message) { Console.WriteLine("[Warning] " + message); }
         public static void LogError(object message) { Console.WriteLine("[Error] " + message); }
-        public static void LogException(Exception exception) { Console.WriteLine("[Error] " + exception); }
     }
 
     public class TextAsset : Object

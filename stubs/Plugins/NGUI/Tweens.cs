@@ -4,9 +4,6 @@ using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-    public enum Style { Once, Loop, PingPong }
-
-    public Style style = Style.Once;
     public float duration = 1f;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
     float mFactor;
@@ -20,17 +17,15 @@ public abstract class UITweener : MonoBehaviour
     void Update()
     {
         mFactor += duration > 0f ? Time.deltaTime / duration : 1f;
-        if (style == Style.Once && mFactor >= 1f)
+        if (mFactor >= 1f)
         {
-            mFactor = 1f;
             Sample(1f);
             enabled = false;
             EventDelegate.Execute(onFinished);
             mFactor = 0f;
             return;
         }
-        float f = mFactor % (style == Style.PingPong ? 2f : 1f);
-        Sample(f > 1f ? 2f - f : f);
+        Sample(mFactor);
     }
 
     protected abstract void Sample(float factor);
