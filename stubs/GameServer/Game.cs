@@ -70,11 +70,6 @@ namespace GameServer
             Send(4, new HPErrorCode { hpCode = opcode, errCode = (int)code, errMsg = code.ToString() });
         }
 
-        static int Now()
-        {
-            return (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-        }
-
         // 1000: a second login of the account sends push 100 to the first connection. The VIP
         // shop is open when the VIP level has more shop slots than level 0.
         void Login(Login.HPLogin req)
@@ -100,7 +95,7 @@ namespace GameServer
             Send(1001, new Login.HPLoginRet
             {
                 roleItemId = main != null ? main.itemId : 0,
-                timeStamp = Now(),
+                timeStamp = DateUtil.NowSec,
                 vipShopOpen = acc.Player != null && Data.Int(Data.Row("vipPrivilege", "level", acc.Player.vipLevel), "shopItemCount") > Data.Int(Data.Row("vipPrivilege", "level", 0), "shopItemCount") ? 1 : 0
             });
             if (main != null) SendAll(acc);

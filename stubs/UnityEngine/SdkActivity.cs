@@ -20,7 +20,7 @@ namespace UnityEngine
             switch (methodName)
             {
                 case "_initTGameSDK":
-                    Answer("onInitFinish", new Dictionary<string, object> { { "code", 0 }, { "partner_id", Setting("SDK_PARTNER_ID", "1") }, { "sdk_version", "1.0" } });
+                    Answer("onInitFinish", new Dictionary<string, object> { { "code", 0 }, { "partner_id", "1" }, { "sdk_version", "1.0" } });
                     break;
                 case "_loginTGameSDK":
                     string account = Setting("SDK_ACCOUNT", "player1");
