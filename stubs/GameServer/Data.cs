@@ -7,7 +7,7 @@ using System.IO;
 
 namespace GameServer
 {
-    static class Data
+    static partial class Data
     {
         // What a new role starts with: gold, coin, items (item id, count) and the equipment ids of
         // which it gets those its profession may wear.

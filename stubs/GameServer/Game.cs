@@ -1,6 +1,6 @@
 // Stand-in for the game's servers: the game server's answers. Each request of one connection is
 // read with the Game assembly's message classes and answered from the account's state; an unknown
-// opcode is logged and gets no answer.
+// opcode is logged and gets no answer. The requests of each area are answered in a file of its own.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +10,7 @@ using Status;
 
 namespace GameServer
 {
-    sealed class Game
+    sealed partial class Game
     {
         readonly Server server;
         readonly Connection connection;
@@ -37,7 +37,22 @@ namespace GameServer
                     case 80001: if (Ready(opcode, true)) ActivityList(); break;
                     // No account has joined an alliance.
                     case 9020: if (Ready(opcode, true)) Send(9021, new Alliance.HPAllianceEnterS { hasAlliance = false }); break;
-                    default: Console.WriteLine("GameServer: unknown opcode " + opcode); break;
+                    default:
+                        bool handled = false;
+                        BagRequests(opcode, body, ref handled);
+                        EquipmentRequests(opcode, body, ref handled);
+                        MailRequests(opcode, body, ref handled);
+                        ChatRequests(opcode, body, ref handled);
+                        AllianceRequests(opcode, body, ref handled);
+                        ActivitiesRequests(opcode, body, ref handled);
+                        ShopRequests(opcode, body, ref handled);
+                        MercenariesRequests(opcode, body, ref handled);
+                        BattleRequests(opcode, body, ref handled);
+                        ArenaRequests(opcode, body, ref handled);
+                        CampWarRequests(opcode, body, ref handled);
+                        SystemRequests(opcode, body, ref handled);
+                        if (!handled) Console.WriteLine("GameServer: unknown opcode " + opcode);
+                        break;
                 }
             }
             catch (Exception e)
@@ -46,6 +61,21 @@ namespace GameServer
                 Error(opcode, error.PARAMS_INVALID);
             }
         }
+
+        // Each area's requests (Bag.cs, Mail.cs, ...): a method sets handled for the opcodes it
+        // answers.
+        partial void BagRequests(int opcode, byte[] body, ref bool handled);
+        partial void EquipmentRequests(int opcode, byte[] body, ref bool handled);
+        partial void MailRequests(int opcode, byte[] body, ref bool handled);
+        partial void ChatRequests(int opcode, byte[] body, ref bool handled);
+        partial void AllianceRequests(int opcode, byte[] body, ref bool handled);
+        partial void ActivitiesRequests(int opcode, byte[] body, ref bool handled);
+        partial void ShopRequests(int opcode, byte[] body, ref bool handled);
+        partial void MercenariesRequests(int opcode, byte[] body, ref bool handled);
+        partial void BattleRequests(int opcode, byte[] body, ref bool handled);
+        partial void ArenaRequests(int opcode, byte[] body, ref bool handled);
+        partial void CampWarRequests(int opcode, byte[] body, ref bool handled);
+        partial void SystemRequests(int opcode, byte[] body, ref bool handled);
 
         // A request needs a login first, and most need a role too.
         bool Ready(int opcode, bool needsRole)
@@ -284,8 +314,17 @@ namespace GameServer
                 Error(205, error.CONFIG_NOT_FOUND);
                 return;
             }
+            Reward.HPPlayerReward reward = GiveAll(acc, Data.Str(row, "rewardItems"));
+            acc.Player.fetchGift = 1;
+            Send(109, reward);
+            Send(102, acc.Player);
+        }
+
+        // Gives each reward of a list "type_id_count,..." and returns the push 109 that tells of them.
+        Reward.HPPlayerReward GiveAll(Account acc, string items)
+        {
             Reward.HPPlayerReward reward = new Reward.HPPlayerReward();
-            foreach (string each in Data.Str(row, "rewardItems").Split(','))
+            foreach (string each in items.Split(','))
             {
                 string[] p = each.Split('_');
                 int type, id, count;
@@ -295,9 +334,7 @@ namespace GameServer
                     reward.rewards.Add(new Reward.RewardItem { itemType = type, itemId = id, itemCount = count });
                 }
             }
-            acc.Player.fetchGift = 1;
-            Send(109, reward);
-            Send(102, acc.Player);
+            return reward;
         }
 
         // Adds one reward (type / 10000 a Const.itemType) to the state and to the push.

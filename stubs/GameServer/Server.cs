@@ -174,8 +174,8 @@ namespace GameServer
         }
     }
 
-    // What the servers keep for one account.
-    sealed class Account
+    // What the servers keep for one account; each area's file adds what it keeps.
+    sealed partial class Account
     {
         public string Id, UserName, UserId, NickName;
         public int LastArea;

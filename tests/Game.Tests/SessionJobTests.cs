@@ -1,56 +1,12 @@
 // Jobs 1-16 (sign-in, entering the game, the session and the main page), each run from scene 0
 // against the server stand-in with the commands a user types.
-using System;
 using System.IO;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
-public class SessionJobTests : IDisposable
+public class SessionJobTests : JobTests
 {
-    readonly GameServer.Server server = new GameServer.Server();
-
-    public SessionJobTests() { server.Start(0, 0); }
-
-    public void Dispose() { PacketManager.getInstance().Destory(); server.Stop(); }
-
-    static void Until(Func<bool> condition) { Assert.True(Harness.RunUntil(condition, 8), Harness.Log); }
-
-    static bool Shown(string path) { return Commands.Find(path) != null; }
-
-    static string Label(string path) { return Commands.Find(path).GetComponent<UILabel>().text; }
-
-    static string Lang(string key) { return DataManager.Instance.parseLanSymbol(key); }
-
-    void SignIn(string account)
-    {
-        Environment.SetEnvironmentVariable("SDK_ACCOUNT", account);
-        Harness.Start("http://127.0.0.1:" + server.HttpPort + "/api2/");
-        Until(() => Shown("Login(Clone)") && PlayerPrefs.GetInt("ServerId") == 1 && Shown("PublicNotice(Clone)"));
-    }
-
-    void EnterGame(string account)
-    {
-        SignIn(account);
-        Harness.Run("click Login(Clone)/Login");
-        Until(() => Shown("CreateRole(Clone)") || Shown("MainMenu(Clone)"));
-        Harness.Run("wait 0.2");
-    }
-
-    void CreateRole(string name)
-    {
-        Harness.Run("click CreateRole(Clone)/Container/1");
-        Harness.Run("type CreateRole(Clone)/NameLabel " + name);
-        Harness.Run("click CreateRole(Clone)/CreateButton");
-    }
-
-    void Play(string account, string name)
-    {
-        EnterGame(account);
-        CreateRole(name);
-        Until(() => Shown("MainMenu(Clone)/MainPage"));
-    }
-
     // Session: jobs 1-8
 
     [Fact]
