@@ -77,6 +77,18 @@ namespace GameServer
         partial void CampWarRequests(int opcode, byte[] body, ref bool handled);
         partial void SystemRequests(int opcode, byte[] body, ref bool handled);
 
+        // Called four times a second for a signed-in connection: each area pushes what is due.
+        public void Tick()
+        {
+            BattleTick();
+            AllianceTick();
+            CampWarTick();
+        }
+
+        partial void BattleTick();
+        partial void AllianceTick();
+        partial void CampWarTick();
+
         // A request needs a login first, and most need a role too.
         bool Ready(int opcode, bool needsRole)
         {

@@ -35,6 +35,9 @@ namespace GameServer
             Thread accept = new Thread(AcceptLoop);
             accept.IsBackground = true;
             accept.Start(tcp);
+            Thread ticker = new Thread(TickLoop);
+            ticker.IsBackground = true;
+            ticker.Start(tcp);
         }
 
         public void Stop()
@@ -74,6 +77,22 @@ namespace GameServer
             {
                 foreach (Connection c in connections)
                     if (c.Account != null) c.Send(opcode, message);
+            }
+        }
+
+        // Four times a second each signed-in connection's game runs what is due (battles, wars).
+        void TickLoop(object state)
+        {
+            while (tcp == state)
+            {
+                Thread.Sleep(250);
+                Connection[] all;
+                lock (connections) all = connections.ToArray();
+                lock (Lock)
+                {
+                    foreach (Connection c in all)
+                        if (c.Account != null) c.Tick();
+                }
             }
         }
 
@@ -137,6 +156,12 @@ namespace GameServer
             {
                 if (Account != null && Account.Connection == this) Account.Connection = null;
             }
+        }
+
+        public void Tick()
+        {
+            try { game.Tick(); }
+            catch (Exception e) { Console.WriteLine("GameServer: tick: " + e.Message); }
         }
 
         bool Read(byte[] buffer)
