@@ -17,7 +17,7 @@ namespace GameServer
             switch (opcode)
             {
                 case 10001: handled = true; if (Ready(opcode, true)) ShopInfo(Read<OPShopInfo>(body)); break;
-                case 10003: handled = true; if (Ready(opcode, true)) BuyCoin(Read<OPBuyCoin>(body)); break;
+                case 10003: handled = true; if (Ready(opcode, true)) ShopBuyCoin(Read<OPBuyCoin>(body)); break;
             }
         }
 
@@ -27,7 +27,7 @@ namespace GameServer
         {
             Account acc = account;
             ShopNewDay(acc);
-            if (acc.ShopItems == null) acc.ShopItems = ShopList(acc);
+            if (acc.ShopItems == null) acc.ShopItems = ShopGoods(acc);
             switch (req.type)
             {
                 case 1:
@@ -53,7 +53,7 @@ namespace GameServer
                     if (!ShopPay(acc, 10001, 0, ShopCommand.REFRESH_COST[Math.Min(acc.ShopRefreshes, ShopCommand.REFRESH_COST.Length - 1)])) return;
                     acc.ShopRefreshes++;
                     acc.ShopRefreshTotal++;
-                    acc.ShopItems = ShopList(acc);
+                    acc.ShopItems = ShopGoods(acc);
                     break;
                 case 5:
                 case 6:
@@ -109,7 +109,7 @@ namespace GameServer
 
         // 10003: type 1 tells the offer, 2 buys once, 3 buys all the purchases left today, which
         // the VIP level's buyCoinTimes allows.
-        void BuyCoin(OPBuyCoin req)
+        void ShopBuyCoin(OPBuyCoin req)
         {
             Account acc = account;
             ShopNewDay(acc);
@@ -145,7 +145,7 @@ namespace GameServer
         }
 
         // The next shopItemCount goods of Data.ShopGoods, each a new entry id.
-        List<ShopItemInfo> ShopList(Account acc)
+        List<ShopItemInfo> ShopGoods(Account acc)
         {
             int count = Data.Int(Data.Row("vipPrivilege", "level", acc.Player.vipLevel), "shopItemCount");
             List<ShopItemInfo> list = new List<ShopItemInfo>();
