@@ -31,13 +31,13 @@ public class BookSynthesisContent : KUIContent
     }
 
 	/// <summary>
-	/// toolType must be boxed as an int or the cast throws. The toggle whose name matches ID is
-	/// turned on.
+	/// toolType must be boxed as an int or the cast throws. ID (the item id, an int from ToolUse)
+	/// names the toggle that is turned on.
 	/// </summary>
 	public override void show (Params param)
 	{
 		tooltype = (int)param.Get ("toolType");
-		SelectedId = param.Get ("ID") as string;
+		SelectedId = System.Convert.ToString (param.Get ("ID"));
 	    foreach (UIToggle tog in toggleList)
 	    {
 	        if (tog.name == SelectedId)

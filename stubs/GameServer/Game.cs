@@ -272,6 +272,8 @@ namespace GameServer
         // the registration day (80902: 1 on the day the role was made).
         void SendAll(Account acc)
         {
+            // The days of collecting words for the word exchange are the days logged in.
+            acc.Player.wordExchangeColTime = acc.LoginDays.Count;
             Send(102, acc.Player);
             HPRoleInfoSync roles = new HPRoleInfoSync();
             roles.roleInfos.AddRange(acc.Roles);
