@@ -66,11 +66,12 @@ public class BookSynthesisContent : KUIContent
         UpdateView();
     }
     /// <summary>
-    /// The refresh listener is added here and removed in hide.
+    /// The refresh listener is added here and removed in hide. With no id given, the first tier
+    /// is selected.
     /// </summary>
     public override void show()
     {
-        if (!string.IsNullOrEmpty(SelectedId))
+        if (string.IsNullOrEmpty(SelectedId))
         {
             toggleList[0].value = true;
         }
