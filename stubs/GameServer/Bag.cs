@@ -27,9 +27,10 @@ namespace GameServer
 
         // 3001: what a use does follows the item's type (Const.toolType): a gem gains experience
         // and at its maximum becomes its levelUpItem; a soul book or rune makes its levelUpItem
-        // from levelUpCost (coins for the lowest tier, diamonds above); the special word hands in a
-        // set of words for the reward of the tier that the days of collecting reach (2 a tier); boss and elite books add fights; the
-        // others are used up and give their containItem (a fragment one for each ten).
+        // from levelUpCost (coins for the lowest tier, diamonds above); the special word hands in
+        // a set of words for the reward of the tier that the days of collecting reach (two days a
+        // tier); boss and elite books add fights; the others are used up and give their
+        // containItem (a fragment one for each ten).
         void UseItem(ItemOpr.HPItemUse req)
         {
             Account acc = account;
@@ -48,8 +49,8 @@ namespace GameServer
             HPPlayerConsume spent = new HPPlayerConsume();
             HPPlayerReward reward = new HPPlayerReward();
             Item.HPItemInfoSync changed = new Item.HPItemInfoSync();
-            int target = req.itemId;
-            switch ((Const.toolType)Data.Int(row, "type"))
+            int target = req.itemId, type = Data.Int(row, "type");
+            switch ((Const.toolType)type)
             {
                 case Const.toolType.GEM:
                     string[] cost = Data.Str(row, "levelUpCost").Split('_');
@@ -106,11 +107,11 @@ namespace GameServer
                 case Const.toolType.BOSS_CHALLENGE_TIMES:
                 case Const.toolType.ELITE_MAP_BOOK:
                     SpendItem(acc, spent, req.itemId, req.itemCount);
-                    if (Data.Int(row, "type") == (int)Const.toolType.BOSS_CHALLENGE_TIMES) acc.State.bossFightTimes += req.itemCount;
+                    if (type == (int)Const.toolType.BOSS_CHALLENGE_TIMES) acc.State.bossFightTimes += req.itemCount;
                     else acc.State.eliteFightTimes += req.itemCount;
                     break;
                 default:
-                    bool fragment = Data.Int(row, "type") == (int)Const.toolType.FRAGMENT;
+                    bool fragment = type == (int)Const.toolType.FRAGMENT;
                     int times = fragment ? req.itemCount / 10 : req.itemCount;
                     if (times <= 0)
                     {
@@ -124,7 +125,7 @@ namespace GameServer
             Send(110, spent);
             if (changed.itemInfos.Count > 0) Send(104, changed);
             if (reward.rewards.Count > 0) Send(109, reward);
-            if (Data.Int(row, "type") == (int)Const.toolType.BOSS_CHALLENGE_TIMES || Data.Int(row, "type") == (int)Const.toolType.ELITE_MAP_BOOK) Send(107, acc.State);
+            if (type == (int)Const.toolType.BOSS_CHALLENGE_TIMES || type == (int)Const.toolType.ELITE_MAP_BOOK) Send(107, acc.State);
             Send(3002, new ItemOpr.HPItemUseRet { targetItemId = target });
         }
 
