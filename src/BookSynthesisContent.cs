@@ -31,13 +31,13 @@ public class BookSynthesisContent : KUIContent
     }
 
 	/// <summary>
-	/// toolType must be boxed as an int or the cast throws. The toggle whose name matches ID is
-	/// turned on.
+	/// toolType must be boxed as an int or the cast throws. ID (the item id, an int from ToolUse)
+	/// names the toggle that is turned on.
 	/// </summary>
 	public override void show (Params param)
 	{
 		tooltype = (int)param.Get ("toolType");
-		SelectedId = param.Get ("ID") as string;
+		SelectedId = System.Convert.ToString (param.Get ("ID"));
 	    foreach (UIToggle tog in toggleList)
 	    {
 	        if (tog.name == SelectedId)
@@ -66,11 +66,12 @@ public class BookSynthesisContent : KUIContent
         UpdateView();
     }
     /// <summary>
-    /// The refresh listener is added here and removed in hide.
+    /// The refresh listener is added here and removed in hide. With no id given, the first tier
+    /// is selected.
     /// </summary>
     public override void show()
     {
-        if (!string.IsNullOrEmpty(SelectedId))
+        if (string.IsNullOrEmpty(SelectedId))
         {
             toggleList[0].value = true;
         }
