@@ -185,6 +185,7 @@ namespace GameServer
                 string prof = Data.Str(Data.Row("equip", "id", equip), "profession");
                 if (prof == "0" || Array.IndexOf(prof.Split('_'), acc.MainRole.prof.ToString()) >= 0) AddEquip(acc, equip);
             }
+            StarterMails(acc);
             Send(6003, new HPRoleCreateRet { status = 0 });
             SendAll(acc);
             // A system message (chat type 3, the marquee) tells everyone online of the new hero.
