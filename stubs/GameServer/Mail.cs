@@ -47,7 +47,8 @@ namespace GameServer
             Send(13002, ret);
         }
 
-        // 13003: claims a reward mail (push 109 with what it gave) or deletes any other; 13004 either way.
+        // 13003: claims a reward mail (push 109 with what it gave) or deletes any other; 13004
+        // either way.
         void MailGet(OPMailGet req)
         {
             MailInfo mail = account.Mails.Find(m => m.id == req.id);
