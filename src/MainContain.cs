@@ -4,9 +4,10 @@ using UnityEngine;
 /// Root of the main menu (UI/MainMenu): hosts MainPage and one child per SceneType, named as the
 /// enum member and carrying that screen's BaseUIContent: Bag (BagUIContent), NoAllianceId
 /// (NoAllianceUIContent), AllianceId (AllianceUIContent), TeamBattleMainId (the team-battle
-/// screen), BattleId (BattleView), ShopId (ShopUIContent), ArenaId (ArenaView), Ranking
-/// (RankingView). BattleId starts active, the others inactive. The child "BattleHint" is the
-/// badge that BattleHintShow turns on and off.
+/// screen), BattleId (BattleView), SkillId (SkillUIContent), MercenaryId (MercenaryContent), ShopId
+/// (ShopUIContent), ArenaId (ArenaView), Ranking (RankingView). BattleId starts active, the others
+/// inactive. Some callers give the scene by number (EliteBossLoseView: 5 skills, 6 mercenaries).
+/// The child "BattleHint" is the badge that BattleHintShow turns on and off.
 /// </summary>
 public class MainContain : BaseUIContent
 {
@@ -17,6 +18,8 @@ public class MainContain : BaseUIContent
         AllianceId,
         TeamBattleMainId,
         BattleId,
+        SkillId,
+        MercenaryId,
         ShopId,
         ArenaId,
         Ranking
@@ -47,6 +50,17 @@ public class MainContain : BaseUIContent
     {
         base.show();
         transform.Find("MainPage").GetComponent<MainPage>().show();
+    }
+
+    /// <summary>
+    /// A button of the scene bar, named as the SceneType member it shows (wired through
+    /// UIButtonMessage).
+    /// </summary>
+    public void OnSceneButtonClick(GameObject go)
+    {
+        Params p = new Params();
+        p.Set(Params.ID, System.Enum.Parse(typeof(SceneType), go.name));
+        ChangeScene(p);
     }
 
     /// <summary>

@@ -60,6 +60,7 @@ public class MercenaryContent : KUIContent
         {
             BaseUIContent sill = transform.Find("middle_content/skills/skill" + (i + 1)).GetComponent<BaseUIContent>();
             skills.Add(sill.transform.Find("equip_pic/Icon").GetComponent<UISprite>());
+            sill.AddKEventListener("KUIEvent.CLICK_EVENT", OnShowSkillInfo);
         }
 
         RoleModel roleModel = ModelManager.Instance.GetModel<RoleModel>();

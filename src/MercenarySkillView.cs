@@ -41,11 +41,8 @@ public class MercenarySkillView : KUIContent
         base.show(param);
         this.roleInfo = (param.Get("PROTO_VO") as Player.RoleInfo);
         this.UpdateView();
-        // SKILL_CHANGE_ORDER is registered twice here and removed twice in hide, so the counts
-        // stay paired.
         ModelManager.Instance.AddModelListenner(SkillCommand.SKILL_CHANGE_ORDER, new KEventDispatcher<string>.CallBack(this.onSkillChangeOrder));
         ModelManager.Instance.AddModelListenner(RoleModel.REFRESH_ROLE, new KEventDispatcher<string>.CallBack(this.onSkillRoleRefresh));
-        ModelManager.Instance.AddModelListenner(SkillCommand.SKILL_CHANGE_ORDER, new KEventDispatcher<string>.CallBack(this.onSkillChangeOrder));
         ModelManager.Instance.AddModelListenner(SkillCommand.SKILL_CHANGE_POP, new KEventDispatcher<string>.CallBack(this.onChangeSkill));
     }
 
@@ -56,7 +53,6 @@ public class MercenarySkillView : KUIContent
         // same instance method.
         ModelManager.Instance.RemoveModelListener(SkillCommand.SKILL_CHANGE_ORDER, new KEventDispatcher<string>.CallBack(this.onSkillChangeOrder));
         ModelManager.Instance.RemoveModelListener(RoleModel.REFRESH_ROLE, new KEventDispatcher<string>.CallBack(this.onSkillRoleRefresh));
-        ModelManager.Instance.RemoveModelListener(SkillCommand.SKILL_CHANGE_ORDER, new KEventDispatcher<string>.CallBack(this.onSkillChangeOrder));
         ModelManager.Instance.RemoveModelListener(SkillCommand.SKILL_CHANGE_POP, new KEventDispatcher<string>.CallBack(this.onChangeSkill));
     }
 

@@ -405,8 +405,7 @@ public class MercenaryUpstartContent : KUIContent
                         {
                             itemInfo = new Item.ItemInfo();
                             itemInfo.id = 9999;
-                            // The staged entry copies the whole stock count rather than 1.
-                            itemInfo.count = itemInfo2.count;
+                            itemInfo.count = 1;
                             itemInfo.itemId = itemInfo2.itemId;
                             itemInfo2.count--;
                             this.currExp += this.BookExps[itemInfo.itemId];

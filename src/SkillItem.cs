@@ -56,6 +56,7 @@ public class SkillItem : KUIContent {
     public void initData(int skillId, int _sort)
     {
         sortValue = _sort;
+        this.skillId = skillId;
 
         if (skillId != -1)
         {

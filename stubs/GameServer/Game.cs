@@ -176,6 +176,7 @@ namespace GameServer
             acc.State.bossFightTimes = Data.Int(vip, "dailyFightBossTimes");
             acc.State.eliteFightTimes = Data.Int(vip, "dailyEliteMapTimes");
             AddRole(acc, role, (int)Const.roleType.MAIN_ROLE, req.roleName);
+            GiveMercenaries(acc);
             foreach (int[] item in Data.KitItems)
             {
                 if (Data.Row("item", "id", item[0]) != null) AddItem(acc, item[0], item[1]);
@@ -268,38 +269,42 @@ namespace GameServer
             return equip;
         }
 
-        // The login sync: 102, 103, 104, 105, 106, 120 (a role each), 121, 123, 124, 107, 108, then
-        // the registration day (80902: 1 on the day the role was made).
+        // The login sync: 102, 105, 103 (after the equipment, so that the client marks the worn
+        // pieces), 104, 106, 120 (a role each), 121, 123, 124, 107, 108, then the registration day
+        // (80902: 1 on the day the role was made).
         void SendAll(Account acc)
         {
             Send(102, acc.Player);
+            Equip.HPEquipInfoSync equips = new Equip.HPEquipInfoSync();
+            equips.equipInfos.AddRange(acc.Equips);
+            Send(105, equips);
             HPRoleInfoSync roles = new HPRoleInfoSync();
             roles.roleInfos.AddRange(acc.Roles);
             Send(103, roles);
             Item.HPItemInfoSync items = new Item.HPItemInfoSync();
             items.itemInfos.AddRange(acc.Items);
             Send(104, items);
-            Equip.HPEquipInfoSync equips = new Equip.HPEquipInfoSync();
-            equips.equipInfos.AddRange(acc.Equips);
-            Send(105, equips);
-            Skill.HPSkillInfoSync skills = new Skill.HPSkillInfoSync();
+            Skill.HPSkillInfoSync skills = new Skill.HPSkillInfoSync { specialtyLevel = SpecialtyLevel(acc) };
             skills.skillInfos.AddRange(acc.Skills);
             Send(106, skills);
             foreach (RoleInfo role in acc.Roles) Send(120, SkillBags(acc, role));
             PlayerTitle.HPTitleSync titles = new PlayerTitle.HPTitleSync { selectedTitle = acc.SelectedTitle };
             titles.titleIds.AddRange(acc.Titles);
             Send(121, titles);
-            Send(123, new HPRoleRingInfoSync());
+            Send(123, Rings(acc));
             Send(124, new HPEliteMapInfoSync());
             Send(107, acc.State);
             Send(108, null);
             Send(80902, new Activity.HPRegisterCycleRet { registerSpaceDays = (DateTime.Today - acc.Created.Date).Days + 1 });
         }
 
-        // The three skill bags of a role hold its skills that its level allows.
+        // The three skill bags of a role hold its skills that its level allows, until the player
+        // changes them (Mercenaries.cs).
         static Skill.HPSkillInfo SkillBags(Account acc, RoleInfo role)
         {
-            Skill.HPSkillInfo bags = new Skill.HPSkillInfo { roleId = role.roleId };
+            Skill.HPSkillInfo bags;
+            if (acc.Bags.TryGetValue(role.roleId, out bags)) return bags;
+            bags = new Skill.HPSkillInfo { roleId = role.roleId };
             foreach (Skill.SkillInfo skill in acc.Skills)
             {
                 if (skill.roleId != role.roleId || Data.Int(Data.Row("skill", "id", skill.itemId), "levelLimit") > role.level) continue;

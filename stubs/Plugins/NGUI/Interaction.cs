@@ -1,4 +1,4 @@
-// Stand-in for NGUI's input components: UIButton, UIToggle, UIInput, UIEventListener (driven by the OnClick/OnSelect messages the player sends).
+// Stand-in for NGUI's input components: UIButton, UIButtonMessage, UIToggle, UIInput, UIEventListener (driven by the OnClick/OnSelect messages the player sends).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -22,6 +22,18 @@ public class UIButton : MonoBehaviour
     void OnClick()
     {
         if (enabled && isEnabled) EventDelegate.Execute(onClick);
+    }
+}
+
+// On a tap, sends functionName to the target (or to its own object) with the tapped object.
+public class UIButtonMessage : MonoBehaviour
+{
+    public GameObject target;
+    public string functionName;
+
+    void OnClick()
+    {
+        if (enabled) UnityEngine.Host.Engine.SendMessage(target != null ? target : gameObject, functionName, gameObject);
     }
 }
 
