@@ -200,4 +200,54 @@ public class MercenariesJobTests : JobTests
         Until(() => Label("SkillUpgradeContent(Clone)/exp/Label") == "100/300");
         Until(() => Label(item + "Content/txt/level") == "Lv.2");
     }
+
+    // Rules the jobs rest on
+
+    [Fact]
+    public void StarUpStopsAtTheVipLevelsDailyUses()
+    {
+        PlayWith(acc => acc.Player.mercenaryRefreshNum = 4);
+        OpenScene("MercenaryId");
+        Harness.Run("click MercenaryId/middle_content/Buttons/StarUp");
+        Until(() => Shown("MercenaryUpstartView(Clone)"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@TodaySurplusNum"), "1", "5"), Label("MercenaryUpstartView(Clone)/UseInfoLabel"));
+        Harness.Run("click MercenaryUpstartView(Clone)/books/1");
+        Harness.Run("wait 0.3");
+        Harness.Run("click MercenaryUpstartView(Clone)/books/1");
+        Until(() => Notice(Lang("@PromptTimesOut")));
+        Assert.False(Shown("MercenaryUpstartView(Clone)/use/2/equip_pic/Icon"));
+        Harness.Run("click MercenaryUpstartView(Clone)/StartUpStar");
+        Until(() => Label("MercenaryUpstartView(Clone)/UseInfoLabel") == HTMLTextParser.FillParams(Lang("@TodaySurplusNum"), "0", "5"));
+        lock (server.Lock) Assert.Equal(30, Role(server.Accounts["alice"], 7).starExp);
+    }
+
+    [Fact]
+    public void TheServerRefusesAHaloWithoutCoinsAndAnUpgradeWithoutMaterial()
+    {
+        PlayWith(acc =>
+        {
+            Role(acc, 7).starLevel = 3;
+            acc.Player.coin = 0;
+            acc.MainRole.level = 55;
+        });
+        OpenScene("MercenaryId");
+        Harness.Run("click MercenaryId/middle_content/Buttons/Halo");
+        Until(() => Shown("MercenaryHaloView(Clone)"));
+        Harness.Run("click MercenaryHaloView(Clone)/ActiveButton");
+        Until(() => Notice(DataManager.Instance.getErrorCode((int)Status.error.COINS_NOT_ENOUGH)));
+        Assert.False(Shown("MercenaryHaloView(Clone)/halos/1/Effect"));
+        Harness.Run("click MercenaryHaloView(Clone)/CloseButton");
+
+        OpenScene("SkillId");
+        Harness.Run("click SkillId/down/Specialization");
+        Until(() => Shown("SkillSpecialization(Clone)"));
+        string grid = "SkillSpecialization(Clone)/Container/Scroll View/Grid";
+        Harness.Run("click " + grid + "/" + Commands.Find(grid).transform.GetChild(0).name + "/Upgrade");
+        Until(() => Shown("SkillUpgradeContent(Clone)"));
+        // The third material (92004) is chosen at first, and the kit has none.
+        Assert.Equal("x0", Label("SkillUpgradeContent(Clone)/ButtomContents/Grid/Item3/Label"));
+        Harness.Run("click SkillUpgradeContent(Clone)/UpgradeOne");
+        Until(() => Notice(DataManager.Instance.getErrorCode((int)Status.error.ITEM_NOT_ENOUGH)));
+        Assert.Equal("0/200", Label("SkillUpgradeContent(Clone)/exp/Label"));
+    }
 }
