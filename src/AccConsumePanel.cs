@@ -67,6 +67,7 @@ public class AccConsumePanel :KUIContent {
 	}
 	public override void hide ()
 	{
+		base.hide ();
 		ModelManager.Instance.kDispatcher.RemoveEventListener (ACCCONSUME_INFO, GetAwardStatus);
 		ModelManager.Instance.kDispatcher.RemoveEventListener (ACCCONSUME_REWARD, GetAwardRet);
 		ModelManager.Instance.kDispatcher.RemoveEventListener (ACCCONSUME_RECHARGE, GoRecharge);

@@ -72,6 +72,7 @@ public class AccRecharge2Panel : KUIContent
 	}
 	public override void hide ()
 	{
+		base.hide ();
 		ModelManager.Instance.kDispatcher.RemoveEventListener(NAME,AccRecharge2Init);
 		ModelManager.Instance.kDispatcher.RemoveEventListener(RET,AccRecharge2InitRet);
 	}

@@ -28,7 +28,7 @@ public class ActivityMainPanel : KUIContent
         dicPopNames.Add(26000, UIManager.PopName.LimitShop);
         dicPopNames.Add(27000, UIManager.PopName.LoginReward);
         dicPopNames.Add(29000, UIManager.PopName.NewServerRanksReward);
-        dicPopNames.Add(2001,UIManager.PopName.AccRecharge1);
+        dicPopNames.Add(2000,UIManager.PopName.AccRecharge1);
         dicPopNames.Add(2002,UIManager.PopName.AccRecharge2);
 		dicPopNames.Add(31000,UIManager.PopName.GemPalace);
 		dicPopNames.Add(32000,UIManager.PopName.DragonTreasure);

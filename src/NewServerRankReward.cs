@@ -63,8 +63,7 @@ public class NewServerRanksRewardPanel : KUIContent
 		
 		ModelManager.Instance.kDispatcher.AddEventListener(NAME, NewServerRanksRewardInit);
 		
-		// The loading key is "LimitShopPanel", but EndLoading uses NAME, so the two keys differ.
-		LoadingMCManager.Instance.StartLoading("LimitShopPanel");
+		LoadingMCManager.Instance.StartLoading(NAME);
 		PacketManager.getInstance().sendProto(81701, null);
 	}
 	

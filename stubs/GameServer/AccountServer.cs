@@ -246,8 +246,10 @@ namespace GameServer
         // order/create: the order is kept unpaid; the SDK's purchase answers that it was not paid.
         object Order(Account acc, Dictionary<string, string> f)
         {
-            object[] product = Array.Find(Data.Products, p => ((string)p[0]).Split('.')[0] == Field(f, "product_id"));
-            int nums;
+            // A product is named by its id or, as the activities' goods, by its place in the list.
+            int nums, place;
+            object[] product = Array.Find(Data.Products, p => ((string)p[0]).Split('.')[0] == Field(f, "product_id"))
+                ?? (int.TryParse(Field(f, "product_id"), out place) && place >= 1 && place <= Data.Products.Length ? Data.Products[place - 1] : null);
             if (product == null || !int.TryParse(Field(f, "nums"), out nums) || nums <= 0) return Fail(OrderFailed);
             Dictionary<string, string> order = new Dictionary<string, string>
             {

@@ -269,7 +269,7 @@ namespace GameServer
         }
 
         // The login sync: 102, 103, 104, 105, 106, 120 (a role each), 121, 123, 124, 107, 108, then
-        // the registration day (80902: 1 on the day the role was made).
+        // the registration day (80902: 1 on the day the role was made) and the missions (12002).
         void SendAll(Account acc)
         {
             Send(102, acc.Player);
@@ -294,6 +294,7 @@ namespace GameServer
             Send(107, acc.State);
             Send(108, null);
             Send(80902, new Activity.HPRegisterCycleRet { registerSpaceDays = (DateTime.Today - acc.Created.Date).Days + 1 });
+            Send(12002, Missions(acc));
         }
 
         // The three skill bags of a role hold its skills that its level allows.

@@ -38,6 +38,7 @@ public static class Harness
         DataManager.Instance.Destroy();
         TGameSDK.IsLogined = false;
         TGameSDK.IsPlatformLogined = false;
+        MissionCommand.IsPop = false;
         Commands.Quitted = false;
         Scene0.Register();
         Engine.LoadLevel(0);
