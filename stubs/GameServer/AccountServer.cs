@@ -66,10 +66,15 @@ namespace GameServer
                     answer = Fail(BadInput);
                 }
                 byte[] bytes = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(answer));
-                ctx.Response.ContentType = "application/json";
-                ctx.Response.ContentLength64 = bytes.Length;
-                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                ctx.Response.Close();
+                // A stop while answering closes the response under us.
+                try
+                {
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.ContentLength64 = bytes.Length;
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                }
+                catch (Exception) { }
             }
         }
 
