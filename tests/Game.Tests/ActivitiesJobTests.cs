@@ -387,4 +387,86 @@ public class ActivitiesJobTests : JobTests
         Harness.Run("click NewPlayerActivityPanel(Clone)/CloseButton");
         Until(() => Shown(Hub + "20000") && !Shown("NewPlayerActivityPanel(Clone)"));
     }
+
+    // Rules the jobs rest on
+
+    [Fact]
+    public void OnlyADoneMissionIsClaimedAndACodeIsTakenOnce()
+    {
+        lock (server.Lock) server.GetAccount("bob");
+        Play("alice", "Aldric");
+        PacketManager.getInstance().sendProto(12003, new Mission.HPMissionBonusC { id = 2 });
+        Until(() => Notices().Contains("Mission bonus error"));
+        Until(() => Shown("DailyGiftPanel(Clone)/Panel/CDKey"));
+        foreach (string[] code in new[] { new[] { "nobody", "Invalid code" }, new[] { "bob", "奖励已发送至邮箱，请查收" }, new[] { "bob", "Code already used" } })
+        {
+            Harness.Run("click DailyGiftPanel(Clone)/Panel/CDKey");
+            Until(() => Shown("CDKeyPanel(Clone)/Panel/txt/CDkey"));
+            Harness.Run("type CDKeyPanel(Clone)/Panel/txt/CDkey " + code[0]);
+            Harness.Run("click CDKeyPanel(Clone)/Panel/OK");
+            Until(() => Notices().Contains(code[1]));
+        }
+        Assert.Equal("bob", Account("alice").InvitedBy);
+    }
+
+    [Fact]
+    public void TheNextStageOpensWhenTheServerReachesTheNeedAndAShortDonationIsRefused()
+    {
+        PlayWith("alice", acc => acc.Items.Add(new Item.ItemInfo { id = 99, itemId = 10017, count = 5 }));
+        lock (server.Lock) server.GetAccount("bob").ExpeditionExp[0] = 790;
+        OpenActivity(25000, "ExpeditionWelfarePanel");
+        const string ban = "ExpeditionWelfarePanel(Clone)/contents/Welfare_ban/";
+        Until(() => LabelIs(ban + "severstagevalue", "790/800"));
+        Harness.Run("click " + ban + "bt");
+        Until(() => Shown("ExpeditionContributionPanel(Clone)/Scroll View/Grid/10017/Ten"));
+        Harness.Run("click ExpeditionContributionPanel(Clone)/Scroll View/Grid/10017/Ten");
+        Until(() => Notices().Contains("Item not enough"));
+        Harness.Run("click ExpeditionContributionPanel(Clone)/Scroll View/Grid/10017/One");
+        Harness.Run("click ExpeditionContributionPanel(Clone)/CloseButton");
+        Until(() => LabelIs(ban + "topWelFareItem/stage", Lang("@ExpeditionStage02")) && Label(ban + "severstagevalue") == "0/1200");
+        Assert.True(Shown(ban + "bt"));
+        Harness.Run("click " + ban + "topWelFareItem/left");
+        Assert.Equal(Lang("@ExpeditionStage01") + Lang("@ExpeditionStageFinish"), Label(ban + "topWelFareItem/stage"));
+        Assert.False(Shown(ban + "bt"));
+    }
+
+    [Fact]
+    public void AShopGoodKeepsItsDailyLimitAndTheWheelNeedsTurns()
+    {
+        PlayWith("alice", acc => acc.Player.gold = 500);
+        OpenActivity(26000, "LimitShopPanel");
+        const string buy = "LimitShopPanel(Clone)/Scroll View/Grid/LimitShopItem(Clone)/Buy";
+        Until(() => Shown(buy));
+        for (int i = 0; i < 3; i++)
+        {
+            Harness.Run("click " + buy);
+            Harness.Run("wait 0.3");
+        }
+        Until(() => Notices().Contains("Time limit today buy times limit"));
+        Assert.Equal(400, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold());
+        Harness.Run("click LimitShopPanel(Clone)/CloseButton");
+        Until(() => Shown(Hub + "37000"));
+        Harness.Run("click " + Hub + "37000");
+        Until(() => LabelIs("CrazyTurntable(Clone)/counts", "0"));
+        Harness.Run("click CrazyTurntable(Clone)/RunOne");
+        Until(() => Notices().Contains("Recharge num lack"));
+    }
+
+    [Fact]
+    public void TheRechargeRebateNeedsARechargeAndGivesThreeRewards()
+    {
+        Play("alice", "Aldric");
+        OpenActivity(2002, "AccRecharge2Panel");
+        Until(() => LabelIs("AccRecharge2Panel(Clone)/accGold", "0"));
+        Harness.Run("click AccRecharge2Panel(Clone)/giftBtn");
+        Until(() => Notices().Contains("Recharge num lack"));
+        lock (server.Lock) Recharge(Account("alice"), 0, 60);
+        for (int i = 0; i < 4; i++)
+        {
+            Harness.Run("click AccRecharge2Panel(Clone)/giftBtn");
+            Harness.Run("wait 0.3");
+        }
+        Until(() => Notices().Contains("今日领取奖励次数已满"));
+        Assert.Equal(new List<int> { 4, 5, 6 }, Account("alice").ActivityClaims[2002]);
+    }
 }
