@@ -90,8 +90,9 @@ namespace GameServer
             Send(109, GiveAll(acc, Data.Str(Data.Row("reward", "id", int.Parse(rewardId)), "rewardItems")));
         }
 
-        // Takes gold (and items, id and count) from the account and tells the client (push 110); the
-        // gold counts as spent for the accumulated consumption.
+        // Takes gold (and items: id, count, ...; one item named twice needs both counts) from the
+        // account and tells the client (push 110); the gold counts as spent for the accumulated
+        // consumption.
         bool Pay(Account acc, int opcode, int gold, params int[] items)
         {
             if (acc.Player.gold < gold)
