@@ -46,9 +46,14 @@ public class OperationView : KUIContent
     private void OnRefrash(KBaseEvent<string, KEventArgs> args)
     {
         AllianceModel allianceModel = this.GetModel<AllianceModel>();
-        // Looks the member up again by id. If the member has been removed, the lookup result goes
-        // to UpdateView, which reads postion at once.
-        UpdateView(allianceModel.GetAllianceMemberById(member.id));
+        // Looks the member up again by id; a member no longer in the list (kicked) closes the popup.
+        Alliance.AllianceMember refreshed = allianceModel.GetAllianceMemberById(member.id);
+        if (refreshed == null)
+        {
+            ClosePop();
+            return;
+        }
+        UpdateView(refreshed);
     }
 
     private void UpdateView(Alliance.AllianceMember member)

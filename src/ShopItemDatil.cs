@@ -334,7 +334,7 @@ public class ShopItemDatil : KUIContent
             proInfo.id = allianceShop.id;
             proInfo.type = allianceShop.type;
             PacketManager.getInstance().sendProto(9015, proInfo);
-            LoadingMCManager.Instance.StartLoading(ShopCommand.LOADING_NAME); 
+            LoadingMCManager.Instance.StartLoading(AllianceCommand.LOADING_NAME); 
         }
         else if (type == 3)
         {

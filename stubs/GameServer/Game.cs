@@ -35,8 +35,6 @@ namespace GameServer
                     case 16003: if (Ready(opcode, true)) ShopList(); break;
                     case 81601: if (Ready(opcode, true)) LoginRewardInfo(); break;
                     case 80001: if (Ready(opcode, true)) ActivityList(); break;
-                    // No account has joined an alliance.
-                    case 9020: if (Ready(opcode, true)) Send(9021, new Alliance.HPAllianceEnterS { hasAlliance = false }); break;
                     default:
                         bool handled = false;
                         BagRequests(opcode, body, ref handled);
@@ -294,6 +292,7 @@ namespace GameServer
             Send(107, acc.State);
             Send(108, null);
             Send(80902, new Activity.HPRegisterCycleRet { registerSpaceDays = (DateTime.Today - acc.Created.Date).Days + 1 });
+            AllianceSync(acc);
         }
 
         // The three skill bags of a role hold its skills that its level allows.

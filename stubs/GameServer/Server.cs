@@ -18,6 +18,7 @@ namespace GameServer
         internal readonly object Lock = new object();
         internal readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         internal readonly Dictionary<string, string> Sessions = new Dictionary<string, string>();
+        internal readonly List<Guild> Guilds = new List<Guild>();
         int lastId = 1000;
 
         TcpListener tcp;
