@@ -55,7 +55,7 @@ namespace GameServer
             handled = true;
             switch (opcode)
             {
-                case 9020: if (Ready(opcode, true)) AllianceState(account, true); break;
+                case 9020: if (Ready(opcode, true)) AllianceState(account); break;
                 case 9001: if (Ready(opcode, true)) CreateAlliance(Read<HPAllianceCreateC>(body)); break;
                 case 9016: if (Ready(opcode, true)) JoinList(Read<HPAllianceJoinListC>(body).reqPage); break;
                 case 9023: if (Ready(opcode, true)) FindAlliance(Read<HPAllianceFindC>(body).id); break;
@@ -90,22 +90,17 @@ namespace GameServer
             return false;
         }
 
-        // 114 at login: whether the player is in an alliance (the chat's alliance channel).
-        void AllianceSync(Account acc)
-        {
-            Send(114, new Chat.HPAllianceSwitch { tag = acc.Guild != null });
-        }
-
         // 9021 (in an alliance or not, and the player's member row), then 9002 the alliance as
         // this member sees it. After a join the reply 9004 comes first.
-        void AllianceState(Account acc, bool enter)
+        void AllianceState(Account acc)
         {
-            if (enter || acc.Guild != null) Send(9021, new HPAllianceEnterS { hasAlliance = acc.Guild != null, myInfo = acc.Guild != null ? Member(acc) : null });
+            Send(9021, new HPAllianceEnterS { hasAlliance = acc.Guild != null, myInfo = acc.Guild != null ? Member(acc) : null });
             if (acc.Guild != null) Send(9002, Info(acc));
         }
 
-        // A member's alliance status changed: its own 114, on its connection if it is online.
-        static void Switched(Account acc)
+        // 114, at login and when it changes: whether the player is in an alliance (the chat's
+        // alliance channel); sent to the account's connection if it is online.
+        static void AllianceSync(Account acc)
         {
             if (acc.Connection != null) acc.Connection.Send(114, new Chat.HPAllianceSwitch { tag = acc.Guild != null });
         }
@@ -210,7 +205,7 @@ namespace GameServer
             Guild guild = new Guild { Id = server.NextId(), Name = name };
             server.Guilds.Add(guild);
             Enter(acc, guild, (int)AlliancPosition.LEADER);
-            AllianceState(acc, true);
+            AllianceState(acc);
         }
 
         static void Enter(Account acc, Guild g, int position)
@@ -219,7 +214,7 @@ namespace GameServer
             acc.Position = position;
             acc.Contribution = 0;
             g.Members.Add(acc);
-            Switched(acc);
+            AllianceSync(acc);
         }
 
         static void Leave(Account acc)
@@ -229,7 +224,7 @@ namespace GameServer
             g.Harm.Remove(acc);
             acc.Guild = null;
             acc.Position = 0;
-            Switched(acc);
+            AllianceSync(acc);
         }
 
         // 9016: the alliances ten a page, the page asked for kept within those there are.
@@ -287,7 +282,7 @@ namespace GameServer
                 }
                 Enter(acc, g, 0);
                 Send(9004, null);
-                AllianceState(acc, true);
+                AllianceState(acc);
                 return;
             }
             if (acc.Guild == null)
@@ -328,7 +323,7 @@ namespace GameServer
                 case 1: target.Position = (int)AlliancPosition.LEADER; acc.Position = 1; break;
                 default: Error(9003, error.PARAMS_INVALID); return;
             }
-            AllianceState(acc, true);
+            AllianceState(acc);
             Send(9006, Members(guild));
         }
 
@@ -345,7 +340,7 @@ namespace GameServer
             acc.Contribution += Data.ReportContribution;
             acc.Guild.Vitality += Data.ReportVitality;
             AddExp(acc.Guild, Data.ReportExp);
-            AllianceState(acc, true);
+            AllianceState(acc);
         }
 
         // 9011: open the boss (1, for its vitality), join its fight (2), inspire the fighters (3,
@@ -369,7 +364,10 @@ namespace GameServer
                 }
             }
             else if (!g.BossOpen) code = error.ALLIANCE_BOSS_NO_OPEN_ERROR;
-            else if (operType == 2) g.Harm[acc] = g.Harm.ContainsKey(acc) ? g.Harm[acc] : 0;
+            else if (operType == 2)
+            {
+                if (!g.Harm.ContainsKey(acc)) g.Harm.Add(acc, 0);
+            }
             else if (operType == 3 && g.Harm.ContainsKey(acc)) g.BossPropAdd += Data.BossInspire;
             else code = error.ALLIANCE_BOSS_ADDPROP;
             if (code != 0)
@@ -378,7 +376,7 @@ namespace GameServer
                 return;
             }
             if (operType == 3) Error(9011, error.ALLIANCE_BOSS_HARM_ADD_SUC);
-            AllianceState(acc, false);
+            AllianceState(acc);
         }
 
         // Each second a fighter deals its main role's level times (100 + inspire %) to the open
@@ -423,14 +421,14 @@ namespace GameServer
                 return;
             }
             acc.AutoFight = acc.AutoFight == 0 ? 1 : 0;
-            AllianceState(acc, true);
+            AllianceState(acc);
         }
 
         // 9009: the fight value a player needs to join (sent as reqPage).
         void JoinLimit(int limit)
         {
             account.Guild.BattleLimit = limit;
-            AllianceState(account, false);
+            AllianceState(account);
         }
 
         // 9010: the leader's new announcement.
@@ -442,7 +440,7 @@ namespace GameServer
                 return;
             }
             account.Guild.Notice = notice;
-            AllianceState(account, false);
+            AllianceState(account);
         }
 
         // The shop as this member sees it: each item with the buys it has left today.
@@ -481,7 +479,7 @@ namespace GameServer
             acc.AllianceBuys[item.id] = bought + 1;
             acc.Contribution -= item.contribution;
             Send(109, GiveAll(acc, item.type + "_" + item.id + "_1"));
-            AllianceState(acc, true);
+            AllianceState(acc);
             Send(9014, AllianceShop(acc));
         }
     }
