@@ -79,8 +79,8 @@ namespace GameServer
             Send(13010, ret);
         }
 
-        // 200: a world line goes to every account online, a personal one to the others as the
-        // private-talk push. No account has joined an alliance, so an alliance line is refused.
+        // 200: a world line goes to every account online, an alliance line to its members online
+        // (refused without an alliance), a personal one to the others as the private-talk push.
         void SendChat(Chat.HPSendChat req)
         {
             Chat.HPChatMsg msg = new Chat.HPChatMsg { type = req.chatType, name = account.Player.name, area = account.LastArea.ToString(), chatMsg = req.chatMsg };
@@ -96,7 +96,15 @@ namespace GameServer
                     }
                     break;
                 case Const.chatType.CHAT_ALLIANCE:
-                    Error(200, error.ALLIANCE_NO_JOIN);
+                    if (account.Guild == null)
+                    {
+                        Error(200, error.ALLIANCE_NO_JOIN);
+                        break;
+                    }
+                    foreach (Account member in account.Guild.Members)
+                    {
+                        if (member.Connection != null) member.Connection.Send(101, new Chat.HPPushChat { chatMsg = { msg } });
+                    }
                     break;
                 default:
                     Error(200, error.PARAMS_INVALID);

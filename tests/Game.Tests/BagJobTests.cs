@@ -5,12 +5,10 @@ using Xunit;
 
 public class BagJobTests : JobTests
 {
-    // The bag scene opens as the new-player welfare panel's backpack button opens it.
+    // The bag opens from the main menu's scene bar.
     static void OpenBag()
     {
-        Params p = new Params();
-        p.Set(Params.ID, MainContain.SceneType.Bag);
-        ApplicationFacade.GetInstance().SendNotification(MainContainMediator.CHANGE_SCENE, p);
+        Harness.Run("click MainMenu(Clone)/SceneBar/Bag");
         Until(() => Shown("MainMenu(Clone)/Bag/middle_contant/EquipScrollView/Grid/BagEquipItem(Clone)"));
     }
 
@@ -208,6 +206,18 @@ public class BagJobTests : JobTests
         Harness.Run("click ExchangeWordPanel(Clone)/middle_contant/RoleAttribute/Grid/1/exchangeBt");
         Until(() => Count(10002) == 0 && Count(10007) == 1 && Count(60001) == 11);
         Assert.Equal(10500, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getCoin());
+    }
+
+    [Fact]
+    public void Job25_DonateAnExpeditionItem()
+    {
+        Play("alice", "Aldric");
+        Stock(10017, 2);
+        OpenBag();
+        TapItem(10017);
+        Harness.Run("click ToolUse(Clone)/bt_submit");
+        Until(() => Count(10017) == 1 && !Shown("ToolUse(Clone)"));
+        lock (server.Lock) Assert.Equal(DataManager.Instance.GetData<ContributionMaterialData>(10017).rewardvalue, server.Accounts["alice"].ExpeditionExp[0]);
     }
 
     // The rules the jobs rest on

@@ -120,6 +120,29 @@ public class MailJobTests : JobTests
     }
 
     [Fact]
+    public void Job55_InAnAllianceTheChatTurnsToItsChannel()
+    {
+        Play("alice", "Aldric");
+        lock (server.Lock) server.Accounts["alice"].MainRole.level = 18;
+        EnterGame("alice");
+        Until(() => Shown("MainMenu(Clone)/MainPage"));
+        Harness.Run("click MainPage/middle_buttons/alliance");
+        Until(() => Shown("MainMenu(Clone)/NoAllianceId"));
+        Harness.Run("click NoAllianceId/foot_buttons/Create");
+        Until(() => Shown("AllianceCreateview(Clone)"));
+        Harness.Run("type AllianceCreateview(Clone)/txt/allianceName Dawn");
+        Harness.Run("click AllianceCreateview(Clone)/CreateButton");
+        Until(() => Shown("MainMenu(Clone)/AllianceId"));
+        Harness.Run("click MainPage/button_s/chat");
+        Until(() => Shown(Chat));
+        Harness.Run("click " + Chat + "/Action Buttons/Grid/Alliance Chat Button");
+        Assert.Equal(Lang("@GuildChannel"), Label(Chat + "/Title/Title Label"));
+        Harness.Run("type " + Chat + "/Input Bar For Dawn");
+        Harness.Run("click " + Chat + "/Input Bar/Send Button");
+        Until(() => Harness.Run("show " + Chat + "/Chat Log").Contains("For Dawn"));
+    }
+
+    [Fact]
     public void Job56_TwoPlayersChatOnTheWorldChannel()
     {
         OpenChat();
