@@ -92,10 +92,14 @@ public class PlayerBasicInfoModel : BaseModel
 	public int getIsSoundOpen() { return stateInfo.soundOn; }
 	public int getIsSellEquip() { return stateInfo.autoSellEquip; }
 
+	/// <summary>
+	/// Also tells the elite boss details, which show the count.
+	/// </summary>
 	public void UpdateEliteTimes(int times, int buyTimes)
 	{
 		stateInfo.eliteFightTimes = times;
 		stateInfo.eliteFightBuyTimes = buyTimes;
+		SendNotification(BattleNotifications.UPDATE_ELITE_FIGHT_TIMES);
 	}
 
 	/// <summary>

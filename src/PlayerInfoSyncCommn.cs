@@ -6,7 +6,7 @@ using PureMVC.Interfaces;
 
 /// <summary>
 /// The player data pushes: 102 player info, 103 roles, 104 items, 121 titles, 123 rings and 124
-/// elite maps, each stored in its model and announced.
+/// elite maps, each stored in its model and announced; the map of 102 titles the battle screen.
 /// </summary>
 public class PlayerInfoSyncCommn : BaseCommand
 {
@@ -27,6 +27,11 @@ public class PlayerInfoSyncCommn : BaseCommand
 			playerInfoModel.PlayerInfoData = info;
 			SendNotification("UpdateUserInfo", info);
 			SendNotification(BattleNotifications.UPDATE_MAP_LIST, playerInfoModel.MapList);
+			BattleViewMediator battle = RetrieveMediator(BattleViewMediator.NAME) as BattleViewMediator;
+			if (battle != null && dataManager.GetData<mapData>(info.curMapId) != null)
+			{
+				battle.ShowMapName(dataManager.GetData<mapData>(info.curMapId).name);
+			}
 			modelManager.Dispach(ConsumCommand.ATTRIBUTE_REFRASH);
 			break;
 		case 103:

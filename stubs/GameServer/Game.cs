@@ -175,6 +175,7 @@ namespace GameServer
             Dictionary<string, string> vip = Data.Row("vipPrivilege", "level", 0);
             acc.State.bossFightTimes = Data.Int(vip, "dailyFightBossTimes");
             acc.State.eliteFightTimes = Data.Int(vip, "dailyEliteMapTimes");
+            acc.State.fastFightTimes = Data.FastFightTimes;
             AddRole(acc, role, (int)Const.roleType.MAIN_ROLE, req.roleName);
             foreach (int[] item in Data.KitItems)
             {
@@ -290,7 +291,7 @@ namespace GameServer
             titles.titleIds.AddRange(acc.Titles);
             Send(121, titles);
             Send(123, new HPRoleRingInfoSync());
-            Send(124, new HPEliteMapInfoSync());
+            Send(124, EliteMaps(acc));
             Send(107, acc.State);
             Send(108, null);
             Send(80902, new Activity.HPRegisterCycleRet { registerSpaceDays = (DateTime.Today - acc.Created.Date).Days + 1 });

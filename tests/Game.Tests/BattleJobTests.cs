@@ -1,0 +1,188 @@
+// Jobs 94-107 (the idle battles, the world map, map bosses, quick battles, the offline report and the
+// elite bosses), each run from scene 0 against the server stand-in with the commands a user types.
+using System;
+using System.Collections.Generic;
+using GameServer;
+using Xunit;
+
+public class BattleJobTests : JobTests
+{
+    // A battle plays for a few seconds and the next one follows a few seconds later.
+    static void UntilBattle(Func<bool> condition) { Assert.True(Harness.RunUntil(condition, 25), Harness.Run("show BattleId")); }
+
+    static string BattleLog() { return string.Join("\n", Commands.Find("BattleId/Content/Battle Log").GetComponent<UITextList>().paragraphs); }
+
+    static string Text(string path) { return string.Join("\n", Commands.Find(path).GetComponent<UITextList>().paragraphs); }
+
+    // A new session of an account that Play made, its server state set up while it is signed out.
+    void Replay(string account, Action<Account> setup)
+    {
+        SignIn(account);
+        Until(() => { lock (server.Lock) return server.Accounts[account].Connection == null; });
+        lock (server.Lock) setup(server.Accounts[account]);
+        Harness.Run("click Login(Clone)/Login");
+        Until(() => Shown("MainMenu(Clone)/MainPage"));
+    }
+
+    // The battle screen is up once its first battle has told the map.
+    static void BattleScreen() { Until(() => Label("BattleId/Content/Title/Map Name Label") != ""); }
+
+    void OpenMap()
+    {
+        BattleScreen();
+        Harness.Run("click Action Buttons/Grid/World Map Button");
+        Until(() => Shown("BattleId/Map/Scroll View/Table/Map Item(Clone)"));
+    }
+
+    // Battle: jobs 94-103
+
+    [Fact]
+    public void Job94_WatchTheIdleBattles()
+    {
+        Play("alice", "Aldric");
+        UntilBattle(() => BattleLog().Contains("Victory!"));
+        Assert.Contains("Lv5 Slime appears with 150 HP!", BattleLog());
+        Assert.Contains("Aldric uses Heavy Strike on Slime for 39 damage.", BattleLog());
+        Assert.Equal("Green Meadow", Label("BattleId/Content/Title/Map Name Label"));
+        Assert.Equal("Lv.5 Slime", Label("HUD/Enemy Info 1/Name Label"));
+        Assert.Equal("0/150", Label("HUD/Enemy Info 1/HP/Label"));
+        Assert.True(Shown("HUD/Enemy Info 1/Dead Icon"));
+        Assert.Contains("+ \"-39\"", Harness.Run("show HUD/Enemy Info 1"));
+        Assert.True(Shown("HUD/VS Icon/VS"));
+    }
+
+    [Fact]
+    public void Job95_TheBattleStatistics()
+    {
+        Play("alice", "Aldric");
+        BattleScreen();
+        Harness.Run("click Content/Title/Stat Button");
+        UntilBattle(() => Label("Battle Stat/Labels/Label A") != "");
+        Assert.Contains("战斗胜率：100%", Label("Battle Stat/Labels/Label A"));
+        Assert.Contains("人物升级至LV2还需要50经验", Label("Battle Stat/Labels/Label C"));
+        // A win rate of 95 or more offers the next map.
+        Assert.True(Shown("Content/Title/Tip Button"));
+        Harness.Run("click BattleId/Battle Stat");
+        Assert.False(Shown("BattleId/Battle Stat"));
+    }
+
+    [Fact]
+    public void Job96_OpenTheWorldMap()
+    {
+        Play("alice", "Aldric");
+        OpenMap();
+        Assert.Equal("Green Meadow", Label("Map Item(Clone)/Background/Name Label"));
+        Assert.Equal(Lang("@BattleInTheMap"), Label("Map Item(Clone)/Fighting Label"));
+        Assert.Equal(Lang("@TodayYouCanChallenge") + " [00ff00]5", Label("BattleId/Map/Times Label"));
+        Assert.False(Shown("Map Item(Clone)#2"));
+    }
+
+    [Fact]
+    public void Job97_ChangeTheIdleMap()
+    {
+        Play("alice", "Aldric");
+        Replay("alice", a => a.Player.passMapId = 1);
+        OpenMap();
+        Assert.Equal("Dark Forest", Label("Map Item(Clone)/Background/Name Label#2"));
+        Harness.Run("click Map Item(Clone)/Background#2");
+        Until(() => !Shown("BattleId/Map") && Label("BattleId/Content/Title/Map Name Label") == "Dark Forest");
+        // A level 1 hero beats the slimes of the first map and loses to the wolves of the second.
+        UntilBattle(() => BattleLog().Contains("Wolf appears") && BattleLog().Contains("Defeat."));
+    }
+
+    [Fact]
+    public void Job98_ChallengeAMapBoss()
+    {
+        Play("alice", "Aldric");
+        Replay("alice", a => a.MainRole.level = 10);
+        OpenMap();
+        Harness.Run("click Map Item(Clone)/Challenge Boss Button");
+        Until(() => !Shown("BattleId/Map") && Shown("BattleId/Content/Tip Label") && Label("BattleId/Content/Tip Label").Contains("The boss Meadow Ogre appears!"));
+        UntilBattle(() => Shown("HUD/VS Icon/BOSS") && BattleLog().Contains("Meadow Ogre appears with 900 HP!") && BattleLog().EndsWith("Exp +100\n \n "));
+        // The win opens the next map, and a challenge is used.
+        OpenMap();
+        Assert.Equal("Dark Forest", Label("Map Item(Clone)/Background/Name Label#2"));
+        Assert.Equal(Lang("@TodayYouCanChallenge") + " [00ff00]4", Label("BattleId/Map/Times Label"));
+    }
+
+    [Fact]
+    public void Job99_BuyBossFights()
+    {
+        Play("alice", "Aldric");
+        Replay("alice", a => { a.Player.vipLevel = 1; a.State.bossFightTimes = 0; });
+        OpenMap();
+        // With no challenges left the boss tips offer the gift bag or a purchase.
+        Harness.Run("click Map Item(Clone)/Challenge Boss Button");
+        Assert.True(Shown("BattleId/Map/BossTips"));
+        Harness.Run("click BossTips/BuyFightTimesBtn");
+        Until(() => Shown("Confirm Panel(Clone)"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@MapBuyTimeMsg"), "1", "50", "1", "1"), Label("Confirm Panel(Clone)/Text Background/Label"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => Label("BattleId/Map/Times Label") == Lang("@TodayYouCanChallenge") + " [00ff00]1");
+        Assert.Equal(50, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold());
+        Assert.False(Shown("BattleId/Map/BossTips"));
+    }
+
+    [Fact]
+    public void Job100_SweepABoss()
+    {
+        Play("alice", "Aldric");
+        Replay("alice", a => { a.Player.vipLevel = 1; a.Player.passMapId = 1; });
+        OpenMap();
+        Assert.True(Shown("BattleId/Map/SweepBossHookOptions/SweepBossBtn/Hook"));
+        Assert.False(Shown("Map Item(Clone)/Sweep Boss Button#2"));
+        Harness.Run("click Map Item(Clone)/Sweep Boss Button");
+        Until(() => Shown("Sweep Boss Result Panel(Clone)"));
+        Assert.StartsWith("Sweep done. Exp +100, level 1 to 2, coins +50.", Text("Sweep Boss Result Panel(Clone)/Text Background").Trim());
+        Assert.Contains("No drops.", Text("Sweep Boss Result Panel(Clone)/Text Background"));
+        Harness.Run("click Sweep Boss Result Panel(Clone)/Grid/OK Button");
+        Until(() => !Shown("Sweep Boss Result Panel(Clone)"));
+        Assert.Equal(2, ModelManager.Instance.GetModel<RoleModel>().GetMainRoleLevel());
+    }
+
+    [Fact]
+    public void Job101_QuickBattle()
+    {
+        Play("alice", "Aldric");
+        BattleScreen();
+        Harness.Run("click Action Buttons/Grid/Quick Battle Button");
+        Until(() => Shown("Battle Result Panel(Clone)"));
+        Assert.Equal("快速战斗结果", Label("Battle Result Panel(Clone)/Title/Label"));
+        Assert.Contains("you fought in Green Meadow:", Text("Battle Result Panel(Clone)/Text Background"));
+        Assert.Equal(2, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().GetQuickBattleRemainingTimes());
+    }
+
+    [Fact]
+    public void Job102_TheOfflineBattleReport()
+    {
+        Play("alice", "Aldric");
+        Replay("alice", a => a.BattleSeen = DateTime.Now.AddHours(-1));
+        Until(() => Shown("Battle Result Panel(Clone)"));
+        Assert.Equal("离线战斗报告", Label("Battle Result Panel(Clone)/Title/Label"));
+        // An hour away: the slimes of the first map, every battle won.
+        Assert.Matches(@"^While you were away \(00:01:00\) you fought in Green Meadow: (\d+) battles, \1 won, 0 lost\. Exp \+\d+, level 1 to \d+", Text("Battle Result Panel(Clone)/Text Background"));
+    }
+
+    [Fact]
+    public void Job103_SkipAPvPReplay()
+    {
+        Play("alice", "Aldric");
+        BattleScreen();
+        // The arena sends a fight between two players' sides as battle type 3.
+        lock (server.Lock)
+        {
+            Account alice = server.Accounts["alice"];
+            Battle.BattleInfo duel = Game.Fight(Game.Team(alice, false), Game.Team(alice, true));
+            duel.battleType = 3;
+            Game.PushBattle(alice, duel);
+        }
+        UntilBattle(() => Shown("Content/Skip/SkipBtn"));
+        Assert.True(Shown("HUD/VS Icon/Arena"));
+        Harness.Run("click Content/Skip/SkipBtn");
+        Assert.False(Shown("Content/Skip/SkipBtn"));
+        string log = BattleLog();
+        log = log.Substring(log.LastIndexOf("Lv1 Aldric appears"));
+        Assert.Contains("Victory!", log);
+        Assert.DoesNotContain("Round 2:", log);
+    }
+}
