@@ -185,4 +185,187 @@ public class BattleJobTests : JobTests
         Assert.Contains("Victory!", log);
         Assert.DoesNotContain("Round 2:", log);
     }
+
+    // Elite bosses: jobs 104-107
+
+    const string Elite = "BattleId/Elite/Content/";
+
+    // The elite detail of the first boss shown, by a level 30 warrior with the server state set up.
+    void OpenEliteBoss(Action<Account> setup)
+    {
+        Play("alice", "Aldric");
+        Replay("alice", a => { a.MainRole.level = 30; setup(a); });
+        BattleScreen();
+        Harness.Run("click Action Buttons/Grid/Elite Button");
+        Harness.Run("wait 0.3");
+        Harness.Run("click Elite Boss Item(Clone)");
+        Until(() => Shown("Elite Boss Detail(Clone)"));
+    }
+
+    static string LangParams(string key, params string[] values) { return HTMLTextParser.FillParams(Lang(key), values); }
+
+    [Fact]
+    public void Job104_BrowseTheEliteBossesAndOpenOne()
+    {
+        Play("alice", "Aldric");
+        // Nine maps of level 30 passed open the level 35 maps.
+        Replay("alice", a => { a.MainRole.level = 30; a.EliteMaps[30] = 103009; });
+        BattleScreen();
+        Harness.Run("click Action Buttons/Grid/Elite Button");
+        // The pages are laid out a moment later, on the last one.
+        Harness.Run("wait 0.3");
+        Assert.True(Shown(Elite + "down_content/Page View/Grid/Elite Boss Page View Item(Clone)#2"));
+        Assert.False(Shown(Elite + "down_content/Page View/Grid/Elite Boss Page View Item(Clone)#3"));
+        Assert.Equal(LangParams("@EliteLevelTitle", "35"), Label(Elite + "mid_content/Label"));
+        Assert.Equal(Lang("@EliteBossProfTitle1"), Label(Elite + "top_content/Label"));
+        Assert.False(Shown(Elite + "down_content/Next Button"));
+        // Of the level 35 bosses the first is open and the second locked; all of level 30 are passed.
+        Assert.Equal("Elite Warden 2", Commands.Find("Elite Boss Item(Clone)/boss_pic/Lock").transform.parent.parent.Find("boss_name").GetComponent<UILabel>().text);
+        Assert.False(Shown("Elite Boss Item(Clone)/boss_pic/Lock#2"));
+        Harness.Run("click " + Elite + "down_content/Prev Button");
+        Until(() => Label(Elite + "mid_content/Label") == LangParams("@EliteLevelTitle", "30"));
+        Assert.False(Shown(Elite + "down_content/Prev Button"));
+        Harness.Run("click Elite Boss Item(Clone)");
+        Until(() => Shown("Elite Boss Detail(Clone)"));
+        Assert.Equal("Elite Guardian 1", Label("Elite Boss Detail(Clone)/middle_contant/boss_list/Grid/Elite Boss List Item(Clone)/boss_name"));
+        Assert.Equal("Strengthening Stone", Label("Elite Boss Detail(Clone)/middle_contant/rewards_list/item_list/Elite Boss Award Item(Clone)/Label"));
+        Assert.Equal(LangParams("@EliteBossChallengeNum", "3"), Label("Elite Boss Detail(Clone)/SureBts/Challenge_num"));
+        Assert.True(Shown("Elite Boss Detail(Clone)/SureBts/Grid/bt3"));
+    }
+
+    [Fact]
+    public void Job105_ChallengeAnEliteBoss()
+    {
+        OpenEliteBoss(a => { });
+        Assert.False(Shown("Elite Boss Detail(Clone)/SureBts/Grid/bt3"));
+        Harness.Run("click Elite Boss Detail(Clone)/SureBts/Grid/bt2");
+        Assert.False(Shown("Elite Boss Detail(Clone)"));
+        Assert.False(Shown("BattleId/Elite"));
+        UntilBattle(() => Shown("Elite Boss Win View(Clone)"));
+        Assert.Contains("Elite Guardian 1 appears with 2700 HP!", BattleLog());
+        Assert.Equal("1000", Label("Elite Boss Win View(Clone)/middle_contant/Up_content/explabel/Label"));
+        Assert.Equal("2000", Label("Elite Boss Win View(Clone)/middle_contant/Up_content/goldlabel/Label"));
+        Assert.Equal("Fine Sword", Label("Elite Boss Win View(Clone)/middle_contant/rewards_list/item_list/Elite Boss Award Item(Clone)/Label"));
+        Assert.Equal("x2", Label("Elite Boss Win View(Clone)/middle_contant/rewards_list/item_list/Elite Boss Award Item(Clone)/num#2"));
+        // The win passes the map: its boss can be swept now and the next one is open.
+        Assert.True(ModelManager.Instance.GetModel<EliteModel>().GetUserEliteBossList()[30][1].passed);
+        Assert.False(ModelManager.Instance.GetModel<EliteModel>().GetUserEliteBossList()[30][2].locked);
+        Harness.Run("click Elite Boss Win View(Clone)/bt2");
+        Assert.False(Shown("Elite Boss Win View(Clone)"));
+    }
+
+    [Fact]
+    public void Job106_SweepAnEliteBoss()
+    {
+        OpenEliteBoss(a => { a.Player.vipLevel = 7; a.EliteMaps[30] = 103001; });
+        Harness.Run("click Elite Boss Detail(Clone)/SureBts/Grid/bt3");
+        Until(() => Shown("Elite Boss Win View(Clone)"));
+        Assert.Equal("1000", Label("Elite Boss Win View(Clone)/middle_contant/Up_content/explabel/Label"));
+        Assert.Equal(LangParams("@EliteBossChallengeNum", "2"), Label("Elite Boss Detail(Clone)/SureBts/Challenge_num"));
+    }
+
+    [Fact]
+    public void Job107_BuyEliteAttempts()
+    {
+        OpenEliteBoss(a => a.Player.vipLevel = 2);
+        Harness.Run("click Elite Boss Detail(Clone)/SureBts/bt2_jia");
+        Until(() => Shown("Confirm Panel(Clone)"));
+        Assert.Equal(LangParams("@EliteMapBuyTimeMsg", "1", "50", "2", "1"), Label("Confirm Panel(Clone)/Text Background/Label"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => Label("Elite Boss Detail(Clone)/SureBts/Challenge_num") == LangParams("@EliteBossChallengeNum", "4"));
+        Assert.Equal(50, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold());
+    }
+
+    // Rules and error paths
+
+    [Fact]
+    public void AMapBossAboveTheHerosLevelWinsAndTheNextMapStaysClosed()
+    {
+        Play("alice", "Aldric");
+        OpenMap();
+        Harness.Run("click Map Item(Clone)/Challenge Boss Button");
+        UntilBattle(() => Shown("HUD/VS Icon/BOSS") && BattleLog().Contains("Defeat."));
+        lock (server.Lock)
+        {
+            Assert.Equal(0, server.Accounts["alice"].Player.passMapId);
+            Assert.Equal(4, server.Accounts["alice"].State.bossFightTimes);
+        }
+        OpenMap();
+        Assert.False(Shown("Map Item(Clone)#2"));
+    }
+
+    [Fact]
+    public void AFightingMercenaryJoinsTheHerosSide()
+    {
+        Play("alice", "Aldric");
+        Replay("alice", a => a.Roles.Add(new Player.RoleInfo { roleId = 99, itemId = 8, name = "Archer", type = (int)Const.roleType.MERCENARY, prof = 1002, level = 3, status = (int)Const.roleStatus.FIGHTING }));
+        UntilBattle(() => BattleLog().Contains("Archer attacks Slime for 38 damage."));
+        Assert.Equal("Lv.3 Archer", Label("HUD/Mercenary Info/Name Label"));
+    }
+
+    [Fact]
+    public void QuickBattlesAreBoughtWhenNoneAreLeftWhileTheVipAllows()
+    {
+        Play("alice", "Aldric");
+        // VIP 0 buys three a day; two are bought.
+        Replay("alice", a => { a.State.fastFightTimes = 0; a.State.fastFightBuyTimes = 2; });
+        BattleScreen();
+        Harness.Run("click Action Buttons/Grid/Quick Battle Button");
+        Until(() => Shown("Confirm Panel(Clone)"));
+        Assert.Equal(LangParams("@FastBuyTimeMsg", "50", "0", "1"), Label("Confirm Panel(Clone)/Text Background/Label"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => Shown("Battle Result Panel(Clone)"));
+        Assert.Equal(50, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold());
+        Harness.Run("click Battle Result Panel(Clone)/Grid/OK Button");
+        Until(() => ModelManager.Instance.GetModel<PlayerBasicInfoModel>().GetQuickBattleBoughtTimes() == 3);
+        Harness.Run("click Action Buttons/Grid/Quick Battle Button");
+        Until(() => Shown("Alert(Clone)") && Label("Alert(Clone)/Label") == Lang("@FastBuyTimeNotEnough"));
+    }
+
+    [Fact]
+    public void PurchasesBeyondTheVipAllowanceAreRefused()
+    {
+        Play("alice", "Aldric");
+        Replay("alice", a => { a.MainRole.level = 30; a.State.bossFightTimes = 0; });
+        // VIP 0 buys no boss fights: the server refuses.
+        OpenMap();
+        Harness.Run("click Map Item(Clone)/Challenge Boss Button");
+        Harness.Run("click BossTips/BuyFightTimesBtn");
+        Until(() => Shown("Confirm Panel(Clone)"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => Harness.Run("show NoticePanel").Contains(DataManager.Instance.getErrorCode(11004)));
+        Assert.Equal(100, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold());
+        // Nor elite attempts: the elite boss says so itself. Picking a map leaves the world map.
+        Harness.Run("click Map Item(Clone)/Background");
+        Until(() => !Shown("BattleId/Map"));
+        Harness.Run("click Action Buttons/Grid/Elite Button");
+        Harness.Run("wait 0.3");
+        Harness.Run("click Elite Boss Item(Clone)");
+        Until(() => Shown("Elite Boss Detail(Clone)"));
+        Harness.Run("click Elite Boss Detail(Clone)/SureBts/bt2_jia");
+        Until(() => Shown("Alert(Clone)") && Label("Alert(Clone)/Label") == Lang("@NoEnoughBuyCountAlertText"));
+    }
+
+    [Fact]
+    public void EliteBossesNeedLevel30AndAStrongerOneIsLost()
+    {
+        Play("alice", "Aldric");
+        BattleScreen();
+        Harness.Run("click Action Buttons/Grid/Elite Button");
+        Until(() => Harness.Run("show NoticePanel").Contains(Lang("@EliteMapNotEnoughLevel")));
+        Assert.False(Shown("BattleId/Elite"));
+        // Two maps passed: sweeping one needs VIP 7; the third, of a higher level, is lost.
+        OpenEliteBoss(a => a.EliteMaps[30] = 103002);
+        Harness.Run("click Elite Boss Detail(Clone)/SureBts/Grid/bt3");
+        Until(() => Harness.Run("show NoticePanel").Contains("vip7开启扫荡功能"));
+        Harness.Run("click Elite Boss Detail(Clone)/Btn_close");
+        Until(() => !Shown("Elite Boss Detail(Clone)"));
+        Harness.Run("click Elite Boss Item(Clone)#3");
+        Until(() => Shown("Elite Boss Detail(Clone)"));
+        Harness.Run("click Elite Boss Detail(Clone)/SureBts/Grid/bt2");
+        UntilBattle(() => Shown("Elite Boss Lose View(Clone)"));
+        Assert.Contains("Elite Guardian 3 appears", BattleLog());
+        Assert.Equal(Lang("@EliteBossProfTitle1"), Label("Elite Boss Lose View(Clone)/middle_contant/Up_content/TitleLabel"));
+        lock (server.Lock) Assert.Equal(103002, server.Accounts["alice"].EliteMaps[30]);
+    }
 }
