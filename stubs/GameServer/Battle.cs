@@ -95,7 +95,7 @@ namespace GameServer
                 acc.State.bossFightTimes--;
                 SendAttrs(Const.playerAttr.BOSS_TIMES, acc.State.bossFightTimes);
                 BattleInfo boss = MapBattle(acc, req.battleArgs, true);
-                Send(118, new HPBattleNextInfo { battleType = boss.battleType, name = boss.battleData.character.FindLast(c => c.pos % 2 == 1).name });
+                Send(118, new HPBattleNextInfo { battleType = boss.battleType, name = Data.Str(MapMonster(req.battleArgs, true), "name") });
                 PushBattle(acc, boss);
                 if (boss.fightResult != 0 && req.battleArgs > p.passMapId)
                 {
@@ -181,12 +181,17 @@ namespace GameServer
             return sync;
         }
 
-        // An idle battle on a map (its monster, numbered 10100 + map id in the monster table) or its
-        // boss fight; a win earns the monsters' exp and coin.
+        // The monster of a map: its idle one (numbered 10100 + map id in the monster table) or its
+        // boss.
+        static Dictionary<string, string> MapMonster(int mapId, bool boss)
+        {
+            return Data.Row("monster", "id", boss ? Data.Int(Data.Row("map", "id", mapId), "bossId") : 10100 + mapId);
+        }
+
+        // An idle battle on a map or its boss fight; a win earns the monster's exp and coin.
         BattleInfo MapBattle(Account acc, int mapId, bool boss)
         {
-            Dictionary<string, string> map = Data.Row("map", "id", mapId);
-            Dictionary<string, string> monster = Data.Row("monster", "id", boss ? Data.Int(map, "bossId") : 10100 + mapId);
+            Dictionary<string, string> monster = MapMonster(mapId, boss);
             BattleInfo battle = Fight(Team(acc, false), new List<Fighter> { MonsterFighter(monster, 1) });
             battle.battleType = boss ? (int)battleType.BATTLE_PVE_BOSS : 1;
             if (battle.fightResult != 0)
@@ -318,9 +323,15 @@ namespace GameServer
         void Earn(Account acc, int exp, int coin)
         {
             Gain(acc, exp, coin);
+            SendEarnings(acc);
+        }
+
+        void SendEarnings(Account acc)
+        {
             SendAttrs(Const.playerAttr.COIN, acc.Player.coin, Const.playerAttr.LEVEL, acc.MainRole.level, Const.playerAttr.EXP, acc.MainRole.exp);
         }
 
+        // Earns without telling: the battles of a time tell once, at their end.
         static void Gain(Account acc, int exp, int coin)
         {
             RoleInfo main = acc.MainRole;
@@ -360,7 +371,7 @@ namespace GameServer
         OfflineResult FightFor(Account acc, int mapId, int seconds, int bonus)
         {
             OfflineResult result = new OfflineResult { mapId = mapId, award = new BattleAward() };
-            Dictionary<string, string> monster = Data.Row("monster", "id", 10100 + mapId);
+            Dictionary<string, string> monster = MapMonster(mapId, false);
             int fromLevel = acc.MainRole.level;
             while (true)
             {
@@ -374,16 +385,17 @@ namespace GameServer
                 }
                 result.winTimes++;
                 BattleAward award = MonsterAward(monster);
-                result.award.exp += award.exp * (100 + bonus) / 100;
-                result.award.coin += award.coin * (100 + bonus) / 100;
-                Gain(acc, award.exp * (100 + bonus) / 100, award.coin * (100 + bonus) / 100);
+                int exp = award.exp * (100 + bonus) / 100, coin = award.coin * (100 + bonus) / 100;
+                result.award.exp += exp;
+                result.award.coin += coin;
+                Gain(acc, exp, coin);
             }
             if (acc.MainRole.level != fromLevel)
             {
                 result.fromLevel = fromLevel;
                 result.upToLevel = acc.MainRole.level;
             }
-            Earn(acc, 0, 0);
+            SendEarnings(acc);
             return result;
         }
 
@@ -490,7 +502,7 @@ namespace GameServer
                 }
                 acc.State.bossFightTimes--;
                 SendAttrs(Const.playerAttr.BOSS_TIMES, acc.State.bossFightTimes);
-                ret.award = MonsterAward(Data.Row("monster", "id", Data.Int(map, "bossId")));
+                ret.award = MonsterAward(MapMonster(req.mapId, true));
                 Earn(acc, ret.award.exp, ret.award.coin);
             }
             if (acc.MainRole.level != fromLevel)

@@ -148,7 +148,7 @@ public class BattleJobTests : JobTests
         Harness.Run("click Action Buttons/Grid/Quick Battle Button");
         Until(() => Shown("Battle Result Panel(Clone)"));
         Assert.Equal("快速战斗结果", Label("Battle Result Panel(Clone)/Title/Label"));
-        Assert.Contains("you fought in Green Meadow:", Text("Battle Result Panel(Clone)/Text Background"));
+        Assert.Matches(@"^00:01:5\d of battles in Green Meadow: (\d+) battles, \1 won, 0 lost\. Exp \+\d+, level \d to \d+, coins \+\d+\. No drops\.$", Text("Battle Result Panel(Clone)/Text Background"));
         Assert.Equal(2, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().GetQuickBattleRemainingTimes());
     }
 
@@ -156,11 +156,11 @@ public class BattleJobTests : JobTests
     public void Job102_TheOfflineBattleReport()
     {
         Play("alice", "Aldric");
-        Replay("alice", a => a.BattleSeen = DateTime.Now.AddHours(-1));
+        Replay("alice", a => a.BattleSeen = DateTime.Now.AddSeconds(-3630));
         Until(() => Shown("Battle Result Panel(Clone)"));
         Assert.Equal("离线战斗报告", Label("Battle Result Panel(Clone)/Title/Label"));
-        // An hour away: the slimes of the first map, every battle won.
-        Assert.Matches(@"^While you were away \(00:01:00\) you fought in Green Meadow: (\d+) battles, \1 won, 0 lost\. Exp \+\d+, level 1 to \d+", Text("Battle Result Panel(Clone)/Text Background"));
+        // An hour away (days:hours:minutes): the slimes of the first map, every battle won.
+        Assert.Matches(@"^00:01:00 of battles in Green Meadow: (\d+) battles, \1 won, 0 lost\. Exp \+\d+, level 1 to \d+", Text("Battle Result Panel(Clone)/Text Background"));
     }
 
     [Fact]
