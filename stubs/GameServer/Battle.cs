@@ -104,6 +104,11 @@ namespace GameServer
                 }
                 return;
             }
+            if (req.battleType != 1)
+            {
+                Error(204, error.PARAMS_INVALID);
+                return;
+            }
             if (p.curMapId != req.battleArgs)
             {
                 p.curMapId = req.battleArgs;
@@ -310,7 +315,7 @@ namespace GameServer
         }
 
         // A monster of the table at a position: 30 HP and 5 attack a level, a boss thrice the HP.
-        static Fighter MonsterFighter(Dictionary<string, string> monster, int pos)
+        internal static Fighter MonsterFighter(Dictionary<string, string> monster, int pos)
         {
             int level = Data.Int(monster, "level");
             Fighter f = new Fighter { Hp = 30 * level * (Data.Int(monster, "monsterType") == (int)Const.monsterType.BOSS ? 3 : 1), Attack = 5 * level };

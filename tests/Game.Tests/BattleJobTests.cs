@@ -1,7 +1,6 @@
 // Jobs 94-107 (the idle battles, the world map, map bosses, quick battles, the offline report and the
 // elite bosses), each run from scene 0 against the server stand-in with the commands a user types.
 using System;
-using System.Collections.Generic;
 using GameServer;
 using Xunit;
 
@@ -44,6 +43,7 @@ public class BattleJobTests : JobTests
         Assert.Contains("Lv5 Slime appears with 150 HP!", BattleLog());
         Assert.Contains("Aldric uses Heavy Strike on Slime for 39 damage.", BattleLog());
         Assert.Equal("Green Meadow", Label("BattleId/Content/Title/Map Name Label"));
+        Assert.Equal("Aldric Lv.1", Label("HUD/Main Actor Info/Name Label"));
         Assert.Equal("Lv.5 Slime", Label("HUD/Enemy Info 1/Name Label"));
         Assert.Equal("0/150", Label("HUD/Enemy Info 1/HP/Label"));
         Assert.True(Shown("HUD/Enemy Info 1/Dead Icon"));
@@ -60,10 +60,13 @@ public class BattleJobTests : JobTests
         UntilBattle(() => Label("Battle Stat/Labels/Label A") != "");
         Assert.Contains("战斗胜率：100%", Label("Battle Stat/Labels/Label A"));
         Assert.Contains("人物升级至LV2还需要50经验", Label("Battle Stat/Labels/Label C"));
-        // A win rate of 95 or more offers the next map.
-        Assert.True(Shown("Content/Title/Tip Button"));
         Harness.Run("click BattleId/Battle Stat");
         Assert.False(Shown("BattleId/Battle Stat"));
+        // A win rate of 95 or more offers the world map.
+        Harness.Run("click Content/Title/Tip Button");
+        Until(() => Shown("Confirm Panel(Clone)") && Label("Confirm Panel(Clone)/Text Background/Label") == Lang("@CurrentMapHasReachLimit"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => Shown("BattleId/Map/Scroll View/Table/Map Item(Clone)"));
     }
 
     [Fact]
