@@ -301,7 +301,11 @@ public class BattleJobTests : JobTests
     public void AFightingMercenaryJoinsTheHerosSide()
     {
         Play("alice", "Aldric");
-        Replay("alice", a => a.Roles.Add(new Player.RoleInfo { roleId = 99, itemId = 8, name = "Archer", type = (int)Const.roleType.MERCENARY, prof = 1002, level = 3, status = (int)Const.roleStatus.FIGHTING }));
+        Replay("alice", a =>
+        {
+            a.Roles.ForEach(r => { if (r.type == (int)Const.roleType.MERCENARY) r.status = (int)Const.roleStatus.RESTTING; });
+            a.Roles.Add(new Player.RoleInfo { roleId = 99, itemId = 8, name = "Archer", type = (int)Const.roleType.MERCENARY, prof = 1002, level = 3, status = (int)Const.roleStatus.FIGHTING });
+        });
         UntilBattle(() => BattleLog().Contains("Archer attacks Slime for 38 damage."));
         Assert.Equal("Lv.3 Archer", Label("HUD/Mercenary Info/Name Label"));
     }
