@@ -3,6 +3,7 @@
  * members the client uses, tags in field order.
  */
 using ProtoBuf;
+using System.Collections.Generic;
 
 namespace Snapshot
 {
@@ -26,6 +27,20 @@ namespace Snapshot
     [System.Serializable]
     public class HPSeeOtherPlayerInfoRet : IExtensible
     {
+        private Player.RoleInfo _roleInfo = null;
+        [ProtoMember(1, IsRequired = false, Name = @"roleInfo", DataFormat = DataFormat.Default)]
+        [System.ComponentModel.DefaultValue(null)]
+        public Player.RoleInfo roleInfo
+        {
+            get { return _roleInfo; }
+            set { _roleInfo = value; }
+        }
+        private readonly List<Equip.EquipInfo> _equipInfos = new List<Equip.EquipInfo>();
+        [ProtoMember(2, Name = @"equipInfos", DataFormat = DataFormat.Default)]
+        public List<Equip.EquipInfo> equipInfos
+        {
+            get { return _equipInfos; }
+        }
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

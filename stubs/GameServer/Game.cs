@@ -253,10 +253,11 @@ namespace GameServer
         }
 
         // A new piece has the main attributes of its equipAttr (attrId_value, ...); its score is
-        // their sum.
+        // their sum. Its four gem slots are not punched (-1).
         Equip.EquipInfo AddEquip(Account acc, int equipId)
         {
             Equip.EquipInfo equip = new Equip.EquipInfo { id = server.NextId(), equipId = equipId };
+            for (int pos = 1; pos <= 4; pos++) equip.gemInfos.Add(new Equip.GemInfo { pos = pos, gemItemId = -1 });
             foreach (string each in Data.Str(Data.Row("equip", "id", equipId), "equipAttr").Split(','))
             {
                 string[] p = each.Split('_');
