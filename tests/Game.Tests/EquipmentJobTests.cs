@@ -39,6 +39,9 @@ public class EquipmentJobTests : JobTests
         Until(() => Shown("EquipOpContent(Clone)"));
     }
 
+    // A label's text, or null while it is hidden.
+    static string Text(string path) { return Shown(path) ? Label(path) : null; }
+
     static bool Notice(string text) { return Harness.Run("show NoticePanel").Contains(text); }
 
     [Fact]
@@ -51,5 +54,214 @@ public class EquipmentJobTests : JobTests
         Assert.Contains("Damage 10 - 20", Label("EquipOpContent(Clone)/txt/DescribeLabel"));
         Assert.Contains("Score: 30", Label("EquipOpContent(Clone)/txt/DescribeLabel"));
         Assert.True(Shown("EquipOpContent(Clone)/CellBtn") && !Shown("EquipOpContent(Clone)/UnloadBtn") && !Shown("EquipOpContent(Clone)/BaptizeBtn"));
+    }
+
+    const string Op = "EquipOpContent(Clone)";
+
+    static Equip.EquipInfo Kit(Account acc, int equipId) { return acc.Equips.Find(e => e.equipId == equipId); }
+
+    static RoleInfo Warrior(Account acc) { return acc.Roles.Find(r => r.itemId == 7); }
+
+    static int Count(int itemId) { return ModelManager.Instance.GetModel<ItemModel>().getItemCount(itemId); }
+
+    static int Coin() { return ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getCoin(); }
+
+    static int BagTiles() { return Commands.Find("Bag/middle_contant/EquipScrollView/Grid").GetComponentsInChildren<BaseEquip>().Length; }
+
+    static string Sprite(string path) { return Commands.Find(path).GetComponent<UISprite>().spriteName; }
+
+    // A slot's tap clears its new-piece mark, which the equipment check a second after the login
+    // sync has set.
+    void OpenScene(string scene)
+    {
+        Harness.Run("wait 1.2");
+        Harness.Run("click SceneBar/" + scene);
+        Until(() => Shown("MainMenu(Clone)/" + scene));
+    }
+
+    [Fact]
+    public void Job27_StrengthenAPiece()
+    {
+        Play("alice", "Aldric");
+        OpenBag();
+        TapPiece(40101);
+        Harness.Run("click " + Op + "/StrengthBtn");
+        Until(() => Shown("BaptizeContent(Clone)"));
+        Assert.Equal("装备强化", Label("BaptizeContent(Clone)/title_bg/Label"));
+        Assert.Contains("强化精化： 1（当前拥有：10）", Label("BaptizeContent(Clone)/ButtomContents/txt/Label"));
+        Harness.Run("click BaptizeContent(Clone)/OpenBtn");
+        Until(() => Label("BaptizeContent(Clone)/EquipItem/StrengthLabel") == "+1" && Count(60001) == 9);
+        Assert.Equal(8000, Coin());
+        Assert.Contains("强化精化： 2（当前拥有：9）", Label("BaptizeContent(Clone)/ButtomContents/txt/Label"));
+    }
+
+    [Fact]
+    public void Job28_BaptizeAPiece()
+    {
+        PlayWith(acc => Kit(acc, 40201).equipId = 40202);
+        OpenBag();
+        TapPiece(40202);
+        Harness.Run("click " + Op + "/BaptizeBtn");
+        Until(() => Shown("BaptizeContent(Clone)"));
+        Assert.Equal("装备洗炼", Label("BaptizeContent(Clone)/title_bg/Label"));
+        Assert.DoesNotContain(" : ", Label("BaptizeContent(Clone)/txt/AttributeLabel"));
+        Harness.Run("click BaptizeContent(Clone)/OpenBtn");
+        Until(() => Label("BaptizeContent(Clone)/txt/AttributeLabel").Contains(" : ") && Coin() == 9600);
+        Assert.Matches("(Strength|Agility|Intellect|Stamina) : [0-9]+", Label("BaptizeContent(Clone)/txt/AttributeLabel"));
+    }
+
+    [Fact]
+    public void Job29_SellOnePiece()
+    {
+        Play("alice", "Aldric");
+        OpenBag();
+        TapPiece(40101);
+        Harness.Run("click " + Op + "/CellBtn");
+        Until(() => !Shown(Op) && BagTiles() == 2);
+        lock (server.Lock) Assert.Null(Kit(server.Accounts["alice"], 40101));
+    }
+
+    [Fact]
+    public void Job30_WearAndReplaceAPiece()
+    {
+        PlayWith(acc => Kit(acc, 40201).equipId = 40104);
+        OpenScene("MercenaryId");
+        Harness.Run("click MercenaryId/middle_content/equips/1");
+        Until(() => Shown("ChangeEquipContent(Clone)/ScrollView2/Grid/SelectBox(Clone)#2"));
+        Assert.False(Shown("ChangeEquipContent(Clone)/CurrBox"));
+        Assert.Contains("Lv10 Fine Sword", Label("ChangeEquipContent(Clone)/ScrollView2/Grid/SelectBox(Clone)/NameLabel#1"));
+        Harness.Run("click ChangeEquipContent(Clone)/ScrollView2/Grid/SelectBox(Clone)/ChangeBtn#2");
+        Until(() => !Shown("ChangeEquipContent(Clone)") && Shown("MercenaryId/middle_content/equips/1/equip_pic"));
+        Assert.Equal("40101", Sprite("MercenaryId/middle_content/equips/1/equip_pic/Icon"));
+        Harness.Run("click MercenaryId/middle_content/equips/1");
+        Until(() => Shown(Op + "/ChangeBtn"));
+        Harness.Run("click " + Op + "/ChangeBtn");
+        Until(() => Shown("ChangeEquipContent(Clone)/CurrBox") && Shown("ChangeEquipContent(Clone)/ScrollView1/Grid/SelectBox(Clone)"));
+        Harness.Run("click ChangeEquipContent(Clone)/ScrollView1/Grid/SelectBox(Clone)/ChangeBtn");
+        Until(() => Sprite("MercenaryId/middle_content/equips/1/equip_pic/Icon") == "40104" && !Shown(Op));
+        EquipModel model = ModelManager.Instance.GetModel<EquipModel>();
+        Assert.Contains(model.getAllEquip(), e => e.equipId == 40101);
+        lock (server.Lock) Assert.Equal(Kit(server.Accounts["alice"], 40104).id, Warrior(server.Accounts["alice"]).equips.Find(w => w.part == 1).equipId);
+    }
+
+    [Fact]
+    public void Job31_TakeAPieceOff()
+    {
+        PlayWith(acc => Warrior(acc).equips.Add(new RoleEquip { part = 1, equipId = Kit(acc, 40101).id }));
+        OpenScene("MercenaryId");
+        Harness.Run("click MercenaryId/middle_content/equips/1");
+        Until(() => Shown(Op + "/UnloadBtn"));
+        Assert.False(Shown(Op + "/CellBtn"));
+        Harness.Run("click " + Op + "/UnloadBtn");
+        Until(() => !Shown("MercenaryId/middle_content/equips/1/equip_pic"));
+        Assert.Equal(3, ModelManager.Instance.GetModel<EquipModel>().getFreeEquipCount());
+        lock (server.Lock) Assert.Empty(Warrior(server.Accounts["alice"]).equips);
+    }
+
+    // A level 10 sword (its gem button shows from level 10 on) on a level 10 role.
+    void PlayWithFineSword(Action<Equip.EquipInfo> setUp)
+    {
+        PlayWith(acc =>
+        {
+            acc.MainRole.level = 10;
+            Kit(acc, 40101).equipId = 40104;
+            setUp(Kit(acc, 40104));
+        });
+        OpenBag();
+        TapPiece(40104);
+        Harness.Run("click " + Op + "/StoneBtn");
+        Until(() => Shown("StoneDressView(Clone)"));
+    }
+
+    const string Stones = "StoneDressView(Clone)/bg/";
+
+    [Fact]
+    public void Job32_PunchGemSlotsInOrder()
+    {
+        PlayWithFineSword(sword => { });
+        Assert.Equal(Lang("@ClickToPunch"), Label(Stones + "item1/Label"));
+        Harness.Run("click " + Stones + "item3");
+        Until(() => Shown("Confirm Panel(Clone)"));
+        Assert.Contains(HTMLTextParser.FillParams(Lang("@PlzPunchPreSlot"), "2"), Harness.Run("show Confirm Panel(Clone)"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Harness.Run("click " + Stones + "item1");
+        Until(() => Shown("Confirm Panel(Clone)") && Harness.Run("show Confirm Panel(Clone)").Contains("Coins x1000"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => Shown(Stones + "item1/equip_pic/unlock") && Coin() == 9000);
+        lock (server.Lock)
+        {
+            Assert.Equal(0, Kit(server.Accounts["alice"], 40104).gemInfos[0].gemItemId);
+            Assert.Equal(-1, Kit(server.Accounts["alice"], 40104).gemInfos[2].gemItemId);
+        }
+    }
+
+    [Fact]
+    public void Job33_InlayAndRemoveGems()
+    {
+        PlayWithFineSword(sword => { sword.gemInfos[0].gemItemId = 0; sword.gemInfos[1].gemItemId = 0; });
+        Harness.Run("click " + Stones + "item1");
+        Until(() => Shown("GemSelect(Clone)/ScrollView/Grid/GemItem(Clone)"));
+        Assert.Equal("Ruby Lv1", Label("GemSelect(Clone)/ScrollView/Grid/GemItem(Clone)/NameLabel"));
+        Harness.Run("click GemSelect(Clone)/ScrollView/Grid/GemItem(Clone)");
+        Until(() => !Shown("GemSelect(Clone)") && Text(Stones + "item1/Label") == "Ruby Lv1" && Count(20101) == 1);
+        Assert.Equal("Strength:10", Label(Stones + "item1/AttributeLabel"));
+        Harness.Run("click " + Stones + "item2");
+        Until(() => Shown("GemSelect(Clone)/ScrollView/Grid/GemItem(Clone)"));
+        Harness.Run("click GemSelect(Clone)/ScrollView/Grid/GemItem(Clone)");
+        Until(() => Text(Stones + "item2/Label") == "Ruby Lv1" && Count(20101) == 0);
+        Harness.Run("click " + Stones + "item1");
+        Until(() => !Shown(Stones + "item1/Label") && Count(20101) == 1);
+        Harness.Run("click StoneDressView(Clone)/TakeAllBtn");
+        Until(() => !Shown(Stones + "item2/Label") && Count(20101) == 2);
+        lock (server.Lock) Assert.Equal(0, Kit(server.Accounts["alice"], 40104).gemInfos[1].gemItemId);
+    }
+
+    [Fact]
+    public void Job34_TheGodlyButtonsOpenTheirPopUps()
+    {
+        PlayWith(acc => Kit(acc, 40101).godlyAttrId = 1009);
+        OpenBag();
+        TapPiece(40101);
+        Assert.Contains("Life Regen+5%", Label(Op + "/txt/ArtifactLabel"));
+        foreach (string[] pop in new[] { new[] { "GodlyAnnexationBtn", "GodlySwallowView" }, new[] { "GodlyInheritanceBtn", "GodlyExtendView" }, new[] { "GodlyCompountBtn", "GodlyCompoundView" } })
+        {
+            Harness.Run("click " + Op + "/" + pop[0]);
+            Until(() => Shown(pop[1] + "(Clone)"));
+        }
+    }
+
+    [Fact]
+    public void Job35_SeeAnAllianceMembersGear()
+    {
+        Play("bob", "Brenna");
+        Play("alice", "Aldric");
+        lock (server.Lock)
+        {
+            Account alice = server.Accounts["alice"], bob = server.Accounts["bob"];
+            bob.MainRole.equips.Add(new RoleEquip { part = 2, equipId = Kit(bob, 40201).id });
+            Guild dawn = new Guild { Id = server.NextId(), Name = "Dawn" };
+            server.Guilds.Add(dawn);
+            alice.Guild = bob.Guild = dawn;
+            alice.Position = (int)Alliance.AlliancPosition.LEADER;
+            dawn.Members.Add(alice);
+            dawn.Members.Add(bob);
+        }
+        EnterGame("alice");
+        Until(() => Shown("MainMenu(Clone)/MainPage"));
+        Harness.Run("click MainPage/middle_buttons/alliance");
+        Until(() => Shown("MainMenu(Clone)/AllianceId"));
+        Harness.Run("click AllianceId/Head_buttons/Members");
+        Until(() => Shown("AllianceMembersView(Clone)/contents/Grid/AllianceMemberItem(Clone)#2"));
+        Harness.Run("click AllianceMembersView(Clone)/contents/Grid/AllianceMemberItem(Clone)#2");
+        Until(() => Shown("MemberOperationView(Clone)"));
+        Harness.Run("click MemberOperationView(Clone)/Content/Icon");
+        Until(() => Shown("OtherPlayerView(Clone)"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "1", "Brenna"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
+        Assert.Equal("40201", Sprite("OtherPlayerView(Clone)/equips/2/equip_pic/Icon"));
+        Assert.False(Shown("OtherPlayerView(Clone)/equips/1/equip_pic"));
+        Harness.Run("click OtherPlayerView(Clone)/equips/2");
+        Until(() => Shown(Op));
+        Assert.Contains("Lv1 Rusty Helmet", Label(Op + "/txt/LevelAndNameLabel"));
+        Assert.False(Shown(Op + "/UnloadBtn") || Shown(Op + "/ChangeBtn") || Shown(Op + "/StrengthBtn"));
     }
 }
