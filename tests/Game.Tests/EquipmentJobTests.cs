@@ -264,4 +264,106 @@ public class EquipmentJobTests : JobTests
         Assert.Contains("Lv1 Rusty Helmet", Label(Op + "/txt/LevelAndNameLabel"));
         Assert.False(Shown(Op + "/UnloadBtn") || Shown(Op + "/ChangeBtn") || Shown(Op + "/StrengthBtn"));
     }
+
+    const string Slots = "SmeltView(Clone)/SmeltView/Container/items";
+
+    static int SmeltValue() { return ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getSmeltValue(); }
+
+    static void OpenSmelt(string button)
+    {
+        Harness.Run("click MainPage/button_s/smelt");
+        Until(() => Shown("SmeltView(Clone)"));
+        if (button != null) Harness.Run("click SmeltView(Clone)/SmeltView/" + button);
+    }
+
+    [Fact]
+    public void JobS1_SmeltChosenPieces()
+    {
+        Play("alice", "Aldric");
+        OpenSmelt(null);
+        Until(() => Shown(Slots + "2/equip_pic"));
+        Assert.False(Shown(Slots + "3/equip_pic"));
+        Assert.Equal("40101", Sprite(Slots + "0/equip_pic/Icon"));
+        // A filled slot empties on a tap; an empty one opens the picker with the others checked.
+        Harness.Run("click " + Slots + "0");
+        Assert.False(Shown(Slots + "0/equip_pic"));
+        Harness.Run("click " + Slots + "0");
+        Until(() => Shown("ChangeEquipContent(Clone)/ScrollView2/Grid/SelectBox(Clone)/Toggle#3"));
+        Assert.False(Commands.Find("SelectBox(Clone)/Toggle#1").GetComponent<UIToggle>().value);
+        Assert.True(Commands.Find("SelectBox(Clone)/Toggle#2").GetComponent<UIToggle>().value);
+        Harness.Run("click ChangeEquipContent(Clone)/ScrollView2/Grid/SelectBox(Clone)/Toggle#1");
+        Harness.Run("click ChangeEquipContent(Clone)/SubmitBtn");
+        Until(() => !Shown("ChangeEquipContent(Clone)") && Shown(Slots + "2/equip_pic"));
+        Assert.Equal("40101", Sprite(Slots + "2/equip_pic/Icon"));
+        Harness.Run("click SmeltView(Clone)/SmeltView/Smelt");
+        Until(() => Label("SmeltView(Clone)/SmeltView/txt/Label") == "当前熔炼值 [00ff00]21" && !Shown(Slots + "0/equip_pic"));
+        Assert.Equal(0, ModelManager.Instance.GetModel<EquipModel>().getFreeEquipCount());
+        lock (server.Lock) Assert.Empty(server.Accounts["alice"].Equips);
+    }
+
+    [Fact]
+    public void JobS2_BatchSmeltByQuality()
+    {
+        PlayWith(acc => Kit(acc, 40201).equipId = 40202);
+        OpenSmelt("BatchSmelt");
+        Until(() => Shown("EquipBatchSmelt(Clone)") && !Shown("SmeltView(Clone)"));
+        Harness.Run("click EquipBatchSmelt(Clone)/Confirm");
+        Until(() => Notice("请至少选择一个品质熔炼"));
+        Harness.Run("click EquipBatchSmelt(Clone)/items/quality1");
+        Assert.True(Shown("EquipBatchSmelt(Clone)/items/quality1/Hook"));
+        Harness.Run("click EquipBatchSmelt(Clone)/Confirm");
+        Until(() => SmeltValue() == 14);
+        EquipModel model = ModelManager.Instance.GetModel<EquipModel>();
+        Assert.Equal(40202, Assert.Single(model.getAllEquip()).equipId);
+    }
+
+    [Fact]
+    public void JobS3_ForgeAPiece()
+    {
+        PlayWith(acc => acc.Player.smeltValue = 150);
+        OpenSmelt("EquipBuilding");
+        Until(() => Shown("EquipBuildingView(Clone)") && Label("EquipBuildingView(Clone)/RefreshTimes/Count") == "3");
+        Assert.Equal("[00ff00]" + HTMLTextParser.FillParams(Lang("@CurrentOwnInfo"), "100", "150"), Label("EquipBuildingView(Clone)/SmeltValue"));
+        Harness.Run("click EquipBuildingView(Clone)/RefreshBtn");
+        Until(() => Label("EquipBuildingView(Clone)/RefreshTimes/Count") == "2");
+        // The offer is of the role's level.
+        Assert.Contains("Lv1 ", Label("EquipBuildingView(Clone)/txt/LevelAndNameLabel"));
+        Harness.Run("click EquipBuildingView(Clone)/BuildBtn");
+        Until(() => !Shown("EquipBuildingView(Clone)") && SmeltValue() == 50);
+        Assert.Equal(4, ModelManager.Instance.GetModel<EquipModel>().getFreeEquipCount());
+        OpenSmelt("EquipBuilding");
+        Until(() => Shown("EquipBuildingView(Clone)") && Label("EquipBuildingView(Clone)/SmeltValue").StartsWith("[ff0000]"));
+        Harness.Run("click EquipBuildingView(Clone)/BuildBtn");
+        Until(() => Notice("Equip create smelt value not enough"));
+    }
+
+    [Fact]
+    public void JobS4_ForgeAGodlyPiece()
+    {
+        PlayWith(acc =>
+        {
+            acc.MainRole.level = 10;
+            acc.Player.reputationValue = 1500;
+            acc.Player.smeltValue = 9000;
+        });
+        OpenSmelt("SpecialBuilding");
+        Until(() => Shown("SpecialBuildingView(Clone)/ScrollView/Grid/SpecialItem(Clone)#3"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@MyReputation"), "1500"), Label("SpecialBuildingView(Clone)/ReputationLabel"));
+        Assert.Equal("Lv10 Fine Sword", Label("SpecialItem(Clone)/LevelAndNameLabel#1"));
+        Assert.Equal("Physical Defense Bonus+5%\n", Label("SpecialItem(Clone)/GodlyLabel#1"));
+        Harness.Run("click SpecialItem(Clone)/BuildBtn#1");
+        Until(() => Shown("Confirm Panel(Clone)"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => Label("SpecialBuildingView(Clone)/ReputationLabel") == HTMLTextParser.FillParams(Lang("@MyReputation"), "500"));
+        Equip.EquipInfo godly = Assert.Single(ModelManager.Instance.GetModel<EquipModel>().getEquipInfosByGoldy());
+        Assert.Equal(40104, godly.equipId);
+        Assert.Equal(2001, godly.godlyAttrId2);
+        Assert.Equal(1000, SmeltValue());
+        // Too little reputation and smelting points are left for another.
+        Harness.Run("click SpecialItem(Clone)/BuildBtn#2");
+        Until(() => Shown("Confirm Panel(Clone)"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => Notice(Lang("@LackItem")));
+        lock (server.Lock) Assert.Equal(4, server.Accounts["alice"].Equips.Count);
+    }
 }
