@@ -158,12 +158,13 @@ public class EquipmentJobTests : JobTests
         lock (server.Lock) Assert.Empty(Warrior(server.Accounts["alice"]).equips);
     }
 
-    // A level 10 sword (its gem button shows from level 10 on) on a level 10 role.
-    void PlayWithFineSword(Action<Equip.EquipInfo> setUp)
+    // A level 10 sword (its gem button shows from level 10 on), set up by setUp, on a role of the
+    // level given; its gem slots shown.
+    void PlayWithFineSword(int level, Action<Equip.EquipInfo> setUp)
     {
         PlayWith(acc =>
         {
-            acc.MainRole.level = 10;
+            acc.MainRole.level = level;
             Kit(acc, 40101).equipId = 40104;
             setUp(Kit(acc, 40104));
         });
@@ -178,7 +179,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void Job32_PunchGemSlotsInOrder()
     {
-        PlayWithFineSword(sword => { });
+        PlayWithFineSword(10, sword => { });
         Assert.Equal(Lang("@ClickToPunch"), Label(Stones + "item1/Label"));
         Harness.Run("click " + Stones + "item3");
         Until(() => Shown("Confirm Panel(Clone)"));
@@ -198,7 +199,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void Job33_InlayAndRemoveGems()
     {
-        PlayWithFineSword(sword => { sword.gemInfos[0].gemItemId = 0; sword.gemInfos[1].gemItemId = 0; });
+        PlayWithFineSword(10, sword => { sword.gemInfos[0].gemItemId = 0; sword.gemInfos[1].gemItemId = 0; });
         Harness.Run("click " + Stones + "item1");
         Until(() => Shown("GemSelect(Clone)/ScrollView/Grid/GemItem(Clone)"));
         Assert.Equal("Ruby Lv1", Label("GemSelect(Clone)/ScrollView/Grid/GemItem(Clone)/NameLabel"));
@@ -354,8 +355,10 @@ public class EquipmentJobTests : JobTests
         Harness.Run("click SpecialItem(Clone)/BuildBtn#1");
         Until(() => Shown("Confirm Panel(Clone)"));
         Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
-        Until(() => Label("SpecialBuildingView(Clone)/ReputationLabel") == HTMLTextParser.FillParams(Lang("@MyReputation"), "500"));
-        Equip.EquipInfo godly = Assert.Single(ModelManager.Instance.GetModel<EquipModel>().getEquipInfosByGoldy());
+        EquipModel model = ModelManager.Instance.GetModel<EquipModel>();
+        Until(() => model.getEquipInfosByGoldy().Count == 1);
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@MyReputation"), "500"), Label("SpecialBuildingView(Clone)/ReputationLabel"));
+        Equip.EquipInfo godly = model.getEquipInfosByGoldy()[0];
         Assert.Equal(40104, godly.equipId);
         Assert.Equal(2001, godly.godlyAttrId2);
         Assert.Equal(1000, SmeltValue());
@@ -365,5 +368,106 @@ public class EquipmentJobTests : JobTests
         Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
         Until(() => Notice(Lang("@LackItem")));
         lock (server.Lock) Assert.Equal(4, server.Accounts["alice"].Equips.Count);
+    }
+
+    // The rules the jobs rest on
+
+    [Fact]
+    public void StrengtheningStopsWithoutStonesAndAtTheTopLevel()
+    {
+        PlayWith(acc =>
+        {
+            acc.Items.Find(i => i.itemId == 60001).count = 1;
+            Kit(acc, 40201).strength = 20;
+        });
+        OpenBag();
+        TapPiece(40101);
+        Harness.Run("click " + Op + "/StrengthBtn");
+        Until(() => Shown("BaptizeContent(Clone)"));
+        Harness.Run("click BaptizeContent(Clone)/OpenBtn");
+        Until(() => Label("BaptizeContent(Clone)/EquipItem/StrengthLabel") == "+1" && Count(60001) == 0);
+        Harness.Run("click BaptizeContent(Clone)/OpenBtn");
+        Until(() => Notice("Item not enough"));
+        Harness.Run("click BaptizeContent(Clone)/CloseButton");
+        Harness.Run("click " + Op + "/CloseButton");
+        TapPiece(40201);
+        Harness.Run("click " + Op + "/StrengthBtn");
+        Until(() => Shown("BaptizeContent(Clone)"));
+        Harness.Run("click BaptizeContent(Clone)/OpenBtn");
+        Until(() => Notice("Equip strength max level"));
+        lock (server.Lock) Assert.Equal(new[] { 1, 20 }, new[] { Kit(server.Accounts["alice"], 40101).strength, Kit(server.Accounts["alice"], 40201).strength });
+    }
+
+    [Fact]
+    public void GemSlotsNeedRoleLevelTenAndHammers()
+    {
+        PlayWithFineSword(9, sword => { });
+        Harness.Run("click " + Stones + "item1");
+        Until(() => Notice(HTMLTextParser.FillParams(Lang("@EmbedGemMsg"), "10")));
+        Assert.False(Shown("Confirm Panel(Clone)"));
+        lock (server.Lock) Kit(server.Accounts["alice"], 40104).gemInfos[0].gemItemId = 0;
+        Harness.Run("click StoneDressView(Clone)/CloseButton");
+        Harness.Run("click " + Op + "/CloseButton");
+        EnterGame("alice");
+        Until(() => Shown("MainMenu(Clone)/MainPage"));
+        OpenBag();
+        TapPiece(40104);
+        Harness.Run("click " + Op + "/StoneBtn");
+        Until(() => Shown("StoneDressView(Clone)"));
+        Harness.Run("click " + Stones + "item2");
+        Until(() => Shown("Confirm Panel(Clone)") && Harness.Run("show Confirm Panel(Clone)").Contains("Bronze Hammer x1"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => Notice("Item not enough"));
+        lock (server.Lock) Assert.Equal(-1, Kit(server.Accounts["alice"], 40104).gemInfos[1].gemItemId);
+    }
+
+    [Fact]
+    public void AnEmptySlotOffersOnlyWhatTheRoleMayWear()
+    {
+        Play("alice", "Aldric");
+        OpenScene("MercenaryId");
+        Harness.Run("click MercenaryId/Head_buttons/heads/1002");
+        Harness.Run("click MercenaryId/middle_content/equips/1");
+        Until(() => Shown("ChangeEquipContent(Clone)/DontChoose"));
+        Assert.False(Shown("SelectBox(Clone)"));
+        Harness.Run("click ChangeEquipContent(Clone)/CloseButton");
+        Harness.Run("click MercenaryId/middle_content/equips/2");
+        Until(() => Shown("ChangeEquipContent(Clone)/ScrollView2/Grid/SelectBox(Clone)"));
+        Assert.False(Shown("ChangeEquipContent(Clone)/DontChoose"));
+    }
+
+    [Fact]
+    public void SmeltingAHighLevelPieceAsksFirstAndGodlyPiecesStayOut()
+    {
+        PlayWith(acc =>
+        {
+            Kit(acc, 40201).equipId = 40204;
+            Kit(acc, 40301).godlyAttrId = 1004;
+        });
+        OpenSmelt(null);
+        Until(() => Shown(Slots + "1/equip_pic"));
+        Assert.False(Shown(Slots + "2/equip_pic"));
+        Harness.Run("click SmeltView(Clone)/SmeltView/Smelt");
+        Until(() => Shown("Confirm Panel(Clone)") && Harness.Run("show Confirm Panel(Clone)").Contains(Lang("@SmeltConfirm_LvMsg")));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => SmeltValue() == 252);
+        lock (server.Lock) Assert.Equal(1004, Assert.Single(server.Accounts["alice"].Equips).godlyAttrId);
+    }
+
+    [Fact]
+    public void ForgeRefreshesCostDiamondsOnceTheFreeOnesAreUsed()
+    {
+        PlayWith(acc =>
+        {
+            acc.RefreshDay = DateTime.Today;
+            acc.FreeRefreshes = 0;
+        });
+        OpenSmelt("EquipBuilding");
+        Until(() => Shown("EquipBuildingView(Clone)") && Label("EquipBuildingView(Clone)/RefreshTimes/Count") == "0");
+        Harness.Run("click EquipBuildingView(Clone)/RefreshBtn");
+        Until(() => Shown("Confirm Panel(Clone)") && Harness.Run("show Confirm Panel(Clone)").Contains(HTMLTextParser.FillParams(Lang("@ConfirmToRefresh_Msg"), "20")));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold() == 80);
+        Assert.Equal("0", Label("EquipBuildingView(Clone)/RefreshTimes/Count"));
     }
 }
