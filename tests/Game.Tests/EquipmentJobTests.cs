@@ -17,12 +17,10 @@ public class EquipmentJobTests : JobTests
         Until(() => Shown("MainMenu(Clone)/MainPage"));
     }
 
-    // The bag scene opens as the new-player welfare panel's backpack button opens it.
+    // The bag opens from the main menu's scene bar.
     static void OpenBag()
     {
-        Params p = new Params();
-        p.Set(Params.ID, MainContain.SceneType.Bag);
-        ApplicationFacade.GetInstance().SendNotification(MainContainMediator.CHANGE_SCENE, p);
+        Harness.Run("click MainMenu(Clone)/SceneBar/Bag");
         Until(() => Shown("MainMenu(Clone)/Bag/middle_contant/EquipScrollView/Grid/BagEquipItem(Clone)"));
     }
 
