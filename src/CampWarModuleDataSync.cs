@@ -23,8 +23,8 @@ public class CampWarModuleDataSync : BaseCommand
 
         switch (packet.getOpcode())
         {
-            // Opcodes here must match the ones the commands send, for example 21004 for entering
-            // and 21006 for info.
+            // The server's replies and pushes: 21005 answers entering (21004), 21007 the info
+            // (21006).
             case 21007:
                 CampWarInfoSync(stream);
                 break;
@@ -34,7 +34,7 @@ public class CampWarModuleDataSync : BaseCommand
             case 21002:
                 CampWarStateSync(stream);
                 break;
-            case 21004:
+            case 21005:
                 EnterBattlefield(stream);
                 break;
         }

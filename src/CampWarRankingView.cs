@@ -37,6 +37,10 @@ public class CampWarRankingView : KUIContent
         rankGrid = trans.FindChild("PanelBackground/Content/Grid").GetComponent<UIGrid>();
 
         UIEventListener.Get(closeButton.gameObject).onClick = OnCloseButtonClick;
+
+        // The mediator hands push 21009 (LAST_CAMP_WAR_RANKING_INFO_SYNC) to the open view.
+        mediator = new CampWarRankingViewMediator(this);
+        RegisterMediator(mediator, true);
     }
 
     private void OnEnable()
