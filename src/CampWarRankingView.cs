@@ -40,7 +40,7 @@ public class CampWarRankingView : KUIContent
 
         // The mediator hands push 21009 (LAST_CAMP_WAR_RANKING_INFO_SYNC) to the open view.
         mediator = new CampWarRankingViewMediator(this);
-        RegisterMediator(mediator, true);
+        RegisterMediator(mediator);
     }
 
     private void OnEnable()
@@ -89,6 +89,8 @@ public class CampWarRankingView : KUIContent
 
     private void OnCloseButtonClick(GameObject go)
     {
+        // The pop-up is destroyed on closing, so its mediator goes first.
+        RemoveMediator(mediator);
         ClosePop();
     }
 

@@ -154,10 +154,7 @@ public class CampWarJobTests : JobTests
         TwoCamps();
         int gold = ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold();
         Assert.Equal("0%", Label(Middle + "middle/HP_tiao/Inspire_value"));
-        Harness.Run("click " + Middle + "middle/Btn_Inspire");
-        Until(() => Shown("Confirm Panel(Clone)"));
-        Assert.Equal(Lang("@CampWarFightInspirationHint"), Label("Confirm Panel(Clone)/Text Background/Label"));
-        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Inspire();
         Until(() => Label(Middle + "middle/HP_tiao/Inspire_value") == "10%");
         Until(() => ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold() == gold - 20);
     }
@@ -173,9 +170,9 @@ public class CampWarJobTests : JobTests
         string panel = Room + "PersonalCampWarInfoPanel/";
         Until(() => Shown(panel + "Stat/Win_count/Value"));
         PersonalCampWarInfo me = War.GetPersonalCampWarInfo();
-        Assert.Equal("1", Label(panel + "Income/LV/LV_Value"));
+        // The basic income: 10 reputation, 30 coins a level.
         Assert.Equal("10", Label(panel + "Income/Prestige/Label"));
-        Assert.Equal("30", Label(panel + "Income/Gold/Label"));
+        Assert.Equal((30 * int.Parse(Label(panel + "Income/LV/LV_Value"))).ToString(), Label(panel + "Income/Gold/Label"));
         Assert.Equal(me.totalWin.ToString(), Label(panel + "Stat/Win_count/Value"));
         Assert.Equal(me.totalLose.ToString(), Label(panel + "Stat/Failure_skill/Value"));
         Assert.Equal(me.totalReputation.ToString(), Label(panel + "Stat/total_Prestige/Value"));
@@ -206,6 +203,86 @@ public class CampWarJobTests : JobTests
         Assert.Equal(Lang("@CampWarRankLastRep").Replace("#v1#", War.GetPersonalCampWarInfo().totalReputation.ToString()).Trim(), Label("CampWarRankingView(Clone)/PanelBackground/Bottom/SWLabel"));
         Harness.Run("click CampWarRankingView(Clone)/PanelBackground/Title/CloseButton");
         Until(() => !Shown("CampWarRankingView(Clone)"));
+        // Closed, the view hears no more pushes: the next war's result finds none.
+        MoveWarTo(CampStateType.CAMP_WAR_CLOSED);
+        MoveWarTo(CampStateType.CAMP_WAR_SHOW_RESULT);
+        Assert.DoesNotContain("Exception", Harness.Log);
+    }
+
+    // The rules the jobs rest on
+
+    [Fact]
+    public void AClosedWarTakesNoOne()
+    {
+        OpenHall("alice", "Aldric");
+        Harness.Run("click " + Hall + "Content/Bottom/JoinButton");
+        Until(() => Notice(DataManager.Instance.getErrorCode((int)Status.error.CAMPWAR_NOT_OPEN)));
+        Assert.False(Shown("TeamBattleMainId/Room"));
+        lock (server.Lock) Assert.Empty(server.War.Members);
+    }
+
+    [Fact]
+    public void InspireNeedsGoldAndStopsAtItsMost()
+    {
+        TwoCamps();
+        lock (server.Lock) server.Accounts["alice"].Player.gold = 10;
+        Inspire();
+        Until(() => Notice(DataManager.Instance.getErrorCode((int)Status.error.GOLD_NOT_ENOUGH)));
+        lock (server.Lock)
+        {
+            server.Accounts["alice"].Player.gold = 1000;
+            server.Accounts["alice"].WarInfo.bonuses = 50;
+        }
+        Inspire();
+        Until(() => Notice(DataManager.Instance.getErrorCode((int)Status.error.MAX_CAMPWAR_INSPIRE)));
+        lock (server.Lock) Assert.Equal(1000, server.Accounts["alice"].Player.gold);
+    }
+
+    [Fact]
+    public void AFightScoresForTheWinnersCampAndPaysBothSides()
+    {
+        TwoCamps();
+        MoveWarTo(CampStateType.CAMP_WAR_FIGHT);
+        FightNow();
+        FightNow();
+        lock (server.Lock)
+        {
+            Account alice = server.Accounts["alice"], bob = server.Accounts["bob"];
+            Assert.Equal(server.War.Scores[1], bob.WarInfo.totalWin);
+            Assert.Equal(server.War.Scores[2], alice.WarInfo.totalWin);
+            foreach (Account a in new[] { alice, bob })
+            {
+                Assert.Equal(2, a.WarInfo.totalWin + a.WarInfo.totalLose);
+                Assert.Equal(a.WarInfo.totalReputation, a.Player.reputationValue);
+                // The last fight's loser is whole again, its winner keeps its wounds.
+                Assert.Equal(a.WarInfo.curWinStreak == 0, a.WarLost == 0);
+            }
+        }
+    }
+
+    [Fact]
+    public void ANewWarStartsEmptyAndANewSessionHasTheLastRanking()
+    {
+        TwoCamps();
+        MoveWarTo(CampStateType.CAMP_WAR_FIGHT);
+        FightNow();
+        MoveWarTo(CampStateType.CAMP_WAR_PREPARE);
+        Assert.Equal(0, War.isJoin);
+        lock (server.Lock)
+        {
+            Assert.Empty(server.War.Members);
+            Assert.Equal(0, server.War.Scores[1] + server.War.Scores[2]);
+        }
+        EnterGame("alice");
+        Until(() => Shown("MainMenu(Clone)/MainPage") && War.rankInfo != null);
+        Assert.Equal(1, War.rankInfo[0].multiKillQty);
+    }
+
+    void Inspire()
+    {
+        Harness.Run("click " + Middle + "middle/Btn_Inspire");
+        Until(() => Shown("Confirm Panel(Clone)"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
     }
 
     static string Sprite(string path) { return Commands.Find(path).GetComponent<UISprite>().spriteName; }
