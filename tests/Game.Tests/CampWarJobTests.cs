@@ -26,7 +26,7 @@ public class CampWarJobTests : JobTests
         Until(() => War.state == (int)state);
     }
 
-    // The next round of fights, at once.
+    // The next round of fights, at once, and no other until the next call.
     void FightNow()
     {
         int round;
@@ -35,7 +35,15 @@ public class CampWarJobTests : JobTests
             round = server.War.Round;
             server.War.NextFight = DateTime.MinValue;
         }
-        Until(() => { lock (server.Lock) return server.War.Round > round; });
+        Until(() =>
+        {
+            lock (server.Lock)
+            {
+                if (server.War.Round == round) return false;
+                server.War.NextFight = DateTime.MaxValue;
+                return true;
+            }
+        });
     }
 
     void OpenHall(string account, string name)
