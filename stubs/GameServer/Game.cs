@@ -277,6 +277,7 @@ namespace GameServer
         {
             // The days of collecting words for the word exchange are the days logged in.
             acc.Player.wordExchangeColTime = acc.LoginDays.Count;
+            SetFights(acc);
             Send(102, acc.Player);
             Equip.HPEquipInfoSync equips = new Equip.HPEquipInfoSync();
             equips.equipInfos.AddRange(acc.Equips);

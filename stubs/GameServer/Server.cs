@@ -19,6 +19,7 @@ namespace GameServer
         internal readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         internal readonly Dictionary<string, string> Sessions = new Dictionary<string, string>();
         internal readonly List<Guild> Guilds = new List<Guild>();
+        internal readonly List<Defender> Arena = new List<Defender>();
         int lastId = 1000;
 
         TcpListener tcp;

@@ -14,6 +14,8 @@ public static class Commands
 
     public static bool Quitted;
 
+    static GameObject selected;
+
     public static void Frame()
     {
         Stopwatch sw = Stopwatch.StartNew();
@@ -47,6 +49,12 @@ public static class Commands
             case "click":
                 go = Find(rest);
                 if (go == null) return "no active object at " + rest;
+                // As NGUI's UICamera: the press selects the object, and the one selected before
+                // hears that it no longer is.
+                Engine.SendMessage(go, "OnPress", true);
+                if (selected != go) Engine.SendMessage(selected, "OnSelect", false);
+                if (selected != go) Engine.SendMessage(selected = go, "OnSelect", true);
+                Engine.SendMessage(go, "OnPress", false);
                 Engine.SendMessage(go, "OnClick");
                 return "";
             case "type":

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's input components: UIButton, UIButtonMessage, UIToggle, UIInput, UIEventListener (driven by the OnClick/OnSelect messages the player sends).
+// Stand-in for NGUI's input components: UIButton, UIButtonMessage, UIToggle, UIToggledObjects, UIInput, UIEventListener (driven by the OnClick/OnSelect messages the player sends).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -74,6 +74,19 @@ public class UIToggle : MonoBehaviour
     void OnClick()
     {
         if (enabled) value = group != 0 || !value;
+    }
+}
+
+// A tab: the activate objects show while the toggle on its object is on.
+public class UIToggledObjects : MonoBehaviour
+{
+    public List<GameObject> activate = new List<GameObject>();
+
+    void Awake() { GetComponent<UIToggle>().onChange.Add(new EventDelegate(this, "Toggle")); }
+
+    public void Toggle()
+    {
+        foreach (GameObject go in activate) go.SetActive(GetComponent<UIToggle>().value);
     }
 }
 
