@@ -137,6 +137,7 @@ public class ArenaModuleDataSync : BaseArenaCommand
         // Only the entry with a matching id is removed locally; the rest of the shop is not
         // re-fetched.
         arenaModel.RemoveHororShopItem(content.id);
+        LoadingMCManager.Instance.EndLoading(Shop.ShopCommand.LOADING_NAME);
     }
 	/// <summary>
     /// 服务端返回点击的玩家信息
