@@ -200,4 +200,66 @@ public class ArenaJobTests : JobTests
         Until(() => Row(row, 1, "Name Label") == "[ffffff]Veteran Hunter[-]\t" && !Shown(row + "#3"));
         Assert.Equal("[00e4ff]" + Lang("@Ranking") + "[ffd200]--", Label("Ranking/Player Info Bar/Labels Background/Rank Label"));
     }
+
+    // Rules and error paths
+
+    [Fact]
+    public void TheArenaOpensAtFightValue1000AndAChallengeNeedsOneLeft()
+    {
+        // A new warrior's fight value is 560.
+        Play("alice", "Aldric");
+        Harness.Run("click MainPage/middle_buttons/arena");
+        Until(() => Notice(Lang("@AreaFightValue")));
+        Assert.False(Shown("MainMenu(Clone)/ArenaId"));
+        Veteran("alice", "Aldric", a => { a.ArenaDay = DateTime.Today; a.ArenaTimes = 0; });
+        OpenArena();
+        Harness.Run("click " + Opponent + "/Challenge Button");
+        Until(() => Notice(ErrorText(error.NO_CHALLENGE_TIMES)));
+        lock (server.Lock) Assert.Same(server.Accounts["alice"], server.Arena[5].Account);
+    }
+
+    [Fact]
+    public void ALostChallengeKeepsTheRanksAndIsLogged()
+    {
+        Veteran("alice", "Aldric", a => a.MainRole.level = 5);
+        OpenArena();
+        Harness.Run("click " + Views + "Challenge View/Bottom Buttons/Grid/Change Button");
+        Until(() => Row(Opponent, 2, "Name Label") == "[ffffff]Veteran Hunter[-]\t");
+        Harness.Run("click " + Opponent + "/Challenge Button#2");
+        Assert.True(Harness.RunUntil(() => BattleLog().Contains("Lv25 Veteran Hunter appears") && BattleLog().Contains("attacks Warrior for 125 damage.\n[ff0000]Defeat.[-]"), 20), BattleLog());
+        Harness.Run("click MainPage/middle_buttons/arena");
+        Assert.Equal("[00e4ff]排名：[ffd200]6    [00e4ff]战力：[ffd200]1000", Label(Bar + "Rank Label"));
+        Harness.Run("click " + Views + "Challenge View/Bottom Buttons/Grid/Logs Button");
+        Until(() => Shown("Challenge Log Item(Clone)"));
+        Assert.Equal("You lost to Veteran Hunter in the arena.", Label("Challenge Log Item(Clone)/Info Label"));
+        Assert.Equal(0, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getHonorValue());
+    }
+
+    [Fact]
+    public void GoodsBeyondTheHonorAreRefused()
+    {
+        Veteran("alice", "Aldric");
+        OpenArena();
+        Harness.Run("click ArenaId/Tab Buttons/Grid/Exchange Button");
+        Until(() => Shown(Views + "Exchange View/Scroll View/Grid/3"));
+        Harness.Run("click " + Views + "Exchange View/Scroll View/Grid/0/BuyBtn");
+        Until(() => Notice(ErrorText(error.HORNOR_NOT_ENOUGH)));
+        Assert.True(Shown(Views + "Exchange View/Scroll View/Grid/3"));
+    }
+
+    [Fact]
+    public void TheArenaAndTheProfessionRankListsKeepTheirOwnRows()
+    {
+        // Both views hear UpdateRankList; each takes only its own list.
+        Veteran("alice", "Aldric");
+        Harness.Run("click MainPage/middle_buttons/ranking");
+        const string prof = "Ranking/List Background/Scroll View/Grid/Rank List Item(Clone)";
+        Until(() => Shown(prof + "#3"));
+        OpenArena();
+        Harness.Run("click ArenaId/Tab Buttons/Grid/Rank Button");
+        Until(() => Shown(Views + "Rank View/Background/Scroll View/Grid/Rank List Item(Clone)#6"));
+        Harness.Run("click MainPage/middle_buttons/ranking");
+        Assert.Equal("[ffffff]Veteran Knight[-]\t", Row(prof, 1, "Name Label"));
+        Assert.False(Shown(prof + "#4"));
+    }
 }
