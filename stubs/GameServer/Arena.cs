@@ -219,8 +219,8 @@ namespace GameServer
             to.Mails.Add(mail);
         }
 
-        // 18001: the accounts and robots of a profession (1-3) by fight value, the first
-        // ProfRankList of them, and the account's place among them (0 when of another profession).
+        // 18001: the accounts and robots of a profession (1-3) by fight value (the earlier id first
+        // on a tie), the first ProfRankList of them, and the account's place among them (0 when of another profession).
         void ProfRanking(ProfRank.HPProfRankingList req)
         {
             if (req.profType < 1 || req.profType > 3)
@@ -241,7 +241,7 @@ namespace GameServer
                 ArenaItemInfo info = ArenaItem(new Defender { Robot = row }, 0);
                 all.Add(new ProfRank.RankItemInfo { playerId = info.playerId, name = info.name, cfgItemId = req.profType, fightValue = info.fightValue });
             }
-            all.Sort((a, b) => b.fightValue.CompareTo(a.fightValue));
+            all.Sort((a, b) => a.fightValue != b.fightValue ? b.fightValue.CompareTo(a.fightValue) : a.playerId.CompareTo(b.playerId));
             ProfRank.HPProfRankingListRet ret = new ProfRank.HPProfRankingListRet { selfRank = all.FindIndex(i => i.playerId == account.Player.playerId) + 1 };
             for (int i = 0; i < all.Count; i++) all[i].rank = i + 1;
             ret.rankInfo.AddRange(all.GetRange(0, Math.Min(all.Count, Data.ProfRankList)));

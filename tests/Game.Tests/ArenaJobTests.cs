@@ -135,6 +135,9 @@ public class ArenaJobTests : JobTests
         Harness.Run("click " + Views + "Challenge View/Bottom Buttons/Grid/Logs Button");
         Until(() => Shown("Challenge Log Item(Clone)"));
         Assert.Equal("Brenna challenged you in the arena and won. Your rank is now 7.", Label("Challenge Log Item(Clone)/Info Label"));
+        Harness.Run("click Challenge Log Item(Clone)/View Button");
+        Until(() => Shown("OtherPlayerView(Clone)"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "10", "Brenna"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
     }
 
     [Fact]
@@ -150,6 +153,9 @@ public class ArenaJobTests : JobTests
         Assert.True(Shown(row + "/Medal Border/Medal"));
         Assert.Equal(Rank(7, 1550), Row(row, 7, "Rank Label"));
         Assert.False(Shown(row + "#7/Medal Border"));
+        Harness.Run("click " + row + "/Avatar Background#6");
+        Until(() => Shown("OtherPlayerView(Clone)"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "10", "Aldric"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
         Harness.Run("click ArenaId/Tab Buttons/Grid/Challenge Button");
         Assert.True(Shown(Opponent) && !Shown(Views + "Rank View"));
     }
@@ -199,6 +205,21 @@ public class ArenaJobTests : JobTests
         Harness.Run("click Ranking/Tab Buttons/Grid/Button B");
         Until(() => Row(row, 1, "Name Label") == "[ffffff]Veteran Hunter[-]\t" && !Shown(row + "#3"));
         Assert.Equal("[00e4ff]" + Lang("@Ranking") + "[ffd200]--", Label("Ranking/Player Info Bar/Labels Background/Rank Label"));
+    }
+
+    [Fact]
+    public void Job122_ViewARankedPlayer()
+    {
+        Play("bob", "Brenna");
+        Play("alice", "Aldric");
+        Harness.Run("click MainPage/middle_buttons/ranking");
+        const string row = "Ranking/List Background/Scroll View/Grid/Rank List Item(Clone)";
+        Until(() => Shown(row + "#4"));
+        // Two warriors of fight value 560, bob's role the earlier, between the robots.
+        Assert.Equal("[ffffff]Brenna[-]\t", Row(row, 2, "Name Label"));
+        Harness.Run("click " + row + "/Avatar Background#2");
+        Until(() => Shown("OtherPlayerView(Clone)"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "1", "Brenna"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
     }
 
     // Rules and error paths
