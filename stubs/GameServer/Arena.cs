@@ -88,7 +88,8 @@ namespace GameServer
             for (int i = at - 1; i >= 0; i--) near.Add(ranks[i]);
             for (int i = at + 1; at == 0 && i < ranks.Count; i++) near.Add(ranks[i]);
             int batches = Math.Max(1, (near.Count + Data.ArenaOpponents - 1) / Data.ArenaOpponents);
-            acc.ArenaOpponents = near.GetRange(acc.ArenaBatch % batches * Data.ArenaOpponents, Math.Min(Data.ArenaOpponents, near.Count - acc.ArenaBatch % batches * Data.ArenaOpponents));
+            int first = acc.ArenaBatch % batches * Data.ArenaOpponents;
+            acc.ArenaOpponents = near.GetRange(first, Math.Min(Data.ArenaOpponents, near.Count - first));
             return acc.ArenaOpponents.ConvertAll(d => ArenaItem(d, ranks.IndexOf(d) + 1));
         }
 

@@ -322,7 +322,7 @@ public class AllianceJobTests : JobTests
     public void JoiningNeedsTheFightValueAndAFreeName()
     {
         Found("alice", "Aldric", "Dawn");
-        lock (server.Lock) server.Accounts["alice"].Guild.BattleLimit = 500;
+        lock (server.Lock) server.Accounts["alice"].Guild.BattleLimit = 5000;
         Veteran("bob", "Brenna");
         EnterAlliance("NoAllianceId");
         Until(() => Shown(JoinRow));
