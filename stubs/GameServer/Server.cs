@@ -20,6 +20,7 @@ namespace GameServer
         internal readonly Dictionary<string, string> Sessions = new Dictionary<string, string>();
         internal readonly List<Guild> Guilds = new List<Guild>();
         internal readonly War War = new War();
+        internal readonly List<Defender> Arena = new List<Defender>();
         int lastId = 1000;
 
         TcpListener tcp;
