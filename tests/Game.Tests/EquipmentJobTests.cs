@@ -151,8 +151,9 @@ public class EquipmentJobTests : JobTests
         Until(() => Shown(Op + "/UnloadBtn"));
         Assert.False(Shown(Op + "/CellBtn"));
         Harness.Run("click " + Op + "/UnloadBtn");
-        Until(() => !Shown("MercenaryId/middle_content/equips/1/equip_pic"));
-        Assert.Equal(3, ModelManager.Instance.GetModel<EquipModel>().getFreeEquipCount());
+        // The role's push and the reply come one after the other: the piece is back in the bag
+        // once both are read.
+        Until(() => !Shown("MercenaryId/middle_content/equips/1/equip_pic") && ModelManager.Instance.GetModel<EquipModel>().getFreeEquipCount() == 3);
         lock (server.Lock) Assert.Empty(Warrior(server.Accounts["alice"]).equips);
     }
 
