@@ -174,10 +174,9 @@ public class AllianceJobTests : JobTests
     public void Job44_SignInDaily()
     {
         Found("alice", "Aldric", "Dawn");
-        Assert.True(Shown("AllianceId/Head_buttons/Report/new_mc"));
+        Until(() => Shown("AllianceId/Head_buttons/Report/new_mc"));
         Harness.Run("click AllianceId/Head_buttons/Report");
-        Until(() => !Shown("AllianceId/Head_buttons/Report/new_mc"));
-        Assert.Equal("10/100", Label("AllianceId/Head_buttons/info2/ExpLabel"));
+        Until(() => !Shown("AllianceId/Head_buttons/Report/new_mc") && Label("AllianceId/Head_buttons/info2/ExpLabel") == "10/100");
         Assert.Equal("5/10", Label("AllianceId/middle_contant/noBossing/txt/VitalityLabel"));
         Harness.Run("click AllianceId/Head_buttons/Report");
         Until(() => Notice(Lang("@GuildSignInAlready")));
