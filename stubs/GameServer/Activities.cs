@@ -91,36 +91,20 @@ namespace GameServer
         }
 
         // Takes gold (and items: id, count, ...; one item named twice needs both counts) from the
-        // account and tells the client (push 110); the gold counts as spent for the accumulated
-        // consumption.
+        // account and tells the client (push 110); short of both, the gold is what it names.
         bool Pay(Account acc, int opcode, int gold, params int[] items)
         {
-            if (acc.Player.gold < gold)
+            for (int i = 0; i < items.Length && acc.Player.gold >= gold; i += 2)
             {
-                Error(opcode, error.GOLD_NOT_ENOUGH);
-                return false;
-            }
-            for (int i = 0; i < items.Length; i += 2)
-            {
-                Item.ItemInfo have = acc.Items.Find(it => it.itemId == items[i]);
-                int need = items[i + 1] + (i >= 2 && items[i] == items[i - 2] ? items[i - 1] : 0);
-                if (have == null || have.count < need)
+                if (!HasItem(items[i], items[i + 1] + (i >= 2 && items[i] == items[i - 2] ? items[i - 1] : 0)))
                 {
                     Error(opcode, error.ITEM_NOT_ENOUGH);
                     return false;
                 }
             }
             Reward.HPPlayerConsume consume = new Reward.HPPlayerConsume();
-            if (gold > 0) consume.consumeItems.Add(new Reward.ConsumeItem { type = (int)Const.changeType.CHANGE_GOLD, count = gold });
-            acc.Player.gold -= gold;
-            acc.GoldSpent += gold;
-            for (int i = 0; i < items.Length; i += 2)
-            {
-                Item.ItemInfo have = acc.Items.Find(it => it.itemId == items[i]);
-                have.count -= items[i + 1];
-                if (have.count == 0) acc.Items.Remove(have);
-                consume.consumeItems.Add(new Reward.ConsumeItem { type = (int)Const.changeType.CHANGE_TOOLS, id = have.id, itemId = items[i], count = items[i + 1] });
-            }
+            if (!Pay(opcode, consume, Const.changeType.CHANGE_GOLD, gold, error.GOLD_NOT_ENOUGH)) return false;
+            for (int i = 0; i < items.Length; i += 2) SpendItem(acc, consume, items[i], items[i + 1]);
             Send(110, consume);
             return true;
         }
@@ -570,7 +554,7 @@ namespace GameServer
     {
         // Paid recharges (day, diamonds); the purchase stand-in never pays, so only a test adds them.
         public readonly List<KeyValuePair<DateTime, int>> Recharges = new List<KeyValuePair<DateTime, int>>();
-        // Gold spent on the activities' goods (the accumulated consumption).
+        // Gold (diamonds) spent on anything (the accumulated consumption).
         public int GoldSpent;
         // Rewards taken once per activity (by ActivityCfg id) and those taken once a day (by name).
         public readonly Dictionary<int, List<int>> ActivityClaims = new Dictionary<int, List<int>>();

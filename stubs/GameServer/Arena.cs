@@ -158,7 +158,7 @@ namespace GameServer
         {
             Account acc = account;
             ArenaNewDay(acc);
-            if (!PayBattleGold(8005, Data.ArenaBuyCosts[Math.Min(acc.ArenaBought, Data.ArenaBuyCosts.Length - 1)])) return;
+            if (!Pay(8005, Const.changeType.CHANGE_GOLD, Data.ArenaBuyCosts[Math.Min(acc.ArenaBought, Data.ArenaBuyCosts.Length - 1)], error.GOLD_NOT_ENOUGH)) return;
             acc.ArenaBought++;
             acc.ArenaTimes++;
             Send(8006, new HPBuyChallengeTimesRet { surplusChallengeTimes = acc.ArenaTimes, nextBuyPrice = Self(acc).nextBuyPrice });
@@ -253,7 +253,7 @@ namespace GameServer
         void HonorGoodsList(int reply, bool refresh)
         {
             Account acc = account;
-            if (refresh && !PayHonor(19005, Data.HonorRefreshCost)) return;
+            if (refresh && !Pay(19005, Const.changeType.CHANGE_HONOR_VALUE, Data.HonorRefreshCost, error.HORNOR_NOT_ENOUGH)) return;
             if (refresh) acc.HonorRefreshes++;
             if (refresh || acc.HonorGoods == null)
             {
@@ -280,23 +280,10 @@ namespace GameServer
                 Error(19003, error.DATA_NOT_FOUND);
                 return;
             }
-            if (!PayHonor(19003, item.costHonor)) return;
+            if (!Pay(19003, Const.changeType.CHANGE_HONOR_VALUE, item.costHonor, error.HORNOR_NOT_ENOUGH)) return;
             acc.HonorGoods.Remove(item);
             Send(109, GiveAll(acc, item.itemType + "_" + item.itemId + "_1"));
             Send(19004, new HPHonorBuyRet { id = item.id });
-        }
-
-        // Takes honor (push 110), or tells that there is not enough.
-        bool PayHonor(int opcode, int honor)
-        {
-            if (account.Player.honorValue < honor)
-            {
-                Error(opcode, error.HORNOR_NOT_ENOUGH);
-                return false;
-            }
-            account.Player.honorValue -= honor;
-            Send(110, new Reward.HPPlayerConsume { consumeItems = { new Reward.ConsumeItem { type = (int)Const.changeType.CHANGE_HONOR_VALUE, count = honor } } });
-            return true;
         }
     }
 

@@ -62,12 +62,12 @@ namespace GameServer
                         return;
                     }
                     int costId = int.Parse(cost[1]), costCount = int.Parse(cost[2]);
-                    if (!acc.Items.Exists(i => i.itemId == costId && i.count >= costCount))
+                    if (!HasItem(costId, costCount))
                     {
                         Error(3001, error.ITEM_NOT_ENOUGH);
                         return;
                     }
-                    if (!Spend(acc, spent, Const.changeType.CHANGE_COIN, int.Parse(cost[0]))) return;
+                    if (!Pay(3001, spent, Const.changeType.CHANGE_COIN, int.Parse(cost[0]), error.COINS_NOT_ENOUGH)) return;
                     SpendItem(acc, spent, costId, costCount);
                     item.exp += int.Parse(exp[1]);
                     target = 0;
@@ -90,13 +90,13 @@ namespace GameServer
                         return;
                     }
                     Const.changeType currency = Data.Table("item").Exists(r => Data.Int(r, "levelUpItem") == req.itemId) ? Const.changeType.CHANGE_GOLD : Const.changeType.CHANGE_COIN;
-                    if (!Spend(acc, spent, currency, int.Parse(price[0]))) return;
+                    if (!Pay(3001, spent, currency, int.Parse(price[0]), currency == Const.changeType.CHANGE_GOLD ? error.GOLD_NOT_ENOUGH : error.COINS_NOT_ENOUGH)) return;
                     SpendItem(acc, spent, req.itemId, req.itemCount);
                     reward = GiveAll(acc, (int)Const.itemType.TOOL * 10000 + "_" + target + "_1");
                     break;
                 case Const.toolType.WORDS_EXCHANGE_SPECIAL:
                     List<Dictionary<string, string>> words = Data.Table("item").FindAll(r => Data.Int(r, "type") == (int)Const.toolType.WORDS_EXCHANGE_NORMAL || Data.Int(r, "type") == (int)Const.toolType.WORDS_EXCHANGE_SPECIAL);
-                    if (words.Exists(r => !acc.Items.Exists(i => i.itemId == Data.Int(r, "id") && i.count > 0)))
+                    if (words.Exists(r => !HasItem(Data.Int(r, "id"), 1)))
                     {
                         Error(3001, error.ITEM_NOT_ENOUGH);
                         return;
@@ -127,31 +127,6 @@ namespace GameServer
             if (reward.rewards.Count > 0) Send(109, reward);
             if (type == (int)Const.toolType.BOSS_CHALLENGE_TIMES || type == (int)Const.toolType.ELITE_MAP_BOOK) Send(107, acc.State);
             Send(3002, new ItemOpr.HPItemUseRet { targetItemId = target });
-        }
-
-        // Lowers coins or diamonds and notes it in the push; false (with the error sent) when the
-        // account has too few.
-        bool Spend(Account acc, HPPlayerConsume spent, Const.changeType type, int count)
-        {
-            bool gold = type == Const.changeType.CHANGE_GOLD;
-            if ((gold ? acc.Player.gold : acc.Player.coin) < count)
-            {
-                Error(3001, gold ? error.GOLD_NOT_ENOUGH : error.COINS_NOT_ENOUGH);
-                return false;
-            }
-            if (gold) acc.Player.gold -= count;
-            else acc.Player.coin -= count;
-            if (count > 0) spent.consumeItems.Add(new ConsumeItem { type = (int)type, count = count });
-            return true;
-        }
-
-        // Uses up items that the account holds (an item at 0 leaves the bag).
-        static void SpendItem(Account acc, HPPlayerConsume spent, int itemId, int count)
-        {
-            Item.ItemInfo item = acc.Items.Find(i => i.itemId == itemId);
-            item.count -= count;
-            if (item.count == 0) acc.Items.Remove(item);
-            spent.consumeItems.Add(new ConsumeItem { type = (int)Const.changeType.CHANGE_TOOLS, id = item.id, itemId = itemId, count = count });
         }
 
         // The equipment in the bag: the pieces no role wears.
@@ -214,7 +189,7 @@ namespace GameServer
                 Error(80601, error.PARAMS_INVALID);
                 return;
             }
-            if (!acc.Items.Exists(i => i.itemId == req.itemId && i.count > 0))
+            if (!HasItem(req.itemId, 1))
             {
                 Error(80601, error.ITEM_NOT_FOUND);
                 return;

@@ -358,19 +358,6 @@ namespace GameServer
             Send(117, change);
         }
 
-        // Pays gold (push 110), or tells that there is not enough.
-        bool PayBattleGold(int opcode, int gold)
-        {
-            if (account.Player.gold < gold)
-            {
-                Error(opcode, error.GOLD_NOT_ENOUGH);
-                return false;
-            }
-            account.Player.gold -= gold;
-            Send(110, new Reward.HPPlayerConsume { consumeItems = { new Reward.ConsumeItem { type = (int)Const.changeType.CHANGE_GOLD, count = gold } } });
-            return true;
-        }
-
         // The idle battles of a time in seconds on a map, one after another as they would have
         // been shown, each win earning its award and the bonus in percent.
         OfflineResult FightFor(Account acc, int mapId, int seconds, int bonus)
@@ -424,7 +411,7 @@ namespace GameServer
                     Error(opcode, error.FAST_FIGHT_BUY_TIMES_NOT_ENOUGH);
                     return;
                 }
-                if (!PayBattleGold(opcode, Data.FastFightCosts[Math.Min(state.fastFightBuyTimes, Data.FastFightCosts.Length - 1)])) return;
+                if (!Pay(opcode, Const.changeType.CHANGE_GOLD, Data.FastFightCosts[Math.Min(state.fastFightBuyTimes, Data.FastFightCosts.Length - 1)], error.GOLD_NOT_ENOUGH)) return;
                 state.fastFightBuyTimes++;
             }
             else if (state.fastFightTimes <= 0)
@@ -451,7 +438,7 @@ namespace GameServer
                 Error(11005, error.BOSS_FIGHT_BUY_TIMES_NOT_ENOUGH);
                 return;
             }
-            if (!PayBattleGold(11005, Data.BossFightCosts[Math.Min(state.bossFightBuyTimes, Data.BossFightCosts.Length - 1)])) return;
+            if (!Pay(11005, Const.changeType.CHANGE_GOLD, Data.BossFightCosts[Math.Min(state.bossFightBuyTimes, Data.BossFightCosts.Length - 1)], error.GOLD_NOT_ENOUGH)) return;
             state.bossFightBuyTimes++;
             state.bossFightTimes++;
             Send(11006, new HPBuyBossFightTimesRet { bossFightTimes = state.bossFightTimes, bossFightBuyTimes = state.bossFightBuyTimes });
@@ -467,7 +454,7 @@ namespace GameServer
                 Error(11009, error.ELITE_MAP_BUY_TIMES_NOT_ENOUGH);
                 return;
             }
-            if (!PayBattleGold(11009, Data.BossFightCosts[Math.Min(state.eliteFightBuyTimes, Data.BossFightCosts.Length - 1)])) return;
+            if (!Pay(11009, Const.changeType.CHANGE_GOLD, Data.BossFightCosts[Math.Min(state.eliteFightBuyTimes, Data.BossFightCosts.Length - 1)], error.GOLD_NOT_ENOUGH)) return;
             state.eliteFightBuyTimes++;
             state.eliteFightTimes++;
             Send(11010, new HPBuyEliteFightTimesRet { eliteFightTimes = state.eliteFightTimes, eliteFightBuyTimes = state.eliteFightBuyTimes });

@@ -131,7 +131,7 @@ namespace GameServer
                 Error(21008, code);
                 return;
             }
-            if (!PayBattleGold(21008, Data.CampWarInspireGold)) return;
+            if (!Pay(21008, Const.changeType.CHANGE_GOLD, Data.CampWarInspireGold, error.GOLD_NOT_ENOUGH)) return;
             acc.WarInfo.bonuses += Data.CampWarInspireStep;
             Send(21007, WarInfo(acc));
         }

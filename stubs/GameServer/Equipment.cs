@@ -66,31 +66,6 @@ namespace GameServer
             return equip;
         }
 
-        // Lowers a value of the player (coins, diamonds, smelting points, reputation) and notes it
-        // in the push; false with the error sent when there is too little.
-        bool Pay(int opcode, HPPlayerConsume spent, Const.changeType type, int count, error lack)
-        {
-            PlayerInfo p = account.Player;
-            int have = type == Const.changeType.CHANGE_GOLD ? p.gold : type == Const.changeType.CHANGE_COIN ? p.coin
-                : type == Const.changeType.CHANGE_SMELT_VALUE ? p.smeltValue : p.reputationValue;
-            if (have < count)
-            {
-                Error(opcode, lack);
-                return false;
-            }
-            if (type == Const.changeType.CHANGE_GOLD) p.gold -= count;
-            else if (type == Const.changeType.CHANGE_COIN) p.coin -= count;
-            else if (type == Const.changeType.CHANGE_SMELT_VALUE) p.smeltValue -= count;
-            else p.reputationValue -= count;
-            if (count > 0) spent.consumeItems.Add(new ConsumeItem { type = (int)type, count = count });
-            return true;
-        }
-
-        bool HasItem(int itemId, int count)
-        {
-            return account.Items.Exists(i => i.itemId == itemId && i.count >= count);
-        }
-
         // The pushes of a changed piece and what it cost, then the reply.
         void Changed(Equip.EquipInfo equip, HPPlayerConsume spent, int reply, object body)
         {

@@ -136,7 +136,7 @@ namespace GameServer
             {
                 roleItemId = main != null ? main.itemId : 0,
                 timeStamp = DateUtil.NowSec,
-                vipShopOpen = acc.Player != null && Data.Int(Data.Row("vipPrivilege", "level", acc.Player.vipLevel), "shopItemCount") > Data.Int(Data.Row("vipPrivilege", "level", 0), "shopItemCount") ? 1 : 0
+                vipShopOpen = acc.Player != null && VipShopOpen(acc) ? 1 : 0
             });
             if (main != null) SendAll(acc);
         }
@@ -395,6 +395,56 @@ namespace GameServer
             }
             Console.WriteLine("GameServer: reward " + type + "_" + id + "_" + count + " not given");
             return false;
+        }
+
+        // Lowers a value of the player (coins, diamonds, smelting points, reputation, honor) and
+        // notes it in the push; false with the error sent when there is too little. The diamonds
+        // count as spent for the accumulated consumption.
+        bool Pay(int opcode, Reward.HPPlayerConsume spent, Const.changeType type, int count, error lack)
+        {
+            PlayerInfo p = account.Player;
+            int have = type == Const.changeType.CHANGE_GOLD ? p.gold : type == Const.changeType.CHANGE_COIN ? p.coin
+                : type == Const.changeType.CHANGE_SMELT_VALUE ? p.smeltValue
+                : type == Const.changeType.CHANGE_HONOR_VALUE ? p.honorValue : p.reputationValue;
+            if (have < count)
+            {
+                Error(opcode, lack);
+                return false;
+            }
+            if (type == Const.changeType.CHANGE_GOLD)
+            {
+                p.gold -= count;
+                account.GoldSpent += count;
+            }
+            else if (type == Const.changeType.CHANGE_COIN) p.coin -= count;
+            else if (type == Const.changeType.CHANGE_SMELT_VALUE) p.smeltValue -= count;
+            else if (type == Const.changeType.CHANGE_HONOR_VALUE) p.honorValue -= count;
+            else p.reputationValue -= count;
+            if (count > 0) spent.consumeItems.Add(new Reward.ConsumeItem { type = (int)type, count = count });
+            return true;
+        }
+
+        // Pays one value as above and tells it at once (push 110).
+        bool Pay(int opcode, Const.changeType type, int count, error lack)
+        {
+            Reward.HPPlayerConsume spent = new Reward.HPPlayerConsume();
+            if (!Pay(opcode, spent, type, count, lack)) return false;
+            Send(110, spent);
+            return true;
+        }
+
+        bool HasItem(int itemId, int count)
+        {
+            return account.Items.Exists(i => i.itemId == itemId && i.count >= count);
+        }
+
+        // Uses up items that the account holds (an item at 0 leaves the bag).
+        static void SpendItem(Account acc, Reward.HPPlayerConsume spent, int itemId, int count)
+        {
+            Item.ItemInfo item = acc.Items.Find(i => i.itemId == itemId);
+            item.count -= count;
+            if (item.count == 0) acc.Items.Remove(item);
+            spent.consumeItems.Add(new Reward.ConsumeItem { type = (int)Const.changeType.CHANGE_TOOLS, id = item.id, itemId = itemId, count = count });
         }
 
         // 16003: the recharge products; a diamond pack counts double until the first recharge.

@@ -50,7 +50,7 @@ namespace GameServer
                     if (!ShopBuy(acc, 10001, new List<ShopItemInfo>(acc.ShopItems))) return;
                     break;
                 case 4:
-                    if (!ShopPay(acc, 10001, 0, ShopCommand.REFRESH_COST[Math.Min(acc.ShopRefreshes, ShopCommand.REFRESH_COST.Length - 1)])) return;
+                    if (!Pay(10001, Const.changeType.CHANGE_GOLD, ShopCommand.REFRESH_COST[Math.Min(acc.ShopRefreshes, ShopCommand.REFRESH_COST.Length - 1)], error.GOLD_NOT_ENOUGH)) return;
                     acc.ShopRefreshes++;
                     acc.ShopRefreshTotal++;
                     acc.ShopItems = ShopGoods(acc);
@@ -68,11 +68,17 @@ namespace GameServer
             Send(10002, ret);
         }
 
-        // The VIP gift packs, open to the VIP levels that have more shop slots than level 0 (as
-        // the login tells the client); each pack's itemCount is the buys left today.
+        // The VIP gift packs are open to the VIP levels that have more shop slots than level 0 (as
+        // the login tells the client).
+        static bool VipShopOpen(Account acc)
+        {
+            return Data.Int(Data.Row("vipPrivilege", "level", acc.Player.vipLevel), "shopItemCount") > Data.Int(Data.Row("vipPrivilege", "level", 0), "shopItemCount");
+        }
+
+        // The VIP gift packs; each pack's itemCount is the buys left today.
         void ShopVip(Account acc, OPShopInfo req)
         {
-            if (Data.Int(Data.Row("vipPrivilege", "level", acc.Player.vipLevel), "shopItemCount") <= Data.Int(Data.Row("vipPrivilege", "level", 0), "shopItemCount"))
+            if (!VipShopOpen(acc))
             {
                 Error(10001, error.VIP_NOT_ENOUGH);
                 return;
@@ -93,7 +99,7 @@ namespace GameServer
                     Error(10001, error.PARAMS_INVALID);
                     return;
                 }
-                if (!ShopPay(acc, 10001, 0, (int)pack[2])) return;
+                if (!Pay(10001, Const.changeType.CHANGE_GOLD, (int)pack[2], error.GOLD_NOT_ENOUGH)) return;
                 acc.ShopVipBuys[id] = bought + 1;
                 Send(109, GiveAll(acc, (string)pack[4]));
             }
@@ -127,7 +133,7 @@ namespace GameServer
             }
             if (times > 0)
             {
-                if (!ShopPay(acc, 10003, 0, times * Data.ShopCoinPrice)) return;
+                if (!Pay(10003, Const.changeType.CHANGE_GOLD, times * Data.ShopCoinPrice, error.GOLD_NOT_ENOUGH)) return;
                 acc.ShopCoinBuys += times;
                 Send(109, GiveAll(acc, "10000_" + (int)Const.playerAttr.COIN + "_" + times * Data.ShopCoinCount));
             }
@@ -186,11 +192,9 @@ namespace GameServer
                 Error(opcode, coin > acc.Player.coin ? error.COINS_NOT_ENOUGH : error.GOLD_NOT_ENOUGH);
                 return false;
             }
-            acc.Player.coin -= coin;
-            acc.Player.gold -= gold;
             HPPlayerConsume consume = new HPPlayerConsume();
-            if (coin > 0) consume.consumeItems.Add(new ConsumeItem { type = (int)Const.changeType.CHANGE_COIN, count = coin });
-            if (gold > 0) consume.consumeItems.Add(new ConsumeItem { type = (int)Const.changeType.CHANGE_GOLD, count = gold });
+            Pay(opcode, consume, Const.changeType.CHANGE_COIN, coin, error.COINS_NOT_ENOUGH);
+            Pay(opcode, consume, Const.changeType.CHANGE_GOLD, gold, error.GOLD_NOT_ENOUGH);
             Send(110, consume);
             return true;
         }
