@@ -19,16 +19,6 @@ public class ActivitiesJobTests : JobTests
 
     static ItemModel Items { get { return ModelManager.Instance.GetModel<ItemModel>(); } }
 
-    // Plays a new role, lets the test set up the account's state, then enters the game again so
-    // the client has it.
-    void PlayWith(string account, Action<GameServer.Account> setUp)
-    {
-        Play(account, "Aldric");
-        lock (server.Lock) setUp(Account(account));
-        EnterGame(account);
-        Until(() => Shown("MainMenu(Clone)/MainPage"));
-    }
-
     // The hub from the main page, then the tile of an ActivityCfg row.
     void OpenActivity(int cfgId, string panel)
     {

@@ -5,13 +5,6 @@ using Xunit;
 
 public class BagJobTests : JobTests
 {
-    // The bag opens from the main menu's scene bar.
-    static void OpenBag()
-    {
-        Harness.Run("click MainMenu(Clone)/SceneBar/Bag");
-        Until(() => Shown("MainMenu(Clone)/Bag/middle_contant/EquipScrollView/Grid/BagEquipItem(Clone)"));
-    }
-
     // Adds items (id, count, ...) to alice's bag on the server and enters the game again, so that
     // the login sync brings them.
     void Stock(params int[] items)

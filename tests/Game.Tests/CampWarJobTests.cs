@@ -95,9 +95,7 @@ public class CampWarJobTests : JobTests
     [Fact]
     public void Job116_SetTheCampWarSkills()
     {
-        Play("alice", "Aldric");
-        lock (server.Lock) server.Accounts["alice"].MainRole.level = 5;
-        EnterGame("alice");
+        PlayWith("alice", acc => acc.MainRole.level = 5);
         Harness.Run("click MainPage/middle_buttons/teamwork");
         Until(() => Shown(Hall + "Content/Center/SkillContainer/Grid/Skill_1/skill/skill_icon"));
         string skills = Hall + "Content/Center/SkillContainer/Grid/Skill_";

@@ -8,22 +8,6 @@ using Xunit;
 
 public class EquipmentJobTests : JobTests
 {
-    // Plays alice's new warrior, changes her account on the server, then enters the game again.
-    void PlayWith(Action<Account> setUp)
-    {
-        Play("alice", "Aldric");
-        lock (server.Lock) setUp(server.Accounts["alice"]);
-        EnterGame("alice");
-        Until(() => Shown("MainMenu(Clone)/MainPage"));
-    }
-
-    // The bag opens from the main menu's scene bar.
-    static void OpenBag()
-    {
-        Harness.Run("click MainMenu(Clone)/SceneBar/Bag");
-        Until(() => Shown("MainMenu(Clone)/Bag/middle_contant/EquipScrollView/Grid/BagEquipItem(Clone)"));
-    }
-
     // Taps the bag's tile of the piece with that equip id and waits for its detail.
     static void TapPiece(int equipId)
     {
@@ -96,7 +80,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void Job28_BaptizeAPiece()
     {
-        PlayWith(acc => Kit(acc, 40201).equipId = 40202);
+        PlayWith("alice", acc => Kit(acc, 40201).equipId = 40202);
         OpenBag();
         TapPiece(40202);
         Harness.Run("click " + Op + "/BaptizeBtn");
@@ -122,7 +106,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void Job30_WearAndReplaceAPiece()
     {
-        PlayWith(acc => Kit(acc, 40201).equipId = 40104);
+        PlayWith("alice", acc => Kit(acc, 40201).equipId = 40104);
         OpenScene("MercenaryId");
         Harness.Run("click MercenaryId/middle_content/equips/1");
         Until(() => Shown("ChangeEquipContent(Clone)/ScrollView2/Grid/SelectBox(Clone)#2"));
@@ -145,7 +129,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void Job31_TakeAPieceOff()
     {
-        PlayWith(acc => Warrior(acc).equips.Add(new RoleEquip { part = 1, equipId = Kit(acc, 40101).id }));
+        PlayWith("alice", acc => Warrior(acc).equips.Add(new RoleEquip { part = 1, equipId = Kit(acc, 40101).id }));
         OpenScene("MercenaryId");
         Harness.Run("click MercenaryId/middle_content/equips/1");
         Until(() => Shown(Op + "/UnloadBtn"));
@@ -161,7 +145,7 @@ public class EquipmentJobTests : JobTests
     // level given; its gem slots shown.
     void PlayWithFineSword(int level, Action<Equip.EquipInfo> setUp)
     {
-        PlayWith(acc =>
+        PlayWith("alice", acc =>
         {
             acc.MainRole.level = level;
             Kit(acc, 40101).equipId = 40104;
@@ -219,7 +203,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void Job34_TheGodlyButtonsOpenTheirPopUps()
     {
-        PlayWith(acc => Kit(acc, 40101).godlyAttrId = 1009);
+        PlayWith("alice", acc => Kit(acc, 40101).godlyAttrId = 1009);
         OpenBag();
         TapPiece(40101);
         Assert.Contains("Life Regen+5%", Label(Op + "/txt/ArtifactLabel"));
@@ -304,7 +288,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void JobS2_BatchSmeltByQuality()
     {
-        PlayWith(acc => Kit(acc, 40201).equipId = 40202);
+        PlayWith("alice", acc => Kit(acc, 40201).equipId = 40202);
         OpenSmelt("BatchSmelt");
         Until(() => Shown("EquipBatchSmelt(Clone)") && !Shown("SmeltView(Clone)"));
         Harness.Run("click EquipBatchSmelt(Clone)/Confirm");
@@ -320,7 +304,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void JobS3_ForgeAPiece()
     {
-        PlayWith(acc => acc.Player.smeltValue = 150);
+        PlayWith("alice", acc => acc.Player.smeltValue = 150);
         OpenSmelt("EquipBuilding");
         Until(() => Shown("EquipBuildingView(Clone)") && Label("EquipBuildingView(Clone)/RefreshTimes/Count") == "3");
         Assert.Equal("[00ff00]" + HTMLTextParser.FillParams(Lang("@CurrentOwnInfo"), "100", "150"), Label("EquipBuildingView(Clone)/SmeltValue"));
@@ -340,7 +324,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void JobS4_ForgeAGodlyPiece()
     {
-        PlayWith(acc =>
+        PlayWith("alice", acc =>
         {
             acc.MainRole.level = 10;
             acc.Player.reputationValue = 1500;
@@ -374,7 +358,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void StrengtheningStopsWithoutStonesAndAtTheTopLevel()
     {
-        PlayWith(acc =>
+        PlayWith("alice", acc =>
         {
             acc.Items.Find(i => i.itemId == 60001).count = 1;
             Kit(acc, 40201).strength = 20;
@@ -438,7 +422,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void SmeltingAHighLevelPieceAsksFirstAndGodlyPiecesStayOut()
     {
-        PlayWith(acc =>
+        PlayWith("alice", acc =>
         {
             Kit(acc, 40201).equipId = 40204;
             Kit(acc, 40301).godlyAttrId = 1004;
@@ -456,7 +440,7 @@ public class EquipmentJobTests : JobTests
     [Fact]
     public void ForgeRefreshesCostDiamondsOnceTheFreeOnesAreUsed()
     {
-        PlayWith(acc =>
+        PlayWith("alice", acc =>
         {
             acc.RefreshDay = DateTime.Today;
             acc.FreeRefreshes = 0;

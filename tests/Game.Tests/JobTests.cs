@@ -48,4 +48,21 @@ public abstract class JobTests : IDisposable
         CreateRole(name);
         Until(() => Shown("MainMenu(Clone)/MainPage"));
     }
+
+    // Plays a new role, lets the test set up the account's state on the server, then enters the
+    // game again so the client has it.
+    private protected void PlayWith(string account, Action<GameServer.Account> setUp)
+    {
+        Play(account, "Aldric");
+        lock (server.Lock) setUp(server.Accounts[account]);
+        EnterGame(account);
+        Until(() => Shown("MainMenu(Clone)/MainPage"));
+    }
+
+    // The bag opens from the main menu's scene bar.
+    protected static void OpenBag()
+    {
+        Harness.Run("click MainMenu(Clone)/SceneBar/Bag");
+        Until(() => Shown("MainMenu(Clone)/Bag/middle_contant/EquipScrollView/Grid/BagEquipItem(Clone)"));
+    }
 }

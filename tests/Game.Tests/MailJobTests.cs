@@ -122,10 +122,7 @@ public class MailJobTests : JobTests
     [Fact]
     public void Job55_InAnAllianceTheChatTurnsToItsChannel()
     {
-        Play("alice", "Aldric");
-        lock (server.Lock) server.Accounts["alice"].MainRole.level = 18;
-        EnterGame("alice");
-        Until(() => Shown("MainMenu(Clone)/MainPage"));
+        PlayWith("alice", acc => acc.MainRole.level = 18);
         Harness.Run("click MainPage/middle_buttons/alliance");
         Until(() => Shown("MainMenu(Clone)/NoAllianceId"));
         Harness.Run("click NoAllianceId/foot_buttons/Create");

@@ -7,15 +7,6 @@ using Xunit;
 
 public class MercenariesJobTests : JobTests
 {
-    // Plays alice's new warrior, changes her account on the server, then enters the game again.
-    void PlayWith(Action<Account> setUp)
-    {
-        Play("alice", "Aldric");
-        lock (server.Lock) setUp(server.Accounts["alice"]);
-        EnterGame("alice");
-        Until(() => Shown("MainMenu(Clone)/MainPage"));
-    }
-
     static RoleInfo Role(Account acc, int itemId) { return acc.Roles.Find(r => r.itemId == itemId); }
 
     void OpenScene(string scene)
@@ -31,7 +22,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job85_ViewARoleAndSwitchHeroes()
     {
-        PlayWith(acc => Role(acc, 7).equips.Add(new RoleEquip { part = 1, equipId = acc.Equips.Find(e => e.equipId == 40101).id }));
+        PlayWith("alice", acc => Role(acc, 7).equips.Add(new RoleEquip { part = 1, equipId = acc.Equips.Find(e => e.equipId == 40101).id }));
         OpenScene("MercenaryId");
         Assert.Equal("Warrior", Label("MercenaryId/middle_content/RoleInfo/nameLabel"));
         Assert.Equal("40101", Sprite("MercenaryId/middle_content/equips/1/equip_pic/Icon"));
@@ -62,7 +53,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job87_RaiseAMercenarysStarsWithSoulStones()
     {
-        PlayWith(acc => acc.Items.Add(new Item.ItemInfo { id = 900, itemId = 90004, count = 2 }));
+        PlayWith("alice", acc => acc.Items.Add(new Item.ItemInfo { id = 900, itemId = 90004, count = 2 }));
         OpenScene("MercenaryId");
         Harness.Run("click MercenaryId/middle_content/Buttons/StarUp");
         Until(() => Shown("MercenaryUpstartView(Clone)"));
@@ -83,7 +74,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job88_ActivateAHalo()
     {
-        PlayWith(acc => Role(acc, 7).starLevel = 3);
+        PlayWith("alice", acc => Role(acc, 7).starLevel = 3);
         OpenScene("MercenaryId");
         Harness.Run("click MercenaryId/middle_content/Buttons/Halo");
         Until(() => Shown("MercenaryHaloView(Clone)"));
@@ -101,7 +92,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job89_OrderAndReplaceAMercenarysSkills()
     {
-        PlayWith(acc => Role(acc, 7).starLevel = 3);
+        PlayWith("alice", acc => Role(acc, 7).starLevel = 3);
         OpenScene("MercenaryId");
         Harness.Run("click MercenaryId/middle_content/Buttons/Skills");
         Until(() => Shown("MercenarySkillView(Clone)"));
@@ -133,7 +124,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job91_ViewAndReorderTheSkillLineUps()
     {
-        PlayWith(acc => acc.MainRole.level = 5);
+        PlayWith("alice", acc => acc.MainRole.level = 5);
         OpenScene("SkillId");
         string grid = "SkillId/middle/Scroll View/Grid/";
         Assert.Equal(Lang("@Explain2"), Label("SkillId/down/SkillDesc"));
@@ -153,7 +144,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job92_ChooseTheCarriedSkills()
     {
-        PlayWith(acc => acc.MainRole.level = 5);
+        PlayWith("alice", acc => acc.MainRole.level = 5);
         OpenScene("SkillId");
         string grid = "SkillId/middle/Scroll View/Grid/";
         Harness.Run("click SkillId/down/ChangeSkill");
@@ -206,7 +197,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void StarUpStopsAtTheVipLevelsDailyUses()
     {
-        PlayWith(acc => acc.Player.mercenaryRefreshNum = 4);
+        PlayWith("alice", acc => acc.Player.mercenaryRefreshNum = 4);
         OpenScene("MercenaryId");
         Harness.Run("click MercenaryId/middle_content/Buttons/StarUp");
         Until(() => Shown("MercenaryUpstartView(Clone)"));
@@ -224,7 +215,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void TheServerRefusesAHaloWithoutCoinsAndAnUpgradeWithoutMaterial()
     {
-        PlayWith(acc =>
+        PlayWith("alice", acc =>
         {
             Role(acc, 7).starLevel = 3;
             acc.Player.coin = 0;
