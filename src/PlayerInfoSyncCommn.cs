@@ -28,9 +28,10 @@ public class PlayerInfoSyncCommn : BaseCommand
 			SendNotification("UpdateUserInfo", info);
 			SendNotification(BattleNotifications.UPDATE_MAP_LIST, playerInfoModel.MapList);
 			BattleViewMediator battle = RetrieveMediator(BattleViewMediator.NAME) as BattleViewMediator;
-			if (battle != null && dataManager.GetData<mapData>(info.curMapId) != null)
+			mapData map = dataManager.GetData<mapData>(info.curMapId);
+			if (battle != null && map != null)
 			{
-				battle.ShowMapName(dataManager.GetData<mapData>(info.curMapId).name);
+				battle.ShowMapName(map.name);
 			}
 			modelManager.Dispach(ConsumCommand.ATTRIBUTE_REFRASH);
 			break;

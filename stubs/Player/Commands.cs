@@ -52,8 +52,11 @@ public static class Commands
                 // As NGUI's UICamera: the press selects the object, and the one selected before
                 // hears that it no longer is.
                 Engine.SendMessage(go, "OnPress", true);
-                if (selected != go) Engine.SendMessage(selected, "OnSelect", false);
-                if (selected != go) Engine.SendMessage(selected = go, "OnSelect", true);
+                if (selected != go)
+                {
+                    Engine.SendMessage(selected, "OnSelect", false);
+                    Engine.SendMessage(selected = go, "OnSelect", true);
+                }
                 Engine.SendMessage(go, "OnPress", false);
                 Engine.SendMessage(go, "OnClick");
                 return "";
