@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Another player's main role and the pieces it wears (UI/Equip/OtherPlayerView), from the reply to
-/// 8011 that ArenaModuleDataSync hands on as "PROTO_VO". A worn piece opens its detail, which offers
+/// Another player's role and the pieces it wears (UI/Equip/OtherPlayerView), from the reply to 8011
+/// that ArenaModuleDataSync hands on as "PROTO_VO". A worn piece opens its detail, which offers
 /// no action, as the role is not one of the player's own.
 /// </summary>
 public class OtherPlayerView : KUIContent

@@ -231,6 +231,8 @@ namespace GameServer
             if (acc.InvitedBy != null) return Fail(CodeUsed);
             acc.InvitedBy = card;
             owner.Invitees.Add(DateTime.Today);
+            // The invitee's reward goes to its mail, as the client then says.
+            acc.Mails.Add(new Mail.MailInfo { id = server.NextId(), mailId = 1, type = Mail.MailType.Reward, title = "Invite reward", content = Data.InviteeReward, @params = { "an invite code" } });
             return Ok(new Dictionary<string, object> { { "rewards", new object[0] } });
         }
 

@@ -14,7 +14,6 @@ namespace GameServer
     {
         partial void ActivitiesRequests(int opcode, byte[] body, ref bool handled)
         {
-            handled = true;
             switch (opcode)
             {
                 case 12001: if (Ready(opcode, true)) Send(12002, Missions(account)); break;
@@ -44,8 +43,9 @@ namespace GameServer
                 case 82001: if (Ready(opcode, true)) Send(82002, Turntable(account)); break;
                 case 82003: if (Ready(opcode, true)) TurntableSpin(Read<CrazyTurnGet>(body)); break;
                 case 82005: if (Ready(opcode, true)) CreditsExchange(Read<CrazyTurnExchange>(body)); break;
-                default: handled = false; break;
+                default: return;
             }
+            handled = true;
         }
 
         static int ActivityLeft(Account acc)
@@ -393,7 +393,7 @@ namespace GameServer
         }
 
         // 81503: within the VIP level, the account's and the server's limits and the gold; the goods
-        // are the reward row. The client reads no 81504; it has the goods list again.
+        // are the reward row. The answer is the goods list again (81502: the client reads no 81504).
         void LimitShopBuy(HPTimeLimitBuy req)
         {
             int[] g = Array.Find(Data.LimitGoods, x => x[0] == req.cfgId);
@@ -413,7 +413,7 @@ namespace GameServer
             if (!Pay(account, 81503, g[2])) return;
             account.LimitBuys.Add(new KeyValuePair<int, DateTime>(g[0], DateTime.Today));
             GiveReward(account, g[1].ToString());
-            Send(81504, LimitShop(account));
+            Send(81502, LimitShop(account));
         }
 
         // 81701: the accounts by their main role's level (the earlier role first on a tie); the

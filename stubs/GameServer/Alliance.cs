@@ -43,6 +43,8 @@ namespace GameServer
         public const int AllianceCreateLevel = 18, AllianceMaxPop = 20, AllianceLevelExp = 100;
         public const int ReportContribution = 10, ReportExp = 10, ReportVitality = 5;
         public const int BossOpenVitality = 10, BossSeconds = 600, BossInspire = 10;
+        // The diamonds an auto boss fight costs (AllianceUIContent's confirm names them).
+        public const int AutoFightGold = 20;
 
         // The alliance shop: item id, reward type, price in contribution, buys a day.
         public static readonly int[][] AllianceShop = { new[] { 60001, 30000, 10, 5 }, new[] { 70002, 30000, 20, 2 }, new[] { 40002, 30000, 50, 1 } };
@@ -52,7 +54,6 @@ namespace GameServer
     {
         partial void AllianceRequests(int opcode, byte[] body, ref bool handled)
         {
-            handled = true;
             switch (opcode)
             {
                 case 9020: if (Ready(opcode, true)) AllianceState(account); break;
@@ -70,8 +71,9 @@ namespace GameServer
                 case 9010: if (IsLeader(opcode)) AllianceNotice(Read<HPAllianceNoticeC>(body).notice); break;
                 case 9013: if (InAlliance(opcode)) Send(9014, AllianceShop(account)); break;
                 case 9015: if (InAlliance(opcode)) AllianceShopBuy(Read<HPAllianceShopBuyC>(body)); break;
-                default: handled = false; break;
+                default: return;
             }
+            handled = true;
         }
 
         bool InAlliance(int opcode)
@@ -380,12 +382,19 @@ namespace GameServer
         }
 
         // Each second a fighter deals its main role's level times (100 + inspire %) to the open
-        // boss (push 9022); a killed boss gives the alliance its exp.
+        // boss (push 9022); a killed boss gives the alliance its exp. An auto fighter joins the
+        // fight by itself for AutoFightGold diamonds (push 110), while it has them.
         partial void AllianceTick()
         {
             Account acc = account;
             Guild g = acc.Guild;
-            if (g == null || !g.BossOpen || !g.Harm.ContainsKey(acc) || DateTime.Now < acc.NextHit) return;
+            if (g == null || !g.BossOpen) return;
+            if (acc.AutoFight == 1 && !g.Harm.ContainsKey(acc) && acc.Player.gold >= Data.AutoFightGold && Pay(9011, Const.changeType.CHANGE_GOLD, Data.AutoFightGold, error.GOLD_NOT_ENOUGH))
+            {
+                g.Harm.Add(acc, 0);
+                AllianceState(acc);
+            }
+            if (!g.Harm.ContainsKey(acc) || DateTime.Now < acc.NextHit) return;
             acc.NextHit = DateTime.Now.AddSeconds(1);
             int harm = Math.Min(g.BossHp, acc.MainRole.level * (100 + g.BossPropAdd));
             g.BossHp -= harm;

@@ -29,8 +29,9 @@ namespace GameServer
         // and at its maximum becomes its levelUpItem; a soul book or rune makes its levelUpItem
         // from levelUpCost (coins for the lowest tier, diamonds above); the special word hands in
         // a set of words for the reward of the tier that the days of collecting reach (two days a
-        // tier); boss and elite books add fights; the others are used up and give their
-        // containItem (a fragment one for each ten).
+        // tier, the last from day 20 on, as ExchangeWordPanel shows); boss and elite books add
+        // fights; an exp card gives the exp of its maxConsumption as a battle does; the others are
+        // used up and give their containItem (a fragment one for each ten).
         void UseItem(ItemOpr.HPItemUse req)
         {
             Account acc = account;
@@ -102,7 +103,11 @@ namespace GameServer
                         return;
                     }
                     foreach (Dictionary<string, string> word in words) SpendItem(acc, spent, Data.Int(word, "id"), 1);
-                    reward = GiveAll(acc, Data.Str(Data.Row("reward", "id", Data.WordExchangeReward + Math.Min(11, (acc.Player.wordExchangeColTime + 1) / 2)), "rewardItems"));
+                    reward = GiveAll(acc, Data.Str(Data.Row("reward", "id", Data.WordExchangeReward + (acc.Player.wordExchangeColTime > 19 ? 11 : (acc.Player.wordExchangeColTime + 1) / 2)), "rewardItems"));
+                    break;
+                case Const.toolType.EXP_SPEED_CARD:
+                    SpendItem(acc, spent, req.itemId, req.itemCount);
+                    Earn(acc, req.itemCount * Data.AddExp(req.itemId), 0);
                     break;
                 case Const.toolType.BOSS_CHALLENGE_TIMES:
                 case Const.toolType.ELITE_MAP_BOOK:

@@ -70,6 +70,7 @@ namespace GameServer
         {
             Account acc = account;
             PlayerInfo p = acc.Player;
+            BattleNewDay(acc);
             if (req.battleType == (int)ENUM_ROUND.ELITE)
             {
                 EliteBattle(acc, req.battleArgs);
@@ -163,11 +164,14 @@ namespace GameServer
             return 0;
         }
 
-        // An elite map's rewards: its exp, coin and reward items (items and equipment), given.
+        // An elite map's rewards: its exp, coin and reward items (items and equipment), and the
+        // skill scrolls of its layer that EliteBossDetailView lists after them, given.
         BattleAward EliteAward(Account acc, Dictionary<string, string> map)
         {
             BattleAward award = new BattleAward { exp = Data.Int(map, "exp"), coin = Data.Int(map, "coin"), drop = new DropAward() };
-            Reward.HPPlayerReward reward = GiveAll(acc, Data.Str(map, "rewardItem"));
+            int layer = Data.Int(map, "mapId") / 100 % 1000;
+            string scrolls = layer >= 30 && layer < 60 ? "30000_92002_1" : layer >= 60 && layer < 95 ? "30000_92003_1" : "30000_92003_3";
+            Reward.HPPlayerReward reward = GiveAll(acc, Data.Str(map, "rewardItem") + "," + scrolls);
             foreach (Reward.RewardItem r in reward.rewards)
             {
                 if (r.itemType == (int)Const.itemType.EQUIP * 10000) award.drop.detailEquip.Add(new DropAward.DetailEquip { itemId = r.itemId, count = r.itemCount });
@@ -176,6 +180,20 @@ namespace GameServer
             Send(109, reward);
             Earn(acc, award.exp, award.coin);
             return award;
+        }
+
+        // The fights of the day start anew on a new day: the boss fights and elite attempts of the
+        // VIP level, FastFightTimes quick battles, none bought.
+        static void BattleNewDay(Account acc)
+        {
+            if (acc.BattleDay == DateTime.Today) return;
+            acc.BattleDay = DateTime.Today;
+            Dictionary<string, string> vip = Data.Row("vipPrivilege", "level", acc.Player.vipLevel);
+            HPPlayerStateSync state = acc.State;
+            state.bossFightTimes = Data.Int(vip, "dailyFightBossTimes");
+            state.eliteFightTimes = Data.Int(vip, "dailyEliteMapTimes");
+            state.fastFightTimes = Data.FastFightTimes;
+            state.bossFightBuyTimes = state.eliteFightBuyTimes = state.fastFightBuyTimes = 0;
         }
 
         // The elite maps passed: the last one of each layer.
@@ -291,12 +309,13 @@ namespace GameServer
         internal static List<Fighter> Team(Account acc, bool enemy)
         {
             List<Fighter> team = new List<Fighter>();
-            RoleInfo mercenary = acc.Roles.Find(r => r.type == (int)Const.roleType.MERCENARY && r.status == (int)Const.roleStatus.FIGHTING);
+            RoleInfo mercenary = FightingMercenary(acc);
             foreach (RoleInfo role in new[] { acc.MainRole, mercenary })
             {
                 if (role == null) continue;
-                Fighter f = new Fighter { Hp = 200 + 40 * role.level + RoleAttr(role, Const.attr.HP), Mp = 50 + 10 * role.level + RoleAttr(role, Const.attr.MP) };
-                f.Attack = 20 + 6 * role.level + (RoleAttr(role, Const.attr.MINDMG) + RoleAttr(role, Const.attr.MAXDMG)) / 2;
+                SetAttributes(role);
+                Fighter f = new Fighter { Hp = RoleAttr(role, Const.attr.HP), Mp = RoleAttr(role, Const.attr.MP) };
+                f.Attack = (RoleAttr(role, Const.attr.MINDMG) + RoleAttr(role, Const.attr.MAXDMG)) / 2;
                 f.Info = new BattleInfo.Character { id = role.roleId, itemId = role.itemId, type = role == mercenary ? 2 : 1, name = role.name, level = role.level, pos = 2 * team.Count + (enemy ? 1 : 0), hp = f.Hp, mp = f.Mp };
                 foreach (Skill.SkillInfo s in acc.Skills)
                 {
@@ -306,6 +325,25 @@ namespace GameServer
                 team.Add(f);
             }
             return team;
+        }
+
+        // The mercenary that fights beside the main role.
+        static RoleInfo FightingMercenary(Account acc)
+        {
+            return acc.Roles.Find(r => r.type == (int)Const.roleType.MERCENARY && r.status == (int)Const.roleStatus.FIGHTING);
+        }
+
+        // A role's attributes (RoleInfo.attribute, which the role screens show) are what its fights
+        // use: HP 200 + 40 a level, MP 50 + 10 a level, damage 20 + 6 a level, none of the others
+        // (ARMOR to RECOVERMP).
+        internal static void SetAttributes(RoleInfo role)
+        {
+            role.attribute = new Attribute.AttrList();
+            for (int id = (int)Const.attr.HP; id <= (int)Const.attr.RECOVERMP; id++)
+            {
+                int value = id == (int)Const.attr.HP ? 200 + 40 * role.level : id == (int)Const.attr.MP ? 50 + 10 * role.level : id <= (int)Const.attr.MAXDMG ? 20 + 6 * role.level : 0;
+                role.attribute.attribute.Add(new Attribute.Attr { attrId = id, attrValue = value });
+            }
         }
 
         static int RoleAttr(RoleInfo role, Const.attr id)
@@ -327,13 +365,20 @@ namespace GameServer
         // coins to the player; push 117 tells the new values.
         void Earn(Account acc, int exp, int coin)
         {
+            int fromLevel = acc.MainRole.level;
             Gain(acc, exp, coin);
-            SendEarnings(acc);
+            SendEarnings(acc, fromLevel);
         }
 
-        void SendEarnings(Account acc)
+        // A new level changes the main role's attributes and fight value (push 103) and its open
+        // skill slots (push 120).
+        void SendEarnings(Account acc, int fromLevel)
         {
             SendAttrs(Const.playerAttr.COIN, acc.Player.coin, Const.playerAttr.LEVEL, acc.MainRole.level, Const.playerAttr.EXP, acc.MainRole.exp);
+            if (acc.MainRole.level == fromLevel) return;
+            SetFights(acc);
+            SendRoles(acc.MainRole);
+            Send(120, SkillBags(acc, acc.MainRole));
         }
 
         // Earns without telling: the battles of a time tell once, at their end.
@@ -387,7 +432,7 @@ namespace GameServer
                 result.fromLevel = fromLevel;
                 result.upToLevel = acc.MainRole.level;
             }
-            SendEarnings(acc);
+            SendEarnings(acc, fromLevel);
             return result;
         }
 
@@ -397,6 +442,7 @@ namespace GameServer
         void FastBattle(int opcode, HPFastBattle req)
         {
             Account acc = account;
+            BattleNewDay(acc);
             HPPlayerStateSync state = acc.State;
             Dictionary<string, string> vip = Data.Row("vipPrivilege", "level", acc.Player.vipLevel);
             if (Data.Row("map", "id", req.mapId) == null || req.mapId > acc.Player.passMapId + 1)
@@ -432,6 +478,7 @@ namespace GameServer
         // a day.
         void BuyBossFightTimes()
         {
+            BattleNewDay(account);
             HPPlayerStateSync state = account.State;
             if (state.bossFightBuyTimes >= Data.Int(Data.Row("vipPrivilege", "level", account.Player.vipLevel), "canBuyBossCount"))
             {
@@ -448,6 +495,7 @@ namespace GameServer
         // a day.
         void BuyEliteFightTimes()
         {
+            BattleNewDay(account);
             HPPlayerStateSync state = account.State;
             if (state.eliteFightBuyTimes >= Data.Int(Data.Row("vipPrivilege", "level", account.Player.vipLevel), "eliteMapTimes"))
             {
@@ -465,6 +513,7 @@ namespace GameServer
         void BossWipe(HPBossWipe req)
         {
             Account acc = account;
+            BattleNewDay(acc);
             int fromLevel = acc.MainRole.level, passed;
             HPBossWipeRet ret = new HPBossWipeRet { mapId = req.mapId };
             if (req.mapId > 100000)
@@ -518,6 +567,8 @@ namespace GameServer
         public int[] Stats = new int[5];
         // The elite maps passed: the last one of each layer (level).
         public readonly Dictionary<int, int> EliteMaps = new Dictionary<int, int>();
+        // The day the fight counts (HPPlayerStateSync) are of.
+        public DateTime BattleDay;
     }
 
     static partial class Data

@@ -41,13 +41,13 @@ namespace GameServer
             switch (opcode)
             {
                 case 21004: handled = true; if (Ready(opcode, true)) EnterBattlefield(); break;
-                case 21006: handled = true; if (Ready(opcode, true)) Send(21007, WarInfo(account)); break;
+                case 21006: handled = true; if (Ready(opcode, true)) AskWarInfo(); break;
                 case 21008: handled = true; if (Ready(opcode, true)) InspireCamp(); break;
             }
         }
 
         // The war moves on when its state ends and fights while it fights; a new connection gets
-        // the state, the last war's ranking and, on its next info, every report of the war.
+        // the state, the last war's ranking and, once its room shows, every report of the war.
         partial void CampWarTick()
         {
             Account acc = account;
@@ -114,6 +114,8 @@ namespace GameServer
             acc.Camp = first <= war.Members.Count - first ? 1 : 2;
             acc.WarInfo = new PersonalCampWarInfo();
             acc.WarLost = 0;
+            acc.WarRoom = connection;
+            acc.WarReportsSent = 0;
             war.Members.Add(acc);
             Send(21005, new HPEnterBattleFieldRet { isEnterSucc = true });
             Send(21002, WarState(war, acc));
@@ -136,8 +138,18 @@ namespace GameServer
             Send(21007, WarInfo(acc));
         }
 
+        // 21006: the team-battle scene asks when it opens, its room hidden; a later ask is the
+        // room's (the hall's Join opens it), as is the one after a join.
+        void AskWarInfo()
+        {
+            Account acc = account;
+            if (acc.WarAsked == connection) acc.WarRoom = connection;
+            acc.WarAsked = connection;
+            Send(21007, WarInfo(acc));
+        }
+
         // The scores, the player's state (its blood is its team's, less what it lost), the
-        // ranking, and the reports for it not sent yet.
+        // ranking, and, once its room shows them, the reports for it not sent yet.
         HPCampWarInfoSyncS WarInfo(Account acc)
         {
             War war = server.War;
@@ -148,7 +160,7 @@ namespace GameServer
             info.campInfo.Add(new CampInfo { campId = 1, totalScore = war.Scores[1] });
             info.campInfo.Add(new CampInfo { campId = 2, totalScore = war.Scores[2] });
             info.rankInfo.AddRange(Ranking(war));
-            for (; acc.WarReportsSent < war.Log.Count; acc.WarReportsSent++)
+            for (; acc.WarRoom == acc.Connection && acc.WarReportsSent < war.Log.Count; acc.WarReportsSent++)
             {
                 KeyValuePair<Account, CampReportInfo> report = war.Log[acc.WarReportsSent];
                 if (report.Key == null || report.Key == acc) info.campReportInfo.Add(report.Value);
@@ -278,12 +290,13 @@ namespace GameServer
     sealed partial class Account
     {
         // The camp war: the camp joined (0 if none), this war's state, the blood lost since the
-        // last fight lost, the connection last told the state and how many of the war's reports
-        // it has been sent.
+        // last fight lost, the connection last told the state, the last to ask for the info and
+        // the one whose room shows the reports, and how many of the war's reports it has been
+        // sent.
         public int Camp;
         public PersonalCampWarInfo WarInfo;
         public int WarLost, WarReportsSent;
-        public Connection WarConnection;
+        public Connection WarConnection, WarAsked, WarRoom;
     }
 
     static partial class Data

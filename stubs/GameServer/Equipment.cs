@@ -426,7 +426,9 @@ namespace GameServer
             Send(5030, null);
         }
 
-        // 8011: the main role of the player with that id and the pieces it wears.
+        // 8011: the fighting mercenary of the player with that id (the role whose gear the player
+        // sets, on the mercenary screen) and the pieces it wears; an arena robot (its monster id)
+        // as its monster row, with no gear.
         void SeeOther(int playerId)
         {
             Account other = null;
@@ -434,13 +436,15 @@ namespace GameServer
             {
                 if (a.Player != null && a.Player.playerId == playerId) other = a;
             }
-            if (other == null)
+            Dictionary<string, string> robot = Data.Row("monster", "id", playerId);
+            if (other == null && Data.Int(robot, "monsterType") != (int)Const.monsterType.ROBOT)
             {
                 Error(8011, error.PLAYER_NOT_FOUND);
                 return;
             }
-            Snapshot.HPSeeOtherPlayerInfoRet ret = new Snapshot.HPSeeOtherPlayerInfoRet { roleInfo = other.MainRole };
-            ret.equipInfos.AddRange(other.Equips.FindAll(e => other.MainRole.equips.Exists(w => w.equipId == e.id)));
+            RoleInfo role = other != null ? FightingMercenary(other) : new RoleInfo { itemId = playerId, name = Data.Str(robot, "name"), level = Data.Int(robot, "level"), prof = Data.Int(robot, "prof") };
+            Snapshot.HPSeeOtherPlayerInfoRet ret = new Snapshot.HPSeeOtherPlayerInfoRet { roleInfo = role };
+            if (other != null) ret.equipInfos.AddRange(other.Equips.FindAll(e => role.equips.Exists(w => w.equipId == e.id)));
             Send(8012, ret);
         }
     }

@@ -170,10 +170,6 @@ namespace GameServer
             };
             acc.Player.passMapId = acc.Player.curMapId - 1;
             acc.State = new HPPlayerStateSync { musicOn = 1, soundOn = 1 };
-            Dictionary<string, string> vip = Data.Row("vipPrivilege", "level", 0);
-            acc.State.bossFightTimes = Data.Int(vip, "dailyFightBossTimes");
-            acc.State.eliteFightTimes = Data.Int(vip, "dailyEliteMapTimes");
-            acc.State.fastFightTimes = Data.FastFightTimes;
             AddRole(acc, role, (int)Const.roleType.MAIN_ROLE, req.roleName);
             GiveMercenaries(acc);
             foreach (int[] item in Data.KitItems)
@@ -226,10 +222,10 @@ namespace GameServer
                 type = type,
                 prof = Data.Int(row, "prof"),
                 level = Math.Max(1, Data.Int(row, "level")),
-                status = (int)Const.roleStatus.FIGHTING,
-                attribute = new Attribute.AttrList()
+                status = (int)Const.roleStatus.FIGHTING
             };
             acc.Roles.Add(role);
+            SetAttributes(role);
             foreach (string id in Data.Str(row, "skills").Split(','))
             {
                 int skill;
@@ -273,11 +269,12 @@ namespace GameServer
 
         // The login sync: 102, 105, 103 (after the equipment, so that the client marks the worn
         // pieces), 104, 106, 120 (a role each), 121, 123, 124, 107, 108, then the registration day
-        // (80902: 1 on the day the role was made) and the missions (12002).
+        // (80902: 1 on the day the role was made), the missions (12002) and the mails (13002).
         void SendAll(Account acc)
         {
             // The days of collecting words for the word exchange are the days logged in.
             acc.Player.wordExchangeColTime = acc.LoginDays.Count;
+            BattleNewDay(acc);
             SetFights(acc);
             Send(102, acc.Player);
             Equip.HPEquipInfoSync equips = new Equip.HPEquipInfoSync();
@@ -302,22 +299,32 @@ namespace GameServer
             Send(108, null);
             Send(80902, new Activity.HPRegisterCycleRet { registerSpaceDays = (DateTime.Today - acc.Created.Date).Days + 1 });
             Send(12002, Missions(acc));
+            Send(13002, Mails(acc));
             AllianceSync(acc);
         }
 
         // The three skill bags of a role hold its skills that its level allows, until the player
-        // changes them (Mercenaries.cs).
+        // changes them (Mercenaries.cs); each has as many places as the role has open slots, the
+        // empty ones 0.
         static Skill.HPSkillInfo SkillBags(Account acc, RoleInfo role)
         {
             Skill.HPSkillInfo bags;
-            if (acc.Bags.TryGetValue(role.roleId, out bags)) return bags;
-            bags = new Skill.HPSkillInfo { roleId = role.roleId };
-            foreach (Skill.SkillInfo skill in acc.Skills)
+            if (!acc.Bags.TryGetValue(role.roleId, out bags))
             {
-                if (skill.roleId != role.roleId || Data.Int(Data.Row("skill", "id", skill.itemId), "levelLimit") > role.level) continue;
-                bags.skillId1.Add(skill.id);
-                bags.skillId2.Add(skill.id);
-                bags.skillId3.Add(skill.id);
+                bags = new Skill.HPSkillInfo { roleId = role.roleId };
+                foreach (Skill.SkillInfo skill in acc.Skills)
+                {
+                    if (skill.roleId != role.roleId || Data.Int(Data.Row("skill", "id", skill.itemId), "levelLimit") > role.level) continue;
+                    bags.skillId1.Add(skill.id);
+                    bags.skillId2.Add(skill.id);
+                    bags.skillId3.Add(skill.id);
+                }
+            }
+            int slots = Slots(role);
+            foreach (List<int> bag in new[] { bags.skillId1, bags.skillId2, bags.skillId3 })
+            {
+                if (bag.Count > slots) bag.RemoveRange(slots, bag.Count - slots);
+                while (bag.Count < slots) bag.Add(0);
             }
             return bags;
         }

@@ -14,7 +14,7 @@ namespace GameServer
         {
             switch (opcode)
             {
-                case 13001: handled = true; if (Ready(opcode, true)) MailList(); break;
+                case 13001: handled = true; if (Ready(opcode, true)) Send(13002, Mails(account)); break;
                 case 13003: handled = true; if (Ready(opcode, true)) MailGet(Read<OPMailGet>(body)); break;
                 case 13009: handled = true; if (Ready(opcode, true)) MailFastGet(Read<OPMailFastGet>(body)); break;
             }
@@ -39,12 +39,12 @@ namespace GameServer
             }
         }
 
-        // 13001: every mail of the account.
-        void MailList()
+        // 13001: every mail of the account; also pushed at login for the main page's badge.
+        static OPMailInfoRet Mails(Account acc)
         {
             OPMailInfoRet ret = new OPMailInfoRet();
-            ret.mails.AddRange(account.Mails);
-            Send(13002, ret);
+            ret.mails.AddRange(acc.Mails);
+            return ret;
         }
 
         // 13003: claims a reward mail (push 109 with what it gave) or deletes any other; 13004
@@ -128,5 +128,8 @@ namespace GameServer
             new object[] { 2, MailType.Reward, "Welcome", "10000_1001_50,30000_60001_5", "{0}" },
             new object[] { 1, MailType.Reward, "System reward", "10000_1002_2000", "the opening of the server" },
         };
+
+        // What an invite code gives the player who enters it (by mail).
+        public const string InviteeReward = "10000_1001_20,30000_60001_2";
     }
 }

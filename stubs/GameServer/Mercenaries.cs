@@ -22,8 +22,11 @@ namespace GameServer
         // The mercenaries (role ids) a new account gets; the first one fights.
         public static readonly int[] KitMercenaries = { 7, 8, 9 };
 
-        // The exp an item gives when it is spent on a star or a skill: the second number of its
-        // maxConsumption ("max,add").
+        // The role levels at which the main role's skill slots open, by slot (SkillItem shows them).
+        public static readonly int[] SkillSlotLevels = { 5, 15, 25, 35 };
+
+        // The exp an item gives when it is spent on a star or a skill, or an exp card when it is
+        // used: the second number of its maxConsumption ("max,add").
         public static int AddExp(int itemId)
         {
             string[] p = Str(Row("item", "id", itemId), "maxConsumption").Split(',');
@@ -191,11 +194,11 @@ namespace GameServer
             return sync;
         }
 
-        // A bag's open slots: a mercenary's by its star level (MercenarySkillOpenCfg), the main
-        // role's as many as its bag holds.
-        static int Slots(RoleInfo role, List<int> bag)
+        // A bag's open slots: the main role's by its level (Data.SkillSlotLevels), a mercenary's
+        // by its star level (MercenarySkillOpenCfg).
+        static int Slots(RoleInfo role)
         {
-            if (role.type == (int)Const.roleType.MAIN_ROLE) return bag.Count;
+            if (role.type == (int)Const.roleType.MAIN_ROLE) return Array.FindAll(Data.SkillSlotLevels, l => l <= role.level).Length;
             int slots = 0, best = -1;
             foreach (Dictionary<string, string> row in Data.Table("MercenarySkillOpenCfg"))
             {
@@ -226,7 +229,7 @@ namespace GameServer
             List<int> chosen = req.skillId.FindAll(id => id != 0);
             error code = 0;
             if (bag == null) code = role == null ? error.ROLE_NOT_FOUND : error.PARAMS_INVALID;
-            else if (chosen.Count > Slots(role, bag) || chosen.Count != new HashSet<int>(chosen).Count) code = error.PARAMS_INVALID;
+            else if (chosen.Count > Slots(role) || chosen.Count != new HashSet<int>(chosen).Count) code = error.PARAMS_INVALID;
             foreach (int id in chosen)
             {
                 if (code != 0) break;
@@ -240,10 +243,8 @@ namespace GameServer
                 Error(4001, code);
                 return;
             }
-            int slots = Slots(role, bag);
             bag.Clear();
             bag.AddRange(chosen);
-            while (bag.Count < slots) bag.Add(0);
             Send(120, SkillBags(account, role));
             Send(4002, null);
         }
@@ -272,8 +273,9 @@ namespace GameServer
 
         // 4005: one (type 1) or up to ten (type 10) of a material of the skill's level row give the
         // skill exp; the skill levels up while its exp reaches the next level's (skillLevelExp, from
-        // level 2 on, as a running total) and the main role's level the next level's limitLevel
-        // (SpecialSkillParam). Pushes 104 and 106, then 4006.
+        // level 2 on, as a running total) and the main role's level and the specialty level the
+        // next level's limitLevel and limitSpecialLevel (SpecialSkillParam). Pushes 104 and 106,
+        // then 4006.
         void UpgradeSkill(Skill.HPSkillUpgrage req)
         {
             Account acc = account;
@@ -315,7 +317,7 @@ namespace GameServer
         {
             int script = Data.Int(Data.Row("skill", "id", skill.itemId), "scriptId");
             Dictionary<string, string> param = Data.Row("SpecialSkillParam", "id", 100000 + script * 1000 + skillLevel);
-            return param != null && account.MainRole.level >= Data.Int(param, "limitLevel");
+            return param != null && account.MainRole.level >= Data.Int(param, "limitLevel") && SpecialtyLevel(account) >= Data.Int(param, "limitSpecialLevel");
         }
 
         // The skill specialty level: the levels the main role's skills have gained.

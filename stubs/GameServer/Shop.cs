@@ -92,6 +92,11 @@ namespace GameServer
                     Error(10001, error.DATA_NOT_FOUND);
                     return;
                 }
+                if (acc.Player.vipLevel < id)
+                {
+                    Error(10001, error.VIP_NOT_ENOUGH);
+                    return;
+                }
                 int bought;
                 acc.ShopVipBuys.TryGetValue(id, out bought);
                 if (bought >= (int)pack[1])
@@ -230,8 +235,8 @@ namespace GameServer
         // Coins per purchase and its price in diamonds.
         public const int ShopCoinCount = 5000, ShopCoinPrice = 10;
 
-        // The VIP gift packs: id (6 on, as the shop's views count them), buys a day, price in
-        // diamonds, discount, contents (type_id_count,...).
+        // The VIP gift packs: id (6 on, as the shop's views count them; the VIP level that may buy
+        // it, as they name it), buys a day, price in diamonds, discount, contents (type_id_count,...).
         public static readonly object[][] ShopVipPacks =
         {
             new object[] { 6, 1, 60, 30, "10000_1002_20000,30000_60001_10" },

@@ -88,6 +88,7 @@ public class ActivitiesJobTests : JobTests
         Until(() => Notices().Contains("奖励已发送至邮箱，请查收"));
         Assert.False(Shown("CDKeyPanel(Clone)"));
         Assert.Equal("bob", Account("alice").InvitedBy);
+        Assert.Contains(Account("alice").Mails, m => m.title == "Invite reward");
     }
 
     [Fact]
@@ -263,6 +264,7 @@ public class ActivitiesJobTests : JobTests
         Harness.Run("click " + grid + "LimitShopItem(Clone)/Buy");
         Until(() => Notices().Contains("Strengthening Stone[-] * 5"));
         Assert.Equal(450, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold());
+        Until(() => Label(grid + "LimitShopItem(Clone)/BuyTimes").Contains("1/2"));
         Harness.Run("click " + grid + "LimitShopItem(Clone)/Buy#2");
         Until(() => Notices().Contains("Vip not enough"));
     }

@@ -222,6 +222,13 @@ public class AllianceJobTests : JobTests
         Harness.Run("click AllianceId/middle_contant/noBossing/AutoFight/Toggle");
         Until(() => model.MyMemberInfo.autoFight == 0 && !Shown("AllianceId/middle_contant/noBossing/AutoFight/Toggle/Sprite"));
         lock (server.Lock) Assert.Equal(0, server.Accounts["alice"].AutoFight);
+        // On again, the opened boss is fought for the 20 diamonds the confirm names.
+        Harness.Run("click AllianceId/middle_contant/noBossing/AutoFight/Toggle");
+        Until(() => Shown("Confirm Panel(Clone)"));
+        Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
+        Until(() => model.MyMemberInfo.autoFight == 1);
+        OpenBoss();
+        Until(() => Shown("AllianceId/middle_contant/Bossing") && ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold() == 80);
     }
 
     [Fact]

@@ -137,7 +137,8 @@ public class ArenaJobTests : JobTests
         Assert.Equal("Brenna challenged you in the arena and won. Your rank is now 7.", Label("Challenge Log Item(Clone)/Info Label"));
         Harness.Run("click Challenge Log Item(Clone)/View Button");
         Until(() => Shown("OtherPlayerView(Clone)"));
-        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "10", "Brenna"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
+        // A player is seen by the mercenary that fights for it.
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "1", "Warrior"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
     }
 
     [Fact]
@@ -155,7 +156,11 @@ public class ArenaJobTests : JobTests
         Assert.False(Shown(row + "#7/Medal Border"));
         Harness.Run("click " + row + "/Avatar Background#6");
         Until(() => Shown("OtherPlayerView(Clone)"));
-        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "10", "Aldric"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "1", "Warrior"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
+        // A robot is seen as its monster.
+        Harness.Run("click OtherPlayerView(Clone)/CloseButton");
+        Harness.Run("click " + row + "/Avatar Background");
+        Until(() => Shown("OtherPlayerView(Clone)") && Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel") == HTMLTextParser.FillParams(Lang("@LevelName"), "25", "Veteran Hunter"));
         Harness.Run("click ArenaId/Tab Buttons/Grid/Challenge Button");
         Assert.True(Shown(Opponent) && !Shown(Views + "Rank View"));
     }
@@ -219,7 +224,7 @@ public class ArenaJobTests : JobTests
         Assert.Equal("[ffffff]Brenna[-]\t", Row(row, 2, "Name Label"));
         Harness.Run("click " + row + "/Avatar Background#2");
         Until(() => Shown("OtherPlayerView(Clone)"));
-        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "1", "Brenna"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "1", "Warrior"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
     }
 
     // Rules and error paths

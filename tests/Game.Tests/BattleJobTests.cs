@@ -73,6 +73,8 @@ public class BattleJobTests : JobTests
     public void Job96_OpenTheWorldMap()
     {
         Play("alice", "Aldric");
+        // Yesterday's boss fights were all used; today's are the VIP level's again.
+        Replay("alice", a => { a.BattleDay = DateTime.Today.AddDays(-1); a.State.bossFightTimes = 0; });
         OpenMap();
         Assert.Equal("Green Meadow", Label("Map Item(Clone)/Background/Name Label"));
         Assert.Equal(Lang("@BattleInTheMap"), Label("Map Item(Clone)/Fighting Label"));
@@ -153,6 +155,9 @@ public class BattleJobTests : JobTests
         Assert.Equal("快速战斗结果", Label("Battle Result Panel(Clone)/Title/Label"));
         Assert.Matches(@"^00:01:5\d of battles in Green Meadow: (\d+) battles, \1 won, 0 lost\. Exp \+\d+, level \d to \d+, coins \+\d+\. No drops\.$", Text("Battle Result Panel(Clone)/Text Background"));
         Assert.Equal(2, ModelManager.Instance.GetModel<PlayerBasicInfoModel>().GetQuickBattleRemainingTimes());
+        // The levels gained raise the fight value (HP + MP + 10 strikes: 450 + 110 a level).
+        Player.RoleInfo main = ModelManager.Instance.GetModel<RoleModel>().mainRole;
+        Assert.Equal(450 + 110 * main.level, main.fight);
     }
 
     [Fact]
@@ -250,6 +255,7 @@ public class BattleJobTests : JobTests
         Assert.Equal("2000", Label("Elite Boss Win View(Clone)/middle_contant/Up_content/goldlabel/Label"));
         Assert.Equal("Fine Sword", Label("Elite Boss Win View(Clone)/middle_contant/rewards_list/item_list/Elite Boss Award Item(Clone)/Label"));
         Assert.Equal("x2", Label("Elite Boss Win View(Clone)/middle_contant/rewards_list/item_list/Elite Boss Award Item(Clone)/num#2"));
+        Assert.Equal("Skill Scroll", Label("Elite Boss Win View(Clone)/middle_contant/rewards_list/item_list/Elite Boss Award Item(Clone)/Label#3"));
         // The win passes the map: its boss can be swept now and the next one is open.
         Assert.True(ModelManager.Instance.GetModel<EliteModel>().GetUserEliteBossList()[30][1].passed);
         Assert.False(ModelManager.Instance.GetModel<EliteModel>().GetUserEliteBossList()[30][2].locked);

@@ -95,7 +95,7 @@ public class CampWarJobTests : JobTests
     [Fact]
     public void Job116_SetTheCampWarSkills()
     {
-        PlayWith("alice", acc => acc.MainRole.level = 5);
+        PlayWith("alice", acc => acc.MainRole.level = 15);
         Harness.Run("click MainPage/middle_buttons/teamwork");
         Until(() => Shown(Hall + "Content/Center/SkillContainer/Grid/Skill_1/skill/skill_icon"));
         string skills = Hall + "Content/Center/SkillContainer/Grid/Skill_";
@@ -152,6 +152,14 @@ public class CampWarJobTests : JobTests
         Until(() => Shown("TeamBattleMainId/Hall") && !Shown("TeamBattleMainId/Room"));
         Harness.Run("click " + Hall + "Content/Bottom/JoinButton");
         Until(() => Shown("TeamBattleMainId/Room"));
+        // Bob signs in again mid-war: his room shows the reports of before.
+        EnterGame("bob");
+        Until(() => Shown("MainMenu(Clone)/MainPage") && War.isJoin == 1);
+        Harness.Run("click MainPage/middle_buttons/teamwork");
+        Until(() => Shown(Hall + "Content/Center/TimeLeftLabel"));
+        Harness.Run("wait 0.3");
+        Harness.Run("click " + Hall + "Content/Bottom/JoinButton");
+        Until(() => Shown("TeamBattleMainId/Room") && Harness.Run("show " + Middle + "Container").Contains("defeated"));
     }
 
     [Fact]

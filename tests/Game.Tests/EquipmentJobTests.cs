@@ -222,7 +222,8 @@ public class EquipmentJobTests : JobTests
         lock (server.Lock)
         {
             Account alice = server.Accounts["alice"], bob = server.Accounts["bob"];
-            bob.MainRole.equips.Add(new RoleEquip { part = 2, equipId = Kit(bob, 40201).id });
+            // The mercenary that fights wears what the mercenary screen dresses it in.
+            Warrior(bob).equips.Add(new RoleEquip { part = 2, equipId = Kit(bob, 40201).id });
             Guild dawn = new Guild { Id = server.NextId(), Name = "Dawn" };
             server.Guilds.Add(dawn);
             alice.Guild = bob.Guild = dawn;
@@ -240,7 +241,7 @@ public class EquipmentJobTests : JobTests
         Until(() => Shown("MemberOperationView(Clone)"));
         Harness.Run("click MemberOperationView(Clone)/Content/Icon");
         Until(() => Shown("OtherPlayerView(Clone)"));
-        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "1", "Brenna"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@LevelName"), "1", "Warrior"), Label("OtherPlayerView(Clone)/Info/LevelAndNameLabel"));
         Assert.Equal("40201", Sprite("OtherPlayerView(Clone)/equips/2/equip_pic/Icon"));
         Assert.False(Shown("OtherPlayerView(Clone)/equips/1/equip_pic"));
         Harness.Run("click OtherPlayerView(Clone)/equips/2");

@@ -24,8 +24,12 @@ public class MailJobTests : JobTests
     void OpenMail()
     {
         Play("alice", "Aldric");
+        // The badge tells of the reward mails from the sign-in on.
+        Until(() => Shown("MainPage/button_s/youjian/new_mc"));
         Harness.Run("click MainPage/button_s/youjian");
         Until(() => Shown(Grid) && MailRows == 3);
+        // The rows come from the mails the sign-in told of; the list's reply lays them out.
+        Harness.Run("wait 0.3");
     }
 
     string MailTip(int rewards)

@@ -22,9 +22,15 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job85_ViewARoleAndSwitchHeroes()
     {
-        PlayWith("alice", acc => Role(acc, 7).equips.Add(new RoleEquip { part = 1, equipId = acc.Equips.Find(e => e.equipId == 40101).id }));
+        PlayWith("alice", acc =>
+        {
+            Role(acc, 7).equips.Add(new RoleEquip { part = 1, equipId = acc.Equips.Find(e => e.equipId == 40101).id });
+            Role(acc, 7).starLevel = Role(acc, 8).starLevel = 1;
+        });
         OpenScene("MercenaryId");
         Assert.Equal("Warrior", Label("MercenaryId/middle_content/RoleInfo/nameLabel"));
+        // The damage its fights use: 20 + 6 a level.
+        Assert.Equal("26~26", Label("MercenaryId/middle_content/Damage/Damage"));
         Assert.Equal("40101", Sprite("MercenaryId/middle_content/equips/1/equip_pic/Icon"));
         Assert.Equal("7101", Sprite("MercenaryId/middle_content/skills/skill1/equip_pic/Icon"));
         Assert.True(Shown("3Droles/1001"));
@@ -92,7 +98,8 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job89_OrderAndReplaceAMercenarysSkills()
     {
-        PlayWith("alice", acc => Role(acc, 7).starLevel = 3);
+        // Star 2 opens two slots, as the slots' own texts tell.
+        PlayWith("alice", acc => Role(acc, 7).starLevel = 2);
         OpenScene("MercenaryId");
         Harness.Run("click MercenaryId/middle_content/Buttons/Skills");
         Until(() => Shown("MercenarySkillView(Clone)"));
@@ -124,7 +131,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job91_ViewAndReorderTheSkillLineUps()
     {
-        PlayWith("alice", acc => acc.MainRole.level = 5);
+        PlayWith("alice", acc => acc.MainRole.level = 15);
         OpenScene("SkillId");
         string grid = "SkillId/middle/Scroll View/Grid/";
         Assert.Equal(Lang("@Explain2"), Label("SkillId/down/SkillDesc"));
@@ -144,7 +151,7 @@ public class MercenariesJobTests : JobTests
     [Fact]
     public void Job92_ChooseTheCarriedSkills()
     {
-        PlayWith("alice", acc => acc.MainRole.level = 5);
+        PlayWith("alice", acc => acc.MainRole.level = 15);
         OpenScene("SkillId");
         string grid = "SkillId/middle/Scroll View/Grid/";
         Harness.Run("click SkillId/down/ChangeSkill");
@@ -156,6 +163,12 @@ public class MercenariesJobTests : JobTests
         Harness.Run("click ChangeSkillPop(Clone)/Container/Save");
         Until(() => !Shown("ChangeSkillPop(Clone)") && Label(grid + "0/Unlock/txt/name") == "Shield Wall" && !Shown(grid + "1/Unlock"));
         Assert.Equal("已开启新技能空间", Label(grid + "1/LockDesc"));
+        // The saved line-up grows with the level: level 25 opens a third slot.
+        lock (server.Lock) server.Accounts["alice"].MainRole.level = 25;
+        EnterGame("alice");
+        Until(() => Shown("MainMenu(Clone)/MainPage"));
+        OpenScene("SkillId");
+        Assert.Equal("已开启新技能空间", Label(grid + "2/LockDesc"));
     }
 
     [Fact]
@@ -193,6 +206,31 @@ public class MercenariesJobTests : JobTests
     }
 
     // Rules the jobs rest on
+
+    [Fact]
+    public void AnUpgradeNeedsTheSpecializationLevelItsPopUpNames()
+    {
+        // Heavy Strike at level 2 is the only level gained: specialization level 1 of the 2 that
+        // level 3 needs.
+        int heavyStrike = 0;
+        PlayWith("alice", acc =>
+        {
+            acc.MainRole.level = 55;
+            Skill.SkillInfo skill = acc.Skills.Find(s => s.itemId == 101);
+            skill.skillLevel = 2;
+            heavyStrike = skill.id;
+        });
+        OpenScene("SkillId");
+        Harness.Run("click SkillId/down/Specialization");
+        Until(() => Shown("SkillSpecialization(Clone)"));
+        Harness.Run("click SkillSpecialization(Clone)/Container/Scroll View/Grid/" + heavyStrike + "/Upgrade");
+        Until(() => Shown("SkillUpgradeContent(Clone)"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@NeedSpecialSkillLevelLimit"), "2"), Label("SkillUpgradeContent(Clone)/contents/afterSkillDesc/needLevel/Label2"));
+        Harness.Run("click SkillUpgradeContent(Clone)/ButtomContents/Grid/Item1/Icon");
+        Harness.Run("click SkillUpgradeContent(Clone)/UpgradeOne");
+        Until(() => Notice(DataManager.Instance.getErrorCode((int)Status.error.LEVEL_NOT_LIMIT)));
+        lock (server.Lock) Assert.Equal(3, server.Accounts["alice"].Items.Find(i => i.itemId == 92002).count);
+    }
 
     [Fact]
     public void StarUpStopsAtTheVipLevelsDailyUses()

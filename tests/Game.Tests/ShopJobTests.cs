@@ -119,9 +119,9 @@ public class ShopJobTests : JobTests
         Assert.Equal(40, Player.getGold());
         Assert.Equal(30000, Player.getCoin());
 
-        // The VIP 7 pack costs 120 diamonds.
+        // The VIP 7 pack is for VIP 7.
         Harness.Run("click " + Packs + "1/BuyBtn");
-        Until(() => Notice("Gold not enough"));
+        Until(() => Notice("Vip not enough"));
         Assert.Equal("x1", Label(Packs + "1/ItemCount"));
         Assert.Equal(40, Player.getGold());
     }
