@@ -202,6 +202,37 @@ public class BagJobTests : JobTests
     }
 
     [Fact]
+    public void TheWordExchangeGivesTheLastTierFromDay20()
+    {
+        Play("alice", "Aldric");
+        lock (server.Lock)
+        {
+            for (int day = 1; day < 20; day++) server.Accounts["alice"].LoginDays.Add(System.DateTime.Today.AddDays(-day));
+        }
+        Stock(10002, 1, 10003, 1, 10004, 1, 10005, 1, 10006, 1, 10007, 1);
+        OpenBag();
+        TapItem(10007);
+        Harness.Run("click ToolUse(Clone)/bt_cancel");
+        Until(() => Shown("ExchangeWordPanel(Clone)"));
+        Harness.Run("click ExchangeWordPanel(Clone)/middle_contant/RoleAttribute/Grid/11/exchangeBt");
+        // Tier 11: 11 strengthening stones besides the kit's 10.
+        Until(() => Count(10007) == 0 && Count(60001) == 21);
+    }
+
+    [Fact]
+    public void AnExpCardGivesTheExpItsRowNames()
+    {
+        Play("alice", "Aldric");
+        Stock(70003, 1);
+        OpenBag();
+        TapItem(70003);
+        Harness.Run("click ToolUse(Clone)/bt_submit");
+        // 1000 exp: level 2 for 100, level 3 for 400, and 500 of the 900 that level 4 needs.
+        Until(() => Count(70003) == 0 && ModelManager.Instance.GetModel<RoleModel>().mainRole.exp == 500);
+        Assert.Equal(3, ModelManager.Instance.GetModel<RoleModel>().GetMainRoleLevel());
+    }
+
+    [Fact]
     public void Job25_DonateAnExpeditionItem()
     {
         Play("alice", "Aldric");
