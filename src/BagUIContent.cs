@@ -147,7 +147,10 @@ public class BagUIContent : KUIContent
             // The list is replaced rather than appended, so a reused instance never gets a second
             // click handler.
             button.onClick = new List<EventDelegate>{new EventDelegate(equip.OnMouseClick)};
-            equip.AddKEventListener("BaseEquip.MOUSE_CLICK", OnOpEquip);
+            if (!equip.HasKEventListener("BaseEquip.MOUSE_CLICK", OnOpEquip))
+            {
+                equip.AddKEventListener("BaseEquip.MOUSE_CLICK", OnOpEquip);
+            }
         }
         ResetAllAnimation();
         (dragScroll as UIDragScrollView).scrollView = equipGrid.transform.parent.GetComponent<UIScrollView>();

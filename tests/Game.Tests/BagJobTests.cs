@@ -55,6 +55,11 @@ public class BagJobTests : JobTests
         Assert.Equal("Strengthening Stone", Label(stone + "/NameLabel"));
         Assert.Equal("10", Label(stone + "/NumLabel"));
         Assert.False(Shown("Bag/middle_contant/Container"));
+        // Back on the equipment tab (two more refreshes), one tap opens one pop-up.
+        Harness.Run("click Bag/middle_contant/Tips/zhuangbei");
+        Harness.Run("click EquipScrollView/Grid/BagEquipItem(Clone)");
+        Until(() => Shown("EquipOpContent(Clone)"));
+        Assert.False(Shown("EquipOpContent(Clone)#2"));
     }
 
     [Fact]
