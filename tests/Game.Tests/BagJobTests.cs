@@ -54,9 +54,10 @@ public class BagJobTests : JobTests
         Until(() => Shown(stone));
         Assert.Equal("Strengthening Stone", Label(stone + "/NameLabel"));
         Assert.Equal("10", Label(stone + "/NumLabel"));
-        Assert.False(Shown("Bag/middle_contant/Container"));
+        Assert.False(Shown("Bag/middle_contant/Container") || Shown("Bag/middle_contant/EquipScrollView"));
         // Back on the equipment tab (two more refreshes), one tap opens one pop-up.
         Harness.Run("click Bag/middle_contant/Tips/zhuangbei");
+        Assert.False(Shown("Bag/middle_contant/ItemScrollView"));
         Harness.Run("click EquipScrollView/Grid/BagEquipItem(Clone)");
         Until(() => Shown("EquipOpContent(Clone)"));
         Assert.False(Shown("EquipOpContent(Clone)#2"));
