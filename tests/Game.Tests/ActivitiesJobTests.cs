@@ -142,7 +142,7 @@ public class ActivitiesJobTests : JobTests
         OpenActivity(6000, "AccConsumePanel");
         const string grid = "AccConsumePanel(Clone)/contents/Scroll View/Grid/";
         Until(() => Shown(grid + "3") && Label(grid + "3/bt/Label") == "前往充值");
-        Assert.Equal("Spent so far: 5 diamonds", Label("AccConsumePanel(Clone)/contents/Label"));
+        Assert.Equal("Spent so far: 5 x 300 diamonds", Label("AccConsumePanel(Clone)/contents/Label"));
         Assert.Equal("领取", Label(grid + "2/bt/Label"));
         Harness.Run("click " + grid + "1/bt");
         Until(() => LabelIs(grid + "1/bt/Label", "已领取"));
