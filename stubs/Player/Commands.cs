@@ -49,8 +49,10 @@ public static class Commands
             case "click":
                 go = Find(rest);
                 if (go == null) return "no active object at " + rest;
-                // As NGUI's UICamera: the press selects the object, and the one selected before
-                // hears that it no longer is.
+                // As NGUI's UICamera: a disabled button hears nothing; the press selects the
+                // object, and the one selected before hears that it no longer is.
+                UIButton button = go.GetComponent<UIButton>();
+                if (button != null && !button.isEnabled) return "";
                 Engine.SendMessage(go, "OnPress", true);
                 if (selected != go)
                 {

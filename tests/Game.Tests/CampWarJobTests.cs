@@ -221,8 +221,10 @@ public class CampWarJobTests : JobTests
     public void AClosedWarTakesNoOne()
     {
         OpenHall("alice", "Aldric");
+        // Join is disabled while the war is closed, so the tap reaches nothing and nothing is asked.
         Harness.Run("click " + Hall + "Content/Bottom/JoinButton");
-        Until(() => Notice(DataManager.Instance.getErrorCode((int)Status.error.CAMPWAR_NOT_OPEN)));
+        Harness.Run("wait 0.5");
+        Assert.False(Notice(DataManager.Instance.getErrorCode((int)Status.error.CAMPWAR_NOT_OPEN)));
         Assert.False(Shown("TeamBattleMainId/Room"));
         lock (server.Lock) Assert.Empty(server.War.Members);
     }
