@@ -55,10 +55,13 @@ public class ActivityMainPanel : KUIContent
 	public void ShowReward(KEvent args)
 	{
 		List<OpenActivity> ids=args.data.Get("list") as List<OpenActivity>;
-		// An empty list leaves the old rows on screen and keeps the loading indicator running,
-		// because EndLoading is never reached.
+		// An empty list clears the old rows and stops the loading indicator.
 		if (ids.Count == 0)
+		{
+			ClearGrid(grid);
+			LoadingMCManager.Instance.EndLoading(NAME);
 			return;
+		}
 		ClearGrid(grid);
 		foreach (OpenActivity id in ids) {
 			int tid=id.activityId * 1000;
