@@ -44,12 +44,13 @@ public class AllianceRankUIContent : KUIContent
 	public override void show(Params param){
 		base.show(param);
 		List<AllianceRanking> rankList = (List<AllianceRanking>)param.data["rankList"];
-		// An empty list returns early, leaving earlier rows as they were.
+		// Earlier rows are hidden first; an empty list then returns early.
+		hideAllRankItems();
 		if (rankList.Count == 0){
 			return;
 		}
 		int index = 0;
-		// Earlier rows beyond the new count are not hidden here.
+		// Earlier rows beyond the new count stay hidden.
 		foreach(AllianceRanking ranking in rankList){
 			AllianceRankItem allianceRankItem = allianceRankItems[index];
 			allianceRankItem.gameObject.SetActive(true);
