@@ -44,8 +44,13 @@ public class AllianceSearchUIContent : KUIContent {
 		}
 				
 		HPAllianceFindC allianceFinC = new HPAllianceFindC();
-		// Non-numeric input makes int.Parse throw.
-		allianceFinC.id = int.Parse(allianceId.value);
+		// Non-numeric or out-of-range input is rejected with a notice.
+		int parsedId;
+		if(!int.TryParse(allianceId.value, out parsedId)){
+			NoticeManager.Instance.PushNoticeList(new List<string>(){"请输入公会ID！"});
+			return;
+		}
+		allianceFinC.id = parsedId;
 		PacketManager.getInstance().sendProto(9023,allianceFinC);
 	}
 }

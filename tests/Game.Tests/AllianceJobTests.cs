@@ -117,6 +117,9 @@ public class AllianceJobTests : JobTests
         Assert.False(Shown(JoinRow + "#2"));
         Harness.Run("click NoAllianceId/foot_buttons/Search");
         Until(() => Shown("AllianceSearchView(Clone)"));
+        Harness.Run("type AllianceSearchView(Clone)/txt/allianceId Dawn");
+        Harness.Run("click AllianceSearchView(Clone)/SearchButton");
+        Until(() => Harness.Run("show NoticePanel").Contains("请输入公会ID！"));
         int dawn;
         lock (server.Lock) dawn = server.Accounts["alice"].Guild.Id;
         Harness.Run("type AllianceSearchView(Clone)/txt/allianceId " + dawn);
