@@ -211,6 +211,10 @@ public class AllianceUIContent : KUIContent
         // Any earlier countdown is cleared first, so repeated refreshes never stack timers on the
         // same callback.
         CoolTimeManager.Instance.deleteCoolTime(new CoolTimeManager.coolCallBack(onCoolTime));
+        if (allianceInfos == null)
+        {
+            return;
+        }
         if (allianceInfos.bossState == 1)
         {
             GameUtil.UpdateActive2Object(bossContainer.gameObject, false);
