@@ -94,6 +94,7 @@ public class ApplicationFacade : Facade
         ModelManager.Instance.ResetModel<ShopModel>();
         ModelManager.Instance.ResetModel<ArenaModel>();
         ModelManager.Instance.ResetModel<ChatModel>();
+        ModelManager.Instance.ResetModel<EliteModel>();
         ModelManager.Instance.ResetModel<CampWarModel>();
     }
 
