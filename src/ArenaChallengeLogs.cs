@@ -29,10 +29,15 @@ public class ArenaChallengeLogs : AbstractPopUpPanel
     {
         if(list != null)
         {
+            for (int i = logGrid.transform.childCount - 1; i >= 0; i--)
+            {
+                Transform child = logGrid.transform.GetChild(i);
+                child.parent = null;
+                Destroy(child.gameObject);
+            }
             foreach(Mail.MailInfo data in list)
             {
-                // Items are appended without clearing the grid, so a second "UpdateMailList" adds
-                // duplicates.
+                // The grid is cleared above, so a second "UpdateMailList" replaces the old items.
                 GameObject item = AssetManager.GetInstances().GetGameObject(ITEM_PATH);
                 item.transform.parent = logGrid.transform;
                 item.transform.localScale = new Vector3(1f, 1f, 1f);
