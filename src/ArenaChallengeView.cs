@@ -86,8 +86,8 @@ public class ArenaChallengeView : AbstractArenaTabView
     /// <param name="infos"></param>
     public void UpdateOpponentsInfos(List<Arena.ArenaItemInfo> infos)
     {
-        // Children destroyed here are only removed at end of frame, so Reposition in the same
-        // frame may still count them.
+        // Children destroyed here are only removed at end of frame, so Clear detaches them first
+        // to keep Reposition in the same frame from counting them.
         Clear();
         foreach (Arena.ArenaItemInfo info in infos)
         {
@@ -115,6 +115,7 @@ public class ArenaChallengeView : AbstractArenaTabView
         {
             Destroy(tfm.gameObject);
         }
+        opponentsGrid.transform.DetachChildren();
     }
 
     ////////////////////////////////////////

@@ -70,6 +70,8 @@ namespace UnityEngine
 
         public Transform FindChild(string name) { return Find(name); }
 
+        public void DetachChildren() { foreach (Transform child in m_Children.ToArray()) child.parent = null; }
+
         internal static Transform Match(Transform t, string[] parts, int i, bool activeOnly)
         {
             if (t.name != parts[i] || (activeOnly && !t.m_GameObject.activeInHierarchy)) return null;
