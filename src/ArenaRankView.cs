@@ -68,13 +68,16 @@ public class ArenaRankView : AbstractArenaTabView
 	}
 
 	/// <summary>
-	/// Destroy takes effect at the end of the frame, so the old children still exist while the new
-	/// rows are being added.
+	/// Destroy takes effect at the end of the frame, so the old children are detached from the grid
+	/// first and do not take part in the layout of the new rows.
 	/// </summary>
 	public void Clear()
 	{
-		foreach(Transform child in rankGrid.transform)
+		for(int i = rankGrid.transform.childCount - 1; i >= 0; i--)
 		{
+			Transform child = rankGrid.transform.GetChild(i);
+			child.gameObject.SetActive(false);
+			child.parent = null;
 			Destroy(child.gameObject);
 		}
 	}
