@@ -69,8 +69,10 @@ public class AssetManager {
 			// Hashtable.Add throws on a repeated path, and ReleaseAssetBundle does not remove
 			// entries, so each path can be stored only once per manager instance.
 			assetBundles.Add(abNode.Path, www.assetBundle);
-			if (www.error != null && ErrorEvent != null) {
-				ErrorEvent(www.error);
+			if (www.error != null) {
+				if (ErrorEvent != null) {
+					ErrorEvent(www.error);
+				}
 			} else if (SuccessEvent != null) {
 				SuccessEvent();
 			}
@@ -147,7 +149,7 @@ public class AssetManager {
         if (index == -1) {
             return null;
         } else {
-            return Resources.Load(path);
+            return Resources.Load(path, type);
         }
     }
 
@@ -184,8 +186,8 @@ public class AssetManager {
 	/// <param name="binAsset"></param>
 	/// <returns></returns>
 	public static ArrayList GetCsvDataByText(TextAsset binAsset) {
-        string text = binAsset.text.Replace("\n", string.Empty);
-        string[] lines = text.Split("\r"[0]);
+        string text = binAsset.text.Replace("\r\n", "\n").Replace("\r", "\n");
+        string[] lines = text.Split("\n"[0]);
 		ArrayList datas = new ArrayList ();
 		int nameCount = 0;
 		string[] names = null;
