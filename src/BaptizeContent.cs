@@ -178,7 +178,7 @@ public class BaptizeContent : EquipPanel
 
             // The coin cost shown is the material count times 2000.
             typeDesLabel.text =
-                        "[00ff00]强化效果： 主属性 + " + addRate + ".0%[-]"
+                        "[00ff00]强化效果： 主属性 + " + addRate.ToString("0.0#") + "%[-]"
                      + "\n" + "[ffffff]强化精化： " + mineralCostCount + "（当前拥有：" + mineralCount + "）"
                      + "\n" + "金       币：" + (mineralCostCount * 2000) + "（当前拥有：" + playerInfo.getCoin() + "）[-]"
                      + "\n"
