@@ -108,7 +108,7 @@ public class BaseData
             Debug.LogError(name + "attribute not found");
             return 0f;
         }
-        return float.Parse(this.item[name].ToString());
+        return float.Parse(this.item[name].ToString(), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>
