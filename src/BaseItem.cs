@@ -117,6 +117,7 @@ public class BaseItem : BaseUIContent
         }
         else if (gemInfo.gemItemId < 0)
         {
+            transform.Find("equip_pic/lock").gameObject.SetActive(true);
             transform.Find("equip_pic/unlock").gameObject.SetActive(false);
             noticeLabel.gameObject.SetActive(true);
             attributeLabel.gameObject.SetActive(false);
