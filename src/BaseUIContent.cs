@@ -92,10 +92,13 @@ public class BaseUIContent : BaseBehaviour
         if (panel != null)
             panelObj = panel.gameObject;
         GameObject resultObj = null;
+        Transform resultTrans = null;
         if (panelObj == null)
-            resultObj = this.transform.Find(childName).gameObject;
+            resultTrans = this.transform.Find(childName);
         else
-            resultObj = panelObj.transform.Find(childName).gameObject;
+            resultTrans = panelObj.transform.Find(childName);
+        if (resultTrans != null)
+            resultObj = resultTrans.gameObject;
         if (resultObj == null) 
             NGUIDebug.Log(childName + "对象不存在");
         return resultObj;
