@@ -264,9 +264,8 @@ public class BattleActionParser : HTMLTextParser
         {
             return content;
         }
-        // Indexing charactersDic by the passive target's pos throws if that pos is not a key; the
-        // null test does not guard against a missing key.
-        if (action.passive.Count == 0 || !ObjectUtility.ContainProperty(action.passive[0], "pos") || this.charactersDic[action.passive[0].pos] == null)
+        // A passive target whose pos is not a key in charactersDic, or maps to null, gives empty text.
+        if (action.passive.Count == 0 || !ObjectUtility.ContainProperty(action.passive[0], "pos") || !this.charactersDic.ContainsKey(action.passive[0].pos) || this.charactersDic[action.passive[0].pos] == null)
         {
             return content;
         }
@@ -487,14 +486,19 @@ public class BattleActionParser : HTMLTextParser
                     continue;
                 }
                 format = flag ? this.enemyCommonAttackTpl : this.commonAttackTpl;
-                // A plain attack reads person.effect without a null check, unlike the skill
+                // A missing target effect is shown as damage "0", as in the skill
                 // branch. Effect type 1 adds the critical text and type 2 adds the miss text.
-                text2 = FillParams(format, action.round.ToString(), this.charactersDic[action.active.pos].name, this.charactersDic[pos].name, person.effect.effectValue.ToString());
-                if (person.effect.effectType == 1)
+                string text6 = "0";
+                if (person.effect != null)
+                {
+                    text6 = person.effect.effectValue.ToString();
+                }
+                text2 = FillParams(format, action.round.ToString(), this.charactersDic[action.active.pos].name, this.charactersDic[pos].name, text6);
+                if (person.effect != null && person.effect.effectType == 1)
                 {
                     text2 += criticalStrikes;
                 }
-                if (person.effect.effectType == 2)
+                if (person.effect != null && person.effect.effectType == 2)
                 {
                     text2 += miss;
                 }
