@@ -421,6 +421,10 @@ public class BattleModel : BaseModel
             foreach (DropAward.DetailEquip dropDetailEquip in award.drop.detailEquip)
             {
                 equipData equipCfgData = dataManager.GetData<equipData>(dropDetailEquip.itemId);
+                if (equipCfgData == null)
+                {
+                    continue;
+                }
                 string dropLog = string.Empty;
                 // The text for a fixed equipment drop is built from the equipData config, so an
                 // itemId with no config entry cannot be shown here.
@@ -459,6 +463,10 @@ public class BattleModel : BaseModel
             foreach (DropAward.Item dropItem in award.drop.item)
             {
                 itemData itemCfgData = dataManager.GetData<itemData>(dropItem.itemId);
+                if (itemCfgData == null)
+                {
+                    continue;
+                }
                 string itemValue = itemCfgData.name + " * " + dropItem.itemCount + " ";
                 string dropLog = string.Empty;
                 switch (itemCfgData.quality)
