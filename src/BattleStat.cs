@@ -57,7 +57,12 @@ public class BattleStat  : AbstractBattleGameObject {
 			roleLevelExpData expData = DataManager.Instance.GetData<roleLevelExpData>( roleInfo.level);
 			int leftExp = expData.exp - roleInfo.exp;
         	// A ratio of 0 counts as 1. Example: 3000 exp left at 2000/hour x 1 gives 1.5 hours,
-        	// which reads 1 hour 30 minutes. An expRate of 0 makes this infinite.
+        	// which reads 1 hour 30 minutes. An expRate of 0 leaves out the time estimate.
+        	if (data.expRate == 0)
+        	{
+        		labelC.text = "[ff00ff]人物升级至LV" + (roleInfo.level + 1) + "还需要" + leftExp + "经验[-]";
+        		return;
+        	}
         	float leftTime = (float)leftExp / (data.expRate * ((data.expRatio == 0) ? 1 : data.expRatio));
         	int leftHour = (int)leftTime;
         	float temp = leftTime - leftHour;
