@@ -1,9 +1,9 @@
 /*
  * A BinaryWriter that reverses the byte order of numbers before passing them to the base writer.
  * The base writer always stores little-endian bytes, so the int and short overloads put big-endian
- * bytes on the stream. WriteDouble, Write(float) and Write(long) first convert the value to an
- * unsigned integer, reverse that integer's bytes, and then write the resulting number through a
- * floating-point Write.
+ * bytes on the stream. WriteDouble, Write(float) and Write(long) take the value's bit pattern as an
+ * unsigned integer, reverse that integer's bytes, and then write the resulting bits through an
+ * unsigned integer Write.
  */
 using System;
 using System.IO;
@@ -21,10 +21,10 @@ class BinaryBigEndianWriter : BinaryWriter
     /// <param name="value"></param>
     public void WriteDouble(double value)
     {
-        // The cast to ulong keeps only the integer part, so 2.7 is handled as 2. The reversed
-        // integer is then converted back to a double and written as eight bytes.
-        ulong iValue = (ulong)value;
-        base.Write((double)((iValue & 0x00000000000000FF) << 56 | (iValue & 0x000000000000FF00) << 40 | (iValue & 0x0000000000FF0000) << 24 | (iValue & 0x00000000FF000000) << 8 | (iValue & 0x000000FF00000000) >> 8 | (iValue & 0x0000FF0000000000) >> 24 | (iValue & 0x00FF000000000000) >> 40 | (iValue & 0xFF00000000000000) >> 56));
+        // The double's 64-bit pattern is taken as an unsigned integer. The reversed
+        // pattern is then written as eight bytes.
+        ulong iValue = (ulong)BitConverter.DoubleToInt64Bits(value);
+        base.Write((ulong)((iValue & 0x00000000000000FF) << 56 | (iValue & 0x000000000000FF00) << 40 | (iValue & 0x0000000000FF0000) << 24 | (iValue & 0x00000000FF000000) << 8 | (iValue & 0x000000FF00000000) >> 8 | (iValue & 0x0000FF0000000000) >> 24 | (iValue & 0x00FF000000000000) >> 40 | (iValue & 0xFF00000000000000) >> 56));
     }
     /// <summary>
     /// 写入 float 型正整数 小端转大端
@@ -32,8 +32,8 @@ class BinaryBigEndianWriter : BinaryWriter
     /// <param name="value"></param>
     public override void Write(float value)
     {
-        uint iValue = (uint)value;
-        base.Write((float)((iValue & 0x000000FF) << 24 | (iValue & 0x0000FF00) << 8 | (iValue & 0x00FF0000) >> 8 | (iValue & 0xFF000000) >> 24));
+        uint iValue = BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
+        base.Write((uint)((iValue & 0x000000FF) << 24 | (iValue & 0x0000FF00) << 8 | (iValue & 0x00FF0000) >> 8 | (iValue & 0xFF000000) >> 24));
     }
     /// <summary>
     /// 写入 Int 型正整数 小端转大端
@@ -61,8 +61,8 @@ class BinaryBigEndianWriter : BinaryWriter
     public override void Write(long value)
     {
         ulong iValue = (ulong)value;
-        // The reversed 64-bit pattern is converted to a double by numeric value and written
-        // through the double overload, so eight bytes are written.
-        base.Write((double)((iValue & 0x00000000000000FF) << 56 | (iValue & 0x000000000000FF00) << 40 | (iValue & 0x0000000000FF0000) << 24 | (iValue & 0x00000000FF000000) << 8 | (iValue & 0x000000FF00000000) >> 8 | (iValue & 0x0000FF0000000000) >> 24 | (iValue & 0x00FF000000000000) >> 40 | (iValue & 0xFF00000000000000) >> 56));
+        // The reversed 64-bit pattern is written through the unsigned long overload, so
+        // eight bytes are written.
+        base.Write((ulong)((iValue & 0x00000000000000FF) << 56 | (iValue & 0x000000000000FF00) << 40 | (iValue & 0x0000000000FF0000) << 24 | (iValue & 0x00000000FF000000) << 8 | (iValue & 0x000000FF00000000) >> 8 | (iValue & 0x0000FF0000000000) >> 24 | (iValue & 0x00FF000000000000) >> 40 | (iValue & 0xFF00000000000000) >> 56));
     }
 }
