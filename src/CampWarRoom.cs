@@ -303,9 +303,9 @@ public class CampWarRoom : KUIContent
             }
             if(boosHPProgressBar != null)
             {
-                // A curMaxBlood of 0 gives NaN or infinity for the bar value, since this is float
-                // division.
-                boosHPProgressBar.value = (float)personalInfo.curRemainBlood / (float)personalInfo.curMaxBlood;
+                // A curMaxBlood of 0 would give NaN or infinity for the bar value in float
+                // division, so the bar is shown empty instead.
+                boosHPProgressBar.value = personalInfo.curMaxBlood > 0 ? (float)personalInfo.curRemainBlood / (float)personalInfo.curMaxBlood : 0f;
             }
         }
         //更新战报
