@@ -77,6 +77,7 @@ public class ChangeEquipContent : KUIContent
 
         showList = new List<SelectItem>();
         selectedList = new List<SelectItem>();
+        SelectFull = false;
 
         equipInfo = param.Get("PROTO_VO") as Equip.EquipInfo;
         targetEquips = param.Get("TARGET_EQUIPS") as List<Equip.EquipInfo>;
@@ -88,6 +89,7 @@ public class ChangeEquipContent : KUIContent
         if (autoSelectNum == 0)
         {//如果为0 代表是换装备
             opentype = OpenType.ChangeEquip;
+            checkList = null;
         }
         else
         {
@@ -133,6 +135,8 @@ public class ChangeEquipContent : KUIContent
         }
 
         GameObject asset = AssetManager.GetInstances().GetAsset<GameObject>("UI/Equip/SelectBox");
+        ClearGrid(grid1);
+        ClearGrid(grid2);
 
         if (targetEquips.Count == 0)
         {
@@ -169,6 +173,13 @@ public class ChangeEquipContent : KUIContent
             {
                 item.CheckToggle(true);
                 CheckSelectNum(item);
+            }
+        }
+        if (SelectFull)
+        {
+            foreach (SelectItem shown in showList)
+            {
+                shown.EnbledToggle(shown.IsSelect());
             }
         }
         equipListGrid.Reposition();
