@@ -51,8 +51,12 @@ public class ChangeSkillUIContent : KUIContent {
 	public override void hide()
 	{
 		ModelManager.Instance.kDispatcher.RemoveEventListener(SkillCommand.SKILL_CHANGE_SELECT,onChangeSkillSelect);
-		// itemList is set to null so the next show builds new views. Views from earlier shows stay
-		// under skillGrid.
+		// itemList is set to null so the next show builds new views. Views from this show are
+		// destroyed first so they do not stay under skillGrid.
+		for (int i = 0; i < itemList.Count; i++)
+		{
+			UnityEngine.Object.Destroy(itemList[i].gameObject);
+		}
 		itemList.Clear();
 		itemList = null;
 	}
