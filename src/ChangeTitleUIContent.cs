@@ -80,8 +80,8 @@ public class ChangeTitleUIContent : KUIContent
 
     public override void show()
     {
-        // When PLAYERTITLE_SYN_M arrives, OnTitleSync copies this popup's current selection into
-        // the model.
+        // When PLAYERTITLE_SYN_M arrives while the popup is shown, OnTitleSync copies this popup's
+        // current selection into the model; hide removes the listener again.
         ModelManager.Instance.AddModelListenner("PLAYERTITLE_SYN_M", OnTitleSync);
         transform.localPosition = new Vector3(0f, 30f, 0f);
         init();
@@ -95,7 +95,7 @@ public class ChangeTitleUIContent : KUIContent
 
     public override void hide()
     {
-
+        ModelManager.Instance.RemoveModelListener("PLAYERTITLE_SYN_M", OnTitleSync);
     }
 
     private void init()
