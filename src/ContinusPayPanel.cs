@@ -83,9 +83,9 @@ public class ContinusPayPanel : KUIContent
         payDayCount.text = havepayday + "@Day";
         lastTimeValue.text = DateUtil.FormatDayHourAndMin(lasttime);
 
-        // Only the first havepayday rows are touched; if havepayday is greater than
-        // data.items.Count, data.items[i - 1] throws.
-        for (int i = 1; i <= havepayday; i++)
+        // Only the first havepayday rows are touched, and never more rows than data.items
+        // holds.
+        for (int i = 1; i <= havepayday && i <= data.items.Length; i++)
         {
             // Compares reward ids, so entries in data.items must be the same ids the server puts
             // in "list".
