@@ -45,16 +45,18 @@ public class ContributionRankPanel : KUIContent
         // Raises this panel's depth on every show, so it sits over the screen that opened it.
         transform.GetComponent<UIPanel>().depth++;
         IteraterUILabel(transform);
-        // Sets the rank scroll view only; the reward scroll view's depth is not changed here.
+        // Keeps both scroll views one step above this panel's depth.
         grid.transform.parent.GetComponent<UIPanel>().depth = transform.GetComponent<UIPanel>().depth + 1;
+        rewardgrid.transform.parent.GetComponent<UIPanel>().depth = transform.GetComponent<UIPanel>().depth + 1;
 
         ModelManager.Instance.kDispatcher.AddEventListener(NAME, ShowRankInfo);
         LoadingMCManager.Instance.StartLoading(NAME);
         HPExpeditionArmoryRanking info = new HPExpeditionArmoryRanking();
         PacketManager.getInstance().sendProto(NetCmdExt.NetCmd.HP_EXPEDITIONARMORYRANKINGC, info);
 
-        // The reward table comes from local config and needs no reply. It is appended without
-        // clearing, so each show adds another copy of every row.
+        // The reward table comes from local config and needs no reply. It is rebuilt on every
+        // show.
+        ClearGrid(rewardgrid);
         AddRewardInfo();
         ShowRank();
     }
