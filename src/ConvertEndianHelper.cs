@@ -3,7 +3,7 @@
  * little-endian, and return it unchanged otherwise. PacketManager.decode passes header ints read
  * by BinaryReader through the int overload. Every call probes the host order again before deciding
  * whether to swap. The long and int overloads reverse the raw bytes. The double and float
- * overloads reverse the bytes of the value's integer part and return the result as a number.
+ * overloads reverse the bytes of the value's IEEE bit pattern and return the result as a number.
  */
 using UnityEngine;
 using System;
@@ -42,10 +42,10 @@ class ConvertEndianHelper
         byte[] bytes = BitConverter.GetBytes(shortValue);
         if (bytes[0] == 0x02)
         {
-            // The cast to ulong drops any fraction. Only the integer part's bytes are reversed,
-            // and that integer comes back as a double value.
-            ulong uValue = (ulong)value;
-            return (double)((uValue & 0x00000000000000FF) << 56 | (uValue & 0x000000000000FF00) << 40 | (uValue & 0x0000000000FF0000) << 24 | (uValue & 0x00000000FF000000) << 8 | (uValue & 0x000000FF00000000) >> 8 | (uValue & 0x0000FF0000000000) >> 24 | (uValue & 0x00FF000000000000) >> 40 | (uValue & 0xFF00000000000000) >> 56);
+            // The IEEE bit pattern is taken as a ulong, its bytes are reversed,
+            // and the reversed pattern comes back as a double value.
+            ulong uValue = (ulong)BitConverter.DoubleToInt64Bits(value);
+            return BitConverter.Int64BitsToDouble((long)((uValue & 0x00000000000000FF) << 56 | (uValue & 0x000000000000FF00) << 40 | (uValue & 0x0000000000FF0000) << 24 | (uValue & 0x00000000FF000000) << 8 | (uValue & 0x000000FF00000000) >> 8 | (uValue & 0x0000FF0000000000) >> 24 | (uValue & 0x00FF000000000000) >> 40 | (uValue & 0xFF00000000000000) >> 56));
         }
 
         return value;
@@ -97,10 +97,10 @@ class ConvertEndianHelper
         byte[] bytes = BitConverter.GetBytes(shortValue);
         if (bytes[0] == 0x02)
         {
-            uint iValue = (uint)value;
-            // The cast to uint keeps only the integer part. Its four bytes are reversed and the
+            uint iValue = BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
+            // The float's bit pattern is read as a uint. Its four bytes are reversed and the
             // result is returned as a float value.
-            return (float)((iValue & 0x000000FF) << 24 | (iValue & 0x0000FF00) << 8 | (iValue & 0x00FF0000) >> 8 | (iValue & 0xFF000000) >> 24);
+            return BitConverter.ToSingle(BitConverter.GetBytes((uint)((iValue & 0x000000FF) << 24 | (iValue & 0x0000FF00) << 8 | (iValue & 0x00FF0000) >> 8 | (iValue & 0xFF000000) >> 24)), 0);
         }
 
         return value;
