@@ -100,7 +100,7 @@ public class CoolTimeManager : MonoBehaviour {
 			// Frames where Time.time did not advance, such as while the timescale is 0, call no
 			// callbacks.
 			if(nowTime > lastTime) {
-				foreach (KeyValuePair<coolCallBack, float> de in coolTimes) {
+				foreach (KeyValuePair<coolCallBack, float> de in new List<KeyValuePair<coolCallBack, float>>(coolTimes)) {
 					if(deleteList.IndexOf(de.Key) != -1) {
 						continue ;
 					}
