@@ -61,8 +61,7 @@ public class DailyGiftPanel : KUIContent
         hpMCmd.type = 1;
         IteraterUILabel(transform);
 
-        // The loading indicator started here is ended only in ShowMissionReward after a non-empty
-        // list is drawn; an empty list returns early and leaves it running.
+        // The loading indicator started here is ended in ShowMissionReward once the list arrives.
         LoadingMCManager.Instance.StartLoading(MissionUpdata);
         PacketManager.getInstance().sendProto(12001, hpMCmd);
         
@@ -83,9 +82,10 @@ public class DailyGiftPanel : KUIContent
     public void ShowMissionReward(KBaseEvent<string, KEventArgs> args)
     {
         List<HPMissionInfo> list = args.data.Get("itemlist") as List<HPMissionInfo>;
-                // An empty list keeps the previous rows and returns before EndLoading.
+                // An empty list keeps the previous rows.
                 if (list.Count <= 0)
                 {
+                    LoadingMCManager.Instance.EndLoading(MissionUpdata);
                     return;
                 }
                 // Old rows are removed first so a repeated update does not stack duplicates.
