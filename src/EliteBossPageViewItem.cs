@@ -34,7 +34,9 @@ public class EliteBossPageViewItem : KUIContent
   }
 
   public void Clear(){
-    foreach (Transform t in table.transform){
+    for (int i = table.transform.childCount - 1; i >= 0; i--){
+      Transform t = table.transform.GetChild(i);
+      t.parent = null;
       Destroy(t.gameObject);
     }
   }
