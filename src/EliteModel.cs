@@ -117,7 +117,7 @@ public class EliteModel : BaseModel {
 
         int maxMapId = GetCurrentMapId(prof, maxLayer);
         //判断解锁下一章
-        if (9 <= maxMapId || infos.Count == 0)
+        if ((9 <= maxMapId || infos.Count == 0) && eliteBossList.ContainsKey(maxLayer + 5))
         {
             int nextLayer = maxLayer + 5;
             Dictionary<int, EliteBossVO> nextEliteBossList = eliteBossList[nextLayer];
