@@ -22,8 +22,8 @@ public class EquipInfoCommand : MacroCommand
 		Stream stream = packet.generateStream ();
 
 		try {
-			// Any deserialize or model error is swallowed by the empty catch, so a bad packet
-			// leaves the model partly updated without a notification.
+			// Any deserialize or model error is logged by the catch below; a bad packet
+			// may leave the model partly updated without a notification.
 			HPEquipInfoSync sync = Serializer.Deserialize<HPEquipInfoSync> (stream);
 			EquipModel equipModel = ModelManager.Instance.GetModel<EquipModel> ();
 			foreach (EquipInfo info in sync.equipInfos) {
@@ -33,7 +33,8 @@ public class EquipInfoCommand : MacroCommand
 			// rather than run at once.
 			CoolTimeManager.Instance.addsCoolTime(1.0f,new CoolTimeManager.coolCallBack(CheckNewEquip));
 			ModelManager.Instance.kDispatcher.Dispach("EquipModel.EQUIP_INFO_SYNC_M");
-		} catch (Exception) {
+		} catch (Exception e) {
+			Debug.LogException (e);
 		}
 	}
 
