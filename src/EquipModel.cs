@@ -784,7 +784,7 @@ public class EquipModel : BaseModel
             }
             else
             {
-                return a.score > b.score ? 1 : -1;
+                return a.score > b.score ? 1 : (a.score < b.score ? -1 : 0);
             }
         });
 
