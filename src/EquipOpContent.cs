@@ -131,6 +131,7 @@ public class EquipOpContent : EquipPanel
             StrengthBtn.SetActive(false);
             return;
         }
+        StrengthBtn.SetActive(true);
         equipData data = DataManager.Instance.GetData<equipData>(equipInfo.equipId);
         int godlyId = EquipModel.GetGodlyId(equipInfo);
         // Artifact gear shows swallow and inherit. Fusion is shown for every artifact id except 3.
@@ -175,11 +176,14 @@ public class EquipOpContent : EquipPanel
         {
             BaptizeBtn.SetActive(true);
         }
-        // Gear below level 10 hides the gem button. Nothing here turns it back on, so otherwise it
-        // keeps whatever state it already had.
+        // Gear below level 10 hides the gem button. Otherwise it is shown.
         if (data.level < 10)
         {
             StoneBtn.SetActive(false);
+        }
+        else
+        {
+            StoneBtn.SetActive(true);
         }
     }
 
