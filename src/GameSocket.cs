@@ -21,9 +21,16 @@ public class GameSocket :MonoBehaviour
             IPEndPoint iPEnd = new IPEndPoint(address, port);
             Socket socket = new Socket(iPEnd.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
-            // Blocking; a refused address throws rather than moving on to the next one, and the
-            // socket is not closed.
-            socket.Connect(iPEnd);
+            // Blocking; a refused address is skipped after its socket is closed.
+            try
+            {
+                socket.Connect(iPEnd);
+            }
+            catch (SocketException)
+            {
+                socket.Close();
+                continue;
+            }
             if (socket.Connected)
             {
                 textSocket = socket;
