@@ -134,11 +134,11 @@ public class GemLevelUp : KUIContent
         }
 
         // A null result, such as when the item is gone from the bag, leaves the view as it was.
-        itemInfo = ModelManager.Instance.GetModel<ItemModel>().getItemInfo(itemInfo.itemId);
+        Item.ItemInfo latest = ModelManager.Instance.GetModel<ItemModel>().getItemInfo(itemInfo.itemId);
 
-        if (itemInfo != null)
+        if (latest != null)
         {
-
+            itemInfo = latest;
             refresh();
         }
     }
