@@ -194,6 +194,10 @@ public class GemPalacePanel : KUIContent
                 gemIcons[5].gameObject.SetActive(false);
                 gemIcons[6].gameObject.SetActive(false);
             }
+            else
+            {
+                OnUpgradeGemSelected(upItemId);
+            }
         }
         CombineCost.text = "升级费用:";
     }
@@ -258,12 +262,12 @@ public class GemPalacePanel : KUIContent
                 {
                     
                     itemData gemdata = DataManager.Instance.GetData<itemData>(info.itemId);
-                    if(gemdata!=null)
+                    if(gemdata!=null && n < 7)
                     {
                         gemIcons[n].gameObject.SetActive(true);
                         gemIcons[n].gameObject.name = gemdata.id.ToString();
                         // Button n - 2 belongs to icon n, so icon 3 pairs with button 1. Only four
-                        // slots exist; more than four matches would index past the arrays.
+                        // slots exist; matches beyond the fourth are not shown.
                         gemSelectBtn[n - 2].normalSprite = gemdata.icon.Split('/')[1].Split('.')[0];
                         gemIcons[n++].spriteName = gemdata.icon.Split('/')[1].Split('.')[0];
                     }
