@@ -14,7 +14,7 @@ public class GuideManager : MonoBehaviour {
 		{
 			if(instance == null)
 			{
-				instance = new GuideManager();
+				instance = new GameObject("GuideManager").AddComponent<GuideManager>();
 				instance.Init();
 			}
 			return instance;
