@@ -44,8 +44,7 @@ public class HookSetting : KUIContent {
 	}
 	//打开面板,进行数据初始化
 	public override void show() {
-		// The listener is added on every show and never removed in hide, so repeated opens can add
-		// it more than once.
+		// The listener is added on every show and removed again in hide.
 		ModelManager.Instance.kDispatcher.AddEventListener ("PlayerStatusCommand", Reflash);
 		init ();
 	}
@@ -85,7 +84,7 @@ public class HookSetting : KUIContent {
 	}
 	//关闭面板
 	public override void hide() {
-		
+		ModelManager.Instance.kDispatcher.RemoveEventListener ("PlayerStatusCommand", Reflash);
 	}
 	 
 	//点击聊天关闭
