@@ -95,9 +95,9 @@ public class InviteCardPanel : KUIContent {
         int invite5 = int.Parse(rewardtimes["invite5"].ToString());
         int invite10 = int.Parse(rewardtimes["invite10"].ToString());
         int invite15 = int.Parse(rewardtimes["invite15"].ToString());
-        // Row 0 uses today's count, rows 1 to 3 the total. Under the threshold the claim button
-        // hides, and the claimed label is set only if rewardtimes shows a previous claim.
-        if(todayinvitenums < 5){
+        // Row 0 uses today's count, rows 1 to 3 the total. Under the threshold or once claimed the
+        // claim button hides, and the claimed label is set only if rewardtimes shows a previous claim.
+        if(todayinvitenums < 5 || 0 < today){
             reciveBtns[0].gameObject.SetActive(false);
             unFinishBtns[0].SetActive(true);
             if (0 < today)
@@ -113,7 +113,7 @@ public class InviteCardPanel : KUIContent {
         progress[0].text = string.Format("완성도：{0}/{1}", 
             todayinvitenums, 5);
 
-        if(invitesuccessnums < 5){
+        if(invitesuccessnums < 5 || 0 < invite5){
             reciveBtns[1].gameObject.SetActive(false);
             unFinishBtns[1].SetActive(true);
             if (0 < invite5)
@@ -127,7 +127,7 @@ public class InviteCardPanel : KUIContent {
         progress[1].text = string.Format("완성도：{0}/{1}", 
             invitesuccessnums, 5);
 
-        if(invitesuccessnums < 10){
+        if(invitesuccessnums < 10 || 0 < invite10){
             reciveBtns[2].gameObject.SetActive(false);
             unFinishBtns[2].SetActive(true);
             if (0 < invite10)
@@ -141,7 +141,7 @@ public class InviteCardPanel : KUIContent {
         progress[2].text = string.Format("완성도：{0}/{1}", 
             invitesuccessnums, 10);
 
-        if(invitesuccessnums < 15){
+        if(invitesuccessnums < 15 || 0 < invite15){
             reciveBtns[3].gameObject.SetActive(false);
             unFinishBtns[3].SetActive(true);
             if (0 < invite15)
