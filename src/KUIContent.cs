@@ -51,6 +51,11 @@ public class KUIContent : BaseUIContent {
                 label.text = string.Empty;
                 for (int i = 0; i < replaceArray.Length; i++)
                 {
+                    if (replaceArray[i].IndexOf("@") < 0)
+                    {
+                        label.text += replaceArray[i] + (i == replaceArray.Length - 1 ? string.Empty : "\n");
+                        continue;
+                    }
                     text = DataManager.Instance.parseLanSymbol(replaceArray[i].Substring(replaceArray[i].IndexOf("@")));
                     if (i == replaceArray.Length - 1)
                     {
