@@ -63,10 +63,15 @@ public class LimitShopPanel : KUIContent
 		bool isAdd = false;
 		for (int i=0;i<len;++i)
 		{
-			// Rows past the new list length are kept and keep their old content.
+			// Rows past the new list length are kept but hidden.
 			if (i < itemlen)
 			{
 				itemui = itemlist[i];
+				if (!itemui.gameObject.activeSelf)
+				{
+					itemui.gameObject.SetActive(true);
+					isAdd = true;
+				}
 			}
 			else
 			{
@@ -82,8 +87,16 @@ public class LimitShopPanel : KUIContent
 			}
 			itemui.initData(list[i]);
 		}
+		for (int i = len; i < itemlen; ++i)
+		{
+			if (itemlist[i].gameObject.activeSelf)
+			{
+				itemlist[i].gameObject.SetActive(false);
+				isAdd = true;
+			}
+		}
 
-		// Grid and scroll view are reset only when rows were added, which keeps the scroll
+		// Grid and scroll view are reset only when rows were shown or hidden, which keeps the scroll
 		// position on a plain refresh.
 		if(isAdd)
 		{
