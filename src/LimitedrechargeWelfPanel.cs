@@ -47,7 +47,7 @@ public class LimitedrechargeWelfPanel : KUIContent
 		// works here.
 		activityType = int.Parse(args.data.Get("activityType").ToString());
 		int time = int.Parse(args.data.Get("time").ToString());
-		// list stays null until the reply arrives, and OpenPayUI passes it on as it stands.
+		// list stays null until the reply arrives, and OpenPayUI does nothing until then.
 		list = args.data.Get("list") as List<ActivityRechargeItem>;
 		
 		lastTime.text = DateUtil.FormatDayHourAndMin(time);
@@ -60,6 +60,8 @@ public class LimitedrechargeWelfPanel : KUIContent
 	/// </summary>
 	public void OpenPayUI()
 	{
+		if (list == null)
+			return;
 		Params param = new Params();
 		param.Set("rechargeList",list);
 		GameObject go = AssetManager.GetInstances().GetGameObject(UIManager.POP_Path[UIManager.PopName.LimitedrechargeList], false);
