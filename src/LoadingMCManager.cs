@@ -29,9 +29,10 @@ public class LoadingMCManager : MonoBehaviour
     {
         
         // Once the deadline passes while the overlay is shown, the overlay is hidden and the
-        // localized @ReceivedTimeout text is pushed as a notice. Pending names stay in the list.
+        // localized @ReceivedTimeout text is pushed as a notice. Pending names are cleared.
         if (loadingMC.activeSelf && endTime < DateUtil.NowSec && loadingMC.activeSelf)
         {
+            loadingNames.Clear();
             GameUtil.UpdateActive2Object(loadingMC, false);
             NoticeManager.Instance.pushNotice(DataManager.Instance.parseLanSymbol("@ReceivedTimeout"));
         }
