@@ -76,12 +76,27 @@ public class MailUIContent : KUIContent
     }
 
     /// <summary>
-    /// Only creates items for new ids; existing items are not updated, and stale ones are removed
-    /// only through onMailDel.
+    /// Only creates items for new ids; existing items are not updated, and items whose ids are no
+    /// longer in the model list are removed.
     /// </summary>
     public void refresh()
     {
         List<MailInfo> mailInfoList = ModelManager.Instance.GetModel<MailModel>().getMailInfoList();
+        HashSet<string> liveIds = new HashSet<string>();
+        foreach (MailInfo info in mailInfoList)
+        {
+            liveIds.Add(info.id.ToString());
+        }
+        foreach (string key in new List<string>(mailShowItems.Keys))
+        {
+            if (!liveIds.Contains(key))
+            {
+                mailShowItems[key].gameObject.SetActive(false);
+                mailShowItems[key].transform.parent = null;
+                GameObject.Destroy(mailShowItems[key].gameObject);
+                mailShowItems.Remove(key);
+            }
+        }
         foreach (MailInfo info in mailInfoList)
         {
             if (!mailShowItems.ContainsKey(info.id.ToString()))
