@@ -243,8 +243,11 @@ public class MapView : AbstractBattleGameObject
 		}
 		else
 		{
-			// verticalScrollBar is also read on this branch when it is null.
-			Viewer.mapScrollView.verticalScrollBar.value = 0.0f;
+			// verticalScrollBar is only written on this branch when it is set.
+			if (Viewer.mapScrollView.verticalScrollBar != null)
+			{
+				Viewer.mapScrollView.verticalScrollBar.value = 0.0f;
+			}
 			CoolTimeManager.Instance.addsCoolTime(0.1f, UpdateMapListCallback);
 		}
 	}
