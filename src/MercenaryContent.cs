@@ -337,6 +337,7 @@ public class MercenaryContent : KUIContent
                 if (i1 < skillInfos.Count && skillInfos[i1] > 0)
                 {
                     GameUtil.UpdateActive2Object(skills[i1].gameObject, true);
+                    GameUtil.UpdateActive2Object(skillParent.Find("Label").gameObject, false);
                     skill = skillModel.getSkillById(skillInfos[i1]);
                     skills[i1].gameObject.SetActive(true);
                     skillbg = skills[i1].GetComponent<BaseUIContent>();
