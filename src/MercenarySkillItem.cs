@@ -219,7 +219,7 @@ public class MercenarySkillItem : BaseUIContent
                 {
                     SelectedObj.active = false;
                 }
-                UnSelectedObj.active = true;
+                UnSelectedObj.active = false;
             }
             changeToggle = SelectedObj.active;
         }
