@@ -61,11 +61,12 @@ public class NewPlayWelfPanel : KUIContent
 	}
 
 	/// <summary>
-	/// Removes only the UPDATAITEM listener, so the CD-key listener stays registered after closing.
+	/// Removes both listeners, then hides and reopens the activity main page.
 	/// </summary>
 	public void OnClosed()
 	{
 		ModelManager.Instance.kDispatcher.RemoveEventListener(UPDATAITEM, UpdateNeedCollectItem);
+		ModelManager.Instance.kDispatcher.RemoveEventListener(DailyGiftPanel.CDKey, showCDKeyReward);
 		UIManager.Instance.HidePop(gameObject, true);
 		GameObject go = AssetManager.GetInstances().GetGameObject(UIManager.POP_Path[UIManager.PopName.ActivityMain], false);
 		UIManager.Instance.PopUI(go, null);
