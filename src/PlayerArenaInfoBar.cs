@@ -25,7 +25,7 @@ public class PlayerArenaInfoBar : BaseUIContent
 
 		// Initialize is scheduled one second out and cancels itself once the mediator reports a
 		// non-zero player id.
-		Invoke("Initialize", 1f);
+		InvokeRepeating("Initialize", 1f, 1f);
 	}
 
 	private void Initialize()
