@@ -122,8 +122,11 @@ public class RankingView : KUIContent
 
     private void ClearItems()
     {
-        foreach (Transform transform in this.rankingGrid.transform)
+        Transform gridTransform = this.rankingGrid.transform;
+        for (int i = gridTransform.childCount - 1; i >= 0; i--)
         {
+            Transform transform = gridTransform.GetChild(i);
+            transform.parent = null;
             UnityEngine.Object.Destroy(transform.gameObject);
         }
     }
