@@ -112,6 +112,7 @@ public class RechargeUIContent : KUIContent
             if (i < num)
             {
                 itemBase = itemList[i];
+                itemBase.gameObject.SetActive(true);
             }
             else
             {
@@ -124,6 +125,10 @@ public class RechargeUIContent : KUIContent
                 itemList.Add(itemBase);
             }
             itemBase.initData(shopItems[i]);
+        }
+        for (int j = itemNum; j < num; ++j)
+        {
+            itemList[j].gameObject.SetActive(false);
         }
         
         grid.repositionNow = true;
