@@ -45,14 +45,18 @@ public class SDKUtility : MonoBehaviour
 			LogString(www.text);
 			
 			Hashtable data = (Hashtable)MiniJSON.MiniJSON.jsonDecode(www.text);		    
+		    if (null == data) yield break;
 		    String code = data["code"].ToString();
 		    if("0" == data["code"].ToString())
 		    {
 		        Hashtable con = (Hashtable)data["content"];
 		        Hashtable items = (Hashtable)con["versiondata"];
 		        ArrayList list = (ArrayList)con["noticelist"];
-		        Hashtable item = (Hashtable)list[0];
-                OnPublicNotice((Hashtable)list[0]);
+		        if (list.Count > 0)
+		        {
+		            Hashtable item = (Hashtable)list[0];
+                    OnPublicNotice((Hashtable)list[0]);
+		        }
 		        
 		        //版本更新
 		        if (null != items)
@@ -114,6 +118,7 @@ public class SDKUtility : MonoBehaviour
 			JSONNode data = JSONNode.Parse(www.text);
 		    print("WWW:");
 		    print(www.text);
+		    if (data == null) yield break;
 		    print("code 1: " + data["code"].Value);
 		    
 		    String code = data["code"].Value;
@@ -156,6 +161,7 @@ public class SDKUtility : MonoBehaviour
 
 		    print("postServerList");
 		    print(www.text);
+			if (data == null) yield break;
 			String code = data["code"].ToString();
 			if(code == "0"){
 				
@@ -191,6 +197,7 @@ public class SDKUtility : MonoBehaviour
 			
 			Hashtable data = (Hashtable)MiniJSON.MiniJSON.jsonDecode(www.text);
 			
+			if (data == null) yield break;
 			String code = data["code"].ToString();
 			if(code == "0"){
 				Hashtable content = (Hashtable)data["content"];
@@ -295,6 +302,7 @@ public class SDKUtility : MonoBehaviour
 
 			Debug.Log("postConfigure");
 			Debug.Log(www.text);
+			if (data == null) yield break;
 			
 			String code = data["code"].ToString();
 			if(code == "0"){
@@ -340,6 +348,7 @@ public class SDKUtility : MonoBehaviour
 
 			Debug.Log("postInvitecard");
 			Debug.Log(www.text);
+			if (data == null) yield break;
 			
 			String code = data["code"].ToString();
 			if(code == "0"){
@@ -382,6 +391,7 @@ public class SDKUtility : MonoBehaviour
 
 			Debug.Log("postinvitecardShareInfo");
 			Debug.Log(www.text);
+			if (data == null) yield break;
 			
 			String code = data["code"].ToString();
 			if(code == "0"){
@@ -421,6 +431,7 @@ public class SDKUtility : MonoBehaviour
 
 			Debug.Log("postInvitecardShare");
 			Debug.Log(www.text);
+			if (data == null) yield break;
 			
 			String code = data["code"].ToString();
 			if(code == "0"){
@@ -456,6 +467,7 @@ public class SDKUtility : MonoBehaviour
 			WWW www = new WWW(_url);
 			yield return www;
 			Hashtable data = (Hashtable)MiniJSON.MiniJSON.jsonDecode(www.text);
+			if (data == null) yield break;
 
 			Debug.Log(www.text);
 			
@@ -557,6 +569,7 @@ public class SDKUtility : MonoBehaviour
 		    print("postFeedback");
 		    print(www.text);
 			
+			if (data == null) yield break;
 			String code = data["code"].ToString();
 			if(code == "0"){
 				KEventArgs args = new KEventArgs();
