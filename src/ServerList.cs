@@ -97,11 +97,16 @@ public class ServerList : KUIContent
 
 		// With a last-login entry the full list is moved down to y=221 to make room for that row.
 		// Without one the recent panel is hidden and the list moves up to y=370. Calling this
-		// again adds another recent row, because recentGrid is never cleared.
+		// again replaces the recent row, because recentGrid is cleared first.
 		Hashtable ht = serverTables ["lastlogin"] as Hashtable;
 		if (ht != null) {
 			lastLoginServerList.gameObject.SetActive (true);
 			this.serverList.transform.localPosition = new Vector3 (1, 221, 0);
+			foreach (var child in recentGrid.GetChildList ())
+			{
+				recentGrid.RemoveChild (child);
+				NGUITools.Destroy (child.gameObject);
+			}
 			GameObject obj = NGUITools.AddChild (recentGrid.gameObject, serverItemPref);
 			ServerItem model = obj.GetComponent<ServerItem> ();
             Hashtable item = ht;
@@ -119,14 +124,15 @@ public class ServerList : KUIContent
     }
 
     /// <summary>
-    /// Adds one prefab instance per server to the grid. The first loop passes this screen's
-    /// transform to RemoveChild rather than each child, so existing rows are not taken out by it.
+    /// Adds one prefab instance per server to the grid. The first loop removes and destroys
+    /// each existing row before the new rows are added.
     /// </summary>
     private void refreshList(UIGrid grid, List<ServerItemInfo> serverInfoList)
     {
         foreach (var item in grid.GetChildList())
         {
-            grid.RemoveChild(this.transform);
+            grid.RemoveChild(item);
+            NGUITools.Destroy(item.gameObject);
         }
         foreach (var serverInfo in serverInfoList)
         {

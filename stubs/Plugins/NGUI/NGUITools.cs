@@ -1,4 +1,4 @@
-// Stand-in for NGUI's helper classes NGUITools (AddChild) and NGUIDebug (Log).
+// Stand-in for NGUI's helper classes NGUITools (AddChild, Destroy) and NGUIDebug (Log).
 using UnityEngine;
 
 public static class NGUITools
@@ -16,6 +16,11 @@ public static class NGUITools
             go.layer = parent.layer;
         }
         return go;
+    }
+
+    public static void Destroy(Object obj)
+    {
+        if (obj != null) Object.Destroy(obj);
     }
 }
 
