@@ -60,8 +60,9 @@ namespace Shop
                         break;
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception e)
             {
+                UnityEngine.Debug.LogException(e);
             }
 			LoadingMCManager.Instance.EndLoading (LOADING_NAME);
 		}
