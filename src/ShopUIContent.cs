@@ -198,7 +198,7 @@ public class ShopUIContent : KUIContent {
 		UIScrollView scrollPanel=grid.transform.parent.GetComponent<UIScrollView>();
 		// The grid must reposition before the scroll view resets, otherwise the view scrolls to
 		// the old layout.
-		grid.repositionNow=true;
+		grid.Reposition();
 		scrollPanel.ResetPosition();
 	}
 
