@@ -35,8 +35,9 @@ public class SkillCommand : MacroCommand {
 
 					ModelManager.Instance.kDispatcher.Dispach(SkillCommand.SKILL_INFO_SYNC_S);
 				}
-                catch(Exception)
+                catch(Exception e)
                 {
+					Debug.LogException(e);
 
 				}
 			break;
