@@ -26,7 +26,7 @@ public class SkillInfoView : BaseUIContent
     {
         if (this.IsShow)
         {
-            bool mouseButton = UnityEngine.Input.GetMouseButton(0);
+            bool mouseButton = UnityEngine.Input.GetMouseButtonDown(0);
             if (mouseButton)
             {
                 // IsShow is set to false after closing so the close call runs only once per show.

@@ -14,6 +14,7 @@ namespace UnityEngine
     public static class Input
     {
         public static bool GetMouseButton(int button) { return false; }
+        public static bool GetMouseButtonDown(int button) { return false; }
     }
 
     public static class Application
