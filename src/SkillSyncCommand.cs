@@ -39,8 +39,9 @@ public class SkillSyncCommand : MacroCommand
             SendNotification("ROLE_SKILLS_CHANGED");
             ModelManager.Instance.kDispatcher.Dispach(RoleModel.REFRESH_ROLE);
 		}
-		catch(System.Exception)
+		catch(System.Exception e)
 		{
+			Debug.LogException(e);
 		}
 		// Ends the indicator named "SkillSyncCommand". ChangeSkillUIContent starts this same name
 		// when it saves.
