@@ -161,6 +161,7 @@ public class SkillUpgradeContent : KUIContent
 			// Sprite name is the icon path text between the first '/' and the first '.' after it.
 			preSkillIcon.spriteName = skillItem.icon.Split("/]"[0])[1].Split("."[0])[0];
             //判断如果是1级显示技能解锁
+            newSkillTips.SetActive(false);
             if (skillLevel == 1)
             {
                 skillData skillData = dataManager.GetData<skillData>(this.skillInfo.itemId);
@@ -227,8 +228,10 @@ public class SkillUpgradeContent : KUIContent
                 concumeItem3Num.text = "x" + this.GetModel<ItemModel>().getItemCount(92004).ToString();
 
                 List<int> materials = (datas[skillInfo.skillLevel] as skillLevelExpData).materialIdList;
-                // Hidden slots are never shown again here, so a later sync with more materials
-                // keeps them hidden.
+                // All slots are shown first, then the unused ones are hidden for this level.
+                concumeItem1.SetActive(true);
+                concumeItem2.SetActive(true);
+                concumeItem3.SetActive(true);
                 if (materials.Count == 1)
                 {
                     concumeItem1.SetActive(false);
