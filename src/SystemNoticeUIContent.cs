@@ -31,6 +31,10 @@ public class SystemNoticeUIContent : KUIContent
 
 	}
 
+	private void OnDestroy () {
+		ModelManager.Instance.kDispatcher.RemoveEventListener("SYSTEM_NOTICE", onSystemMessage);
+	}
+
     void onSystemMessage(KBaseEvent<string, KEventArgs> args)
     {
 		Chat.HPChatMsg chatInfo = args.data.Get ("sysMsg") as Chat.HPChatMsg;
