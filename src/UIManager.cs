@@ -329,14 +329,13 @@ public class UIManager : MonoBehaviour
             AssetManager assMgr = AssetManager.GetInstances();
             // UI_Path has only four types, so any other UIType throws here.
             go = assMgr.GetGameObject(UI_Path[type], false);
-            // Stored before the null check, so a failed load leaves a null entry that later calls
-            // return as is.
-            uiContents[type] = go;
+            // Stored only after the null check, so a failed load leaves no entry.
             if (go == null)
             {
                 Debug.LogError("UI type " + UI_Path[type] + "不存在");
                 return null;
             }
+            uiContents[type] = go;
 
             go.transform.parent = transform;
             go.transform.localScale = new Vector3(1, 1, 1);
@@ -440,18 +439,39 @@ public class UIManager : MonoBehaviour
             {
                 mainPanel = popUI.GetComponentInChildren<UIPanel>();
             }
-            // Example: with two pop-ups already in the list, the third added becomes the third
-            // entry and gets depth 100*(3+1) = 400.
-            mainPanel.depth = LayerUnit * (list.Count + 1);
+            // Example: the first pop-up gets depth 100*2 = 200, and each later one is placed one
+            // LayerUnit above the nearest pop-up below it in the list that still exists (one
+            // destroyed without HidePop stays in the list).
+            int depth = LayerUnit * 2;
+            for (int i = list.Count - 2; i >= 0; i--)
+            {
+                GameObject below = (GameObject)list[i];
+                if (below == null)
+                {
+                    continue;
+                }
+                UIPanel belowPanel = below.GetComponent<UIPanel>();
+                if (belowPanel == null)
+                {
+                    belowPanel = below.GetComponentInChildren<UIPanel>();
+                }
+                depth = belowPanel.depth + LayerUnit;
+                break;
+            }
+            int offset = depth - mainPanel.depth;
+            mainPanel.depth = depth;
 
-            // This also returns mainPanel itself, so its own depth is doubled and its sorting
-            // order added to itself.
+            // This also returns mainPanel itself, which is skipped.
             UIPanel[] panels = mainPanel.GetComponentsInChildren<UIPanel>();
             foreach (UIPanel panel in panels)
             {
-                // Child depths are offset by the parent depth, so a child at 1 under 400 ends at
-                // 401.
-                panel.depth += mainPanel.depth;
+                if (panel == mainPanel)
+                {
+                    continue;
+                }
+                // Child depths move with the parent, so a child at 1 under a parent at 0 ends at
+                // 401 when the parent moves to 400.
+                panel.depth += offset;
                 panel.sortingOrder += mainPanel.sortingOrder;
             }
 
@@ -476,8 +496,8 @@ public class UIManager : MonoBehaviour
     /// <param name="IsDestory">是否摧毁</param>
     public void HidePop(GameObject popUI, bool IsDestory = false)
     {
-        // Removing one does not lower the depth of pop-ups above it; later ones are counted from
-        // the shorter list.
+        // Removing one does not lower the depth of pop-ups above it; later ones are placed above
+        // the last one in the list.
         if (list.Contains(popUI))
         {
             list.Remove(popUI);
@@ -522,7 +542,7 @@ public class UIManager : MonoBehaviour
     {
         if (uiContents.ContainsKey(type))
         {
-            // Hides through the GameObject overload, which also clears currUIObject.
+            // Hides through the GameObject overload, which clears currUIObject when it is that panel.
             HidePanel(uiContents[type]);
             if (IsDestory)
             {
@@ -553,7 +573,10 @@ public class UIManager : MonoBehaviour
             content = popUI.GetComponentInChildren<BaseUIContent>();
         }
 
-        currUIObject = null;
+        if (popUI == currUIObject)
+        {
+            currUIObject = null;
+        }
 
         content.hide();
     }
