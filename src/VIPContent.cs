@@ -51,6 +51,7 @@ public class VIPContent :KUIContent {
 		// Level 15 is the cap; there is no next row to read a threshold from, so the bar is shown
 		// full.
 		if (currentLevel == 15) {
+			VIPLevel.text = "VIP" + currentLevel;
 			VIPLabel1.text = "VIP等级已达到最大等级";
 			VIPLabel2.text = "VIP" + currentLevel;
 			VIPLabel3.text = "VIP" + currentLevel;
