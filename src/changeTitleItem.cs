@@ -73,6 +73,7 @@ public class changeTitleItem : KUIContent
 	}
 
 	public void refreshState(int  _currentSelect){
+		currentSelect = _currentSelect;
 		if(_currentSelect == itemId){
 			selectBtn.gameObject.SetActive(true);
 		}else{

@@ -239,11 +239,10 @@ public class SystemJobTests : JobTests
         lock (server.Lock) Assert.Equal(0, server.Accounts["alice"].SelectedTitle);
         OpenAccount();
         ChooseTitle(1);
-        // The chosen title is marked; a second tap on a title picks none.
+        // The chosen title is marked; a tap on the marked title picks none.
         Harness.Run("click AccountView(Clone)/ChangeTitle");
         Until(() => Shown("ChangeTitleContent(Clone)/ScrollView/Grid"));
         Assert.True(Shown("Grid/TitleItem(Clone)/select/Sprite"));
-        Harness.Run("click Grid/TitleItem(Clone)/select#1");
         Harness.Run("click Grid/TitleItem(Clone)/select#1");
         Assert.False(Shown("Grid/TitleItem(Clone)/select/Sprite"));
         Harness.Run("click ChangeTitleContent(Clone)/ConfirmButton");
