@@ -196,10 +196,10 @@ public class DataManager {
 			return;
 		}
 		
-        string text = binAsset.text.Replace("\n", string.Empty);
-        // Lines are split on carriage returns, as in the table files. Trimmed lines that start
-        // with # or contain no = are skipped.
-        string[] lines = text.Split("\r"[0]);
+        string text = binAsset.text.Replace("\r\n", "\n").Replace("\r", "\n");
+        // Lines end in a line feed, a carriage return or both, as in the table files. Trimmed
+        // lines that start with # or contain no = are skipped.
+        string[] lines = text.Split("\n"[0]);
         foreach (string line in lines) {
 			string configStr = line.Trim();
 			if (configStr.StartsWith("#")) {
