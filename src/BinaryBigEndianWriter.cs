@@ -24,7 +24,7 @@ class BinaryBigEndianWriter : BinaryWriter
         // The double's 64-bit pattern is taken as an unsigned integer. The reversed
         // pattern is then written as eight bytes.
         ulong iValue = (ulong)BitConverter.DoubleToInt64Bits(value);
-        base.Write((ulong)((iValue & 0x00000000000000FF) << 56 | (iValue & 0x000000000000FF00) << 40 | (iValue & 0x0000000000FF0000) << 24 | (iValue & 0x00000000FF000000) << 8 | (iValue & 0x000000FF00000000) >> 8 | (iValue & 0x0000FF0000000000) >> 24 | (iValue & 0x00FF000000000000) >> 40 | (iValue & 0xFF00000000000000) >> 56));
+        base.Write((iValue & 0x00000000000000FF) << 56 | (iValue & 0x000000000000FF00) << 40 | (iValue & 0x0000000000FF0000) << 24 | (iValue & 0x00000000FF000000) << 8 | (iValue & 0x000000FF00000000) >> 8 | (iValue & 0x0000FF0000000000) >> 24 | (iValue & 0x00FF000000000000) >> 40 | (iValue & 0xFF00000000000000) >> 56);
     }
     /// <summary>
     /// 写入 float 型正整数 小端转大端
@@ -33,7 +33,7 @@ class BinaryBigEndianWriter : BinaryWriter
     public override void Write(float value)
     {
         uint iValue = BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
-        base.Write((uint)((iValue & 0x000000FF) << 24 | (iValue & 0x0000FF00) << 8 | (iValue & 0x00FF0000) >> 8 | (iValue & 0xFF000000) >> 24));
+        base.Write((iValue & 0x000000FF) << 24 | (iValue & 0x0000FF00) << 8 | (iValue & 0x00FF0000) >> 8 | (iValue & 0xFF000000) >> 24);
     }
     /// <summary>
     /// 写入 Int 型正整数 小端转大端
@@ -63,6 +63,6 @@ class BinaryBigEndianWriter : BinaryWriter
         ulong iValue = (ulong)value;
         // The reversed 64-bit pattern is written through the unsigned long overload, so
         // eight bytes are written.
-        base.Write((ulong)((iValue & 0x00000000000000FF) << 56 | (iValue & 0x000000000000FF00) << 40 | (iValue & 0x0000000000FF0000) << 24 | (iValue & 0x00000000FF000000) << 8 | (iValue & 0x000000FF00000000) >> 8 | (iValue & 0x0000FF0000000000) >> 24 | (iValue & 0x00FF000000000000) >> 40 | (iValue & 0xFF00000000000000) >> 56));
+        base.Write((iValue & 0x00000000000000FF) << 56 | (iValue & 0x000000000000FF00) << 40 | (iValue & 0x0000000000FF0000) << 24 | (iValue & 0x00000000FF000000) << 8 | (iValue & 0x000000FF00000000) >> 8 | (iValue & 0x0000FF0000000000) >> 24 | (iValue & 0x00FF000000000000) >> 40 | (iValue & 0xFF00000000000000) >> 56);
     }
 }

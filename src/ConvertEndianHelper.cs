@@ -100,7 +100,7 @@ class ConvertEndianHelper
             uint iValue = BitConverter.ToUInt32(BitConverter.GetBytes(value), 0);
             // The float's bit pattern is read as a uint. Its four bytes are reversed and the
             // result is returned as a float value.
-            return BitConverter.ToSingle(BitConverter.GetBytes((uint)((iValue & 0x000000FF) << 24 | (iValue & 0x0000FF00) << 8 | (iValue & 0x00FF0000) >> 8 | (iValue & 0xFF000000) >> 24)), 0);
+            return BitConverter.ToSingle(BitConverter.GetBytes((iValue & 0x000000FF) << 24 | (iValue & 0x0000FF00) << 8 | (iValue & 0x00FF0000) >> 8 | (iValue & 0xFF000000) >> 24), 0);
         }
 
         return value;
