@@ -29,12 +29,11 @@ public class ArenaChallengeLogs : AbstractPopUpPanel
     {
         if(list != null)
         {
-            for (int i = logGrid.transform.childCount - 1; i >= 0; i--)
+            foreach (Transform child in logGrid.transform)
             {
-                Transform child = logGrid.transform.GetChild(i);
-                child.parent = null;
                 Destroy(child.gameObject);
             }
+            logGrid.transform.DetachChildren();
             foreach(Mail.MailInfo data in list)
             {
                 // The grid is cleared above, so a second "UpdateMailList" replaces the old items.

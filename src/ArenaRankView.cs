@@ -73,12 +73,11 @@ public class ArenaRankView : AbstractArenaTabView
 	/// </summary>
 	public void Clear()
 	{
-		for(int i = rankGrid.transform.childCount - 1; i >= 0; i--)
+		foreach(Transform child in rankGrid.transform)
 		{
-			Transform child = rankGrid.transform.GetChild(i);
 			child.gameObject.SetActive(false);
-			child.parent = null;
 			Destroy(child.gameObject);
 		}
+		rankGrid.transform.DetachChildren();
 	}
 }

@@ -34,10 +34,9 @@ public class EliteBossPageViewItem : KUIContent
   }
 
   public void Clear(){
-    for (int i = table.transform.childCount - 1; i >= 0; i--){
-      Transform t = table.transform.GetChild(i);
-      t.parent = null;
+    foreach (Transform t in table.transform){
       Destroy(t.gameObject);
     }
+    table.transform.DetachChildren();
   }
 }

@@ -122,13 +122,11 @@ public class RankingView : KUIContent
 
     private void ClearItems()
     {
-        Transform gridTransform = this.rankingGrid.transform;
-        for (int i = gridTransform.childCount - 1; i >= 0; i--)
+        foreach (Transform transform in this.rankingGrid.transform)
         {
-            Transform transform = gridTransform.GetChild(i);
-            transform.parent = null;
             UnityEngine.Object.Destroy(transform.gameObject);
         }
+        this.rankingGrid.transform.DetachChildren();
     }
 
     private void OnClassOneButtonClick(GameObject go)
