@@ -67,13 +67,14 @@ public class AllianceJobTests : JobTests
         Until(() => Shown(MemberRow + "#2"));
     }
 
-    void OpenBoss()
+    // An auto fighter may join before a frame shows the join button, so it waits for no button.
+    void OpenBoss(bool autoFight = false)
     {
         lock (server.Lock) server.Accounts["alice"].Guild.Vitality = Data.BossOpenVitality;
         Harness.Run("click AllianceId/middle_contant/bt");
         Until(() => Shown("Confirm Panel(Clone)"));
         Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
-        Until(() => Label("AllianceId/middle_contant/bt/Label") == Lang("@BossJoin"));
+        if (!autoFight) Until(() => Label("AllianceId/middle_contant/bt/Label") == Lang("@BossJoin"));
     }
 
     void JoinBossFight()
@@ -230,7 +231,7 @@ public class AllianceJobTests : JobTests
         Until(() => Shown("Confirm Panel(Clone)"));
         Harness.Run("click Confirm Panel(Clone)/Grid/OK Button");
         Until(() => model.MyMemberInfo.autoFight == 1);
-        OpenBoss();
+        OpenBoss(autoFight: true);
         Until(() => Shown("AllianceId/middle_contant/Bossing") && ModelManager.Instance.GetModel<PlayerBasicInfoModel>().getGold() == 80);
     }
 
