@@ -111,7 +111,11 @@ public class ToolTipManager
         {
             GameObject.Destroy(toolTip.Value.gameObject);
         }
-        RemoveToolTipModal();
+        // Each tooltip added its own modal; every one of them goes.
+        while (UIRoot.list[0].transform.FindChild("ToolTip Modal") != null)
+        {
+            RemoveToolTipModal();
+        }
         toolTips.Clear();
     }
 
@@ -119,10 +123,11 @@ public class ToolTipManager
     {
         UIRoot root = UIRoot.list[0];
         // Only the first child named "ToolTip Modal" is destroyed, so one call clears only one of
-        // several stacked modals.
+        // several stacked modals. It is detached at once, so the next call finds the next one.
         Transform modalTransform = root.transform.FindChild("ToolTip Modal");
         if (modalTransform != null)
         {
+            modalTransform.parent = null;
             GameObject.Destroy(modalTransform.gameObject);
         }
     }

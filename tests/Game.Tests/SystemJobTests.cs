@@ -139,9 +139,12 @@ public class SystemJobTests : JobTests
         Until(() => Shown("Table/20101/20101/Label") && Shown("/UI Root/ToolTip Modal/Modal"));
         itemData ruby = DataManager.Instance.GetData<itemData>(20101);
         Assert.Equal(ruby.name + "\n[ffffff]" + ruby.desc, Label("Table/20101/20101/Label"));
+        // A second tooltip adds a second modal; one tap on a modal takes both away.
+        Harness.Run("click Grid/2/Table/60001");
+        Until(() => Shown("Table/60001/60001/Label"));
         Harness.Run("wait 0.1");
         Harness.Run("click /UI Root/ToolTip Modal/Modal");
-        Until(() => !Shown("Table/20101/20101") && !Shown("/UI Root/ToolTip Modal"));
+        Until(() => !Shown("Table/20101/20101") && !Shown("Table/60001/60001") && !Shown("/UI Root/ToolTip Modal"));
     }
 
     [Fact]
