@@ -107,6 +107,9 @@ public class MercenaryUpstartContent : KUIContent
 
     private void OnRefresh(KBaseEvent<string, KEventArgs> args)
     {
+        // UpdateBooks drops the staged books, so the preview they raised goes back too.
+        this.currExp = this.roleInfo.starExp;
+        this.currStartLevel = this.roleInfo.starLevel;
         this.UpdateBooks();
         this.UpdateView();
     }
