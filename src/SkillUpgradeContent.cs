@@ -185,13 +185,15 @@ public class SkillUpgradeContent : KUIContent
             if (skillItem.specialId != 0)
                 skillItem = dataManager.GetData<skillData>(skillItem.specialId);
 
-            // The next level reads row dataId + 1, so that row must exist for the current level.
+            // The next level reads row dataId + 1; the last level has none, and its next-level side
+            // stays as it is.
             specialSkillParamData afterParam = DataManager.Instance.GetData<specialSkillParamData>(dataId + 1);
-            this.afterSkillName.text = skillItem.name;
-            this.afterSkillLevel.text = HTMLTextParser.FillParams(GetLangValue("@SpecialLevelAndMpCost"), (skillLevel + 1).ToString(), afterParam.costMp.ToString());
-            this.afterSkillDesc.text = HTMLTextParser.FillParams(skillItem.desc, afterParam.paramStr);
-			afterSkillIcon.spriteName = skillItem.icon.Split("/]"[0])[1].Split("."[0])[0];
+            if (afterParam != null)
             {
+                this.afterSkillName.text = skillItem.name;
+                this.afterSkillLevel.text = HTMLTextParser.FillParams(GetLangValue("@SpecialLevelAndMpCost"), (skillLevel + 1).ToString(), afterParam.costMp.ToString());
+                this.afterSkillDesc.text = HTMLTextParser.FillParams(skillItem.desc, afterParam.paramStr);
+                afterSkillIcon.spriteName = skillItem.icon.Split("/]"[0])[1].Split("."[0])[0];
               
                 limitLevel.text = HTMLTextParser.FillParams(GetLangValue("@NeedRoleLevelLimit"), afterParam.limitLevel.ToString());
                 limitSpecialLevel.text = HTMLTextParser.FillParams(GetLangValue("@NeedSpecialSkillLevelLimit"), afterParam.limitSpecialLevel.ToString());

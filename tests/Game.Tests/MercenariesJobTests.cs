@@ -233,6 +233,45 @@ public class MercenariesJobTests : JobTests
     }
 
     [Fact]
+    public void TheLastSkillLevelsPopUpOpensWithNoNextLevel()
+    {
+        // Level 11 is the last that skillLevelExp and SpecialSkillParam hold.
+        int heavyStrike = 0;
+        PlayWith("alice", acc =>
+        {
+            acc.MainRole.level = 55;
+            Skill.SkillInfo skill = acc.Skills.Find(s => s.itemId == 101);
+            skill.skillLevel = 11;
+            skill.skillExp = 6500;
+            heavyStrike = skill.id;
+        });
+        OpenScene("SkillId");
+        Harness.Run("click SkillId/down/Specialization");
+        Until(() => Shown("SkillSpecialization(Clone)"));
+        Harness.Run("click SkillSpecialization(Clone)/Container/Scroll View/Grid/" + heavyStrike + "/Upgrade");
+        Until(() => Shown("SkillUpgradeContent(Clone)"));
+        Assert.Equal(HTMLTextParser.FillParams(Lang("@SpecialLevelAndMpCost"), "11", "32"), Label("SkillUpgradeContent(Clone)/contents/preUpgrade/txt/DescribeLabel"));
+        Assert.DoesNotContain("Exception", Harness.Log);
+    }
+
+    [Fact]
+    public void BooksStagedBeforeASynthesisGoBackWithTheirPreview()
+    {
+        // The kit's two Soul Books I and one more make the three that a synthesis takes.
+        PlayWith("alice", acc => acc.Items.Find(i => i.itemId == 90003).count = 3);
+        OpenScene("MercenaryId");
+        Harness.Run("click MercenaryId/middle_content/Buttons/StarUp");
+        Until(() => Shown("MercenaryUpstartView(Clone)"));
+        Harness.Run("click MercenaryUpstartView(Clone)/OneKeyFull");
+        Assert.Equal("90/100", Label("MercenaryUpstartView(Clone)/exp/Label"));
+        Harness.Run("click MercenaryUpstartView(Clone)/Synthesis");
+        Until(() => Shown("BookSynthesisView(Clone)"));
+        Harness.Run("click BookSynthesisView(Clone)/SynthesisButton");
+        Until(() => !Shown("MercenaryUpstartView(Clone)/use/1/equip_pic/Icon"));
+        Assert.Equal("0/100", Label("MercenaryUpstartView(Clone)/exp/Label"));
+    }
+
+    [Fact]
     public void StarUpStopsAtTheVipLevelsDailyUses()
     {
         PlayWith("alice", acc => acc.Player.mercenaryRefreshNum = 4);
