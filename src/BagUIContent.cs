@@ -125,6 +125,7 @@ public class BagUIContent : KUIContent
         // Everything goes back to the pool first so the spawns below reuse instances instead of
         // stacking on the old ones.
         PoolManager.Pools["BagEquipList"].DespawnAll();
+        equipShowItems.Clear();
         BaseEquip equip;
         UIButton button = null;
         foreach (var ei in curShowEquipInfos)
@@ -141,6 +142,7 @@ public class BagUIContent : KUIContent
                 equip.RemoveAllKEventListener();
             }
             equip.InitItem(ei);
+            equipShowItems[ei.id.ToString()] = equip;
             clone.localScale = new Vector3(1, 1, 1);
 
             button = clone.GetComponent<UIButton>();
