@@ -66,9 +66,9 @@ public class AssetManager {
 			}
 
 
-			// Hashtable.Add throws on a repeated path, and ReleaseAssetBundle does not remove
-			// entries, so each path can be stored only once per manager instance.
-			assetBundles.Add(abNode.Path, www.assetBundle);
+			// ReleaseAssetBundle does not remove entries, so a path downloaded again replaces its
+			// entry.
+			assetBundles[abNode.Path] = www.assetBundle;
 			if (www.error != null) {
 				if (ErrorEvent != null) {
 					ErrorEvent(www.error);
