@@ -207,17 +207,16 @@ public class MercenariesJobTests : JobTests
 
     // Rules the jobs rest on
 
-    [Fact]
-    public void AnUpgradeNeedsTheSpecializationLevelItsPopUpNames()
+    // A level-55 hero whose Heavy Strike has the given level and exp opens its upgrade pop-up.
+    void OpenHeavyStrikeUpgrade(int skillLevel, int skillExp)
     {
-        // Heavy Strike at level 2 is the only level gained: specialization level 1 of the 2 that
-        // level 3 needs.
         int heavyStrike = 0;
         PlayWith("alice", acc =>
         {
             acc.MainRole.level = 55;
             Skill.SkillInfo skill = acc.Skills.Find(s => s.itemId == 101);
-            skill.skillLevel = 2;
+            skill.skillLevel = skillLevel;
+            skill.skillExp = skillExp;
             heavyStrike = skill.id;
         });
         OpenScene("SkillId");
@@ -225,6 +224,14 @@ public class MercenariesJobTests : JobTests
         Until(() => Shown("SkillSpecialization(Clone)"));
         Harness.Run("click SkillSpecialization(Clone)/Container/Scroll View/Grid/" + heavyStrike + "/Upgrade");
         Until(() => Shown("SkillUpgradeContent(Clone)"));
+    }
+
+    [Fact]
+    public void AnUpgradeNeedsTheSpecializationLevelItsPopUpNames()
+    {
+        // Heavy Strike at level 2 is the only level gained: specialization level 1 of the 2 that
+        // level 3 needs.
+        OpenHeavyStrikeUpgrade(2, 0);
         Assert.Equal(HTMLTextParser.FillParams(Lang("@NeedSpecialSkillLevelLimit"), "2"), Label("SkillUpgradeContent(Clone)/contents/afterSkillDesc/needLevel/Label2"));
         Harness.Run("click SkillUpgradeContent(Clone)/ButtomContents/Grid/Item1/Icon");
         Harness.Run("click SkillUpgradeContent(Clone)/UpgradeOne");
@@ -236,20 +243,7 @@ public class MercenariesJobTests : JobTests
     public void TheLastSkillLevelsPopUpOpensWithNoNextLevel()
     {
         // Level 11 is the last that skillLevelExp and SpecialSkillParam hold.
-        int heavyStrike = 0;
-        PlayWith("alice", acc =>
-        {
-            acc.MainRole.level = 55;
-            Skill.SkillInfo skill = acc.Skills.Find(s => s.itemId == 101);
-            skill.skillLevel = 11;
-            skill.skillExp = 6500;
-            heavyStrike = skill.id;
-        });
-        OpenScene("SkillId");
-        Harness.Run("click SkillId/down/Specialization");
-        Until(() => Shown("SkillSpecialization(Clone)"));
-        Harness.Run("click SkillSpecialization(Clone)/Container/Scroll View/Grid/" + heavyStrike + "/Upgrade");
-        Until(() => Shown("SkillUpgradeContent(Clone)"));
+        OpenHeavyStrikeUpgrade(11, 6500);
         Assert.Equal(HTMLTextParser.FillParams(Lang("@SpecialLevelAndMpCost"), "11", "32"), Label("SkillUpgradeContent(Clone)/contents/preUpgrade/txt/DescribeLabel"));
         Assert.DoesNotContain("Exception", Harness.Log);
     }
